@@ -1,0 +1,10 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+[StructLayout(LayoutKind.Sequential, Size = 352)]
+[UnsafeValueType]
+[NativeCppClass]
+internal struct CLangFilter
+{
+  private long data;
+}

@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace ATL
+{
+  [StructLayout(LayoutKind.Sequential, Size = 8)]
+  [NativeCppClass]
+  internal struct IAtlStringMgr
+  {
+    private long data;
+  }
+}

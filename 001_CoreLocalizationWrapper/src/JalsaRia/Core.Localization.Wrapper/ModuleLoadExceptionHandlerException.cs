@@ -1,0 +1,43 @@
+using System;
+using System.Runtime.Serialization;
+using System.Security;
+
+namespace b
+{
+  [Serializable]
+  internal class ModuleLoadExceptionHandlerException : ModuleLoadException
+  {
+    private const string formatString = "\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n";
+    private Exception m_nestedException;
+
+    protected ModuleLoadExceptionHandlerException(SerializationInfo info, StreamingContext context)
+      : base(info, context)
+    {
+      this.NestedException = (Exception) info.GetValue(nameof (NestedException), typeof (Exception));
+    }
+
+    public ModuleLoadExceptionHandlerException(
+      string message,
+      Exception innerException,
+      Exception nestedException)
+      : base(message, innerException)
+    {
+      this.NestedException = nestedException;
+    }
+
+    public Exception NestedException
+    {
+      get => this.m_nestedException;
+      set => this.m_nestedException = value;
+    }
+
+    public override string ToString() => string.Format("\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n", (object) this.GetType(), (object) (this.Message ?? string.Empty), (object) (this.InnerException != null ? this.InnerException.ToString() : string.Empty), (object) (this.NestedException != null ? this.NestedException.ToString() : string.Empty));
+
+    [SecurityCritical]
+    public override void GetObjectData(SerializationInfo info, StreamingContext context)
+    {
+      base.GetObjectData(info, context);
+      info.AddValue("NestedException", (object) this.NestedException, typeof (Exception));
+    }
+  }
+}

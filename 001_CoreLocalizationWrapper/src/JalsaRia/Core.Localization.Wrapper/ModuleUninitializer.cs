@@ -1,0 +1,81 @@
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Security;
+using System.Threading;
+
+namespace b
+{
+  internal class ModuleUninitializer : Stack
+  {
+    private static object @lock;
+    internal static ModuleUninitializer _ModuleUninitializer;
+
+    [SecuritySafeCritical]
+    internal void AddHandler(EventHandler handler)
+    {
+      bool lockTaken = false;
+      RuntimeHelpers.PrepareConstrainedRegions();
+      try
+      {
+        RuntimeHelpers.PrepareConstrainedRegions();
+        Monitor.Enter((object) ModuleUninitializer.@lock, ref lockTaken);
+        RuntimeHelpers.PrepareDelegate((Delegate) handler);
+        this.Push((object) handler);
+      }
+      finally
+      {
+        if (lockTaken)
+          Monitor.Exit((object) ModuleUninitializer.@lock);
+      }
+    }
+
+    [SecurityCritical]
+    static ModuleUninitializer()
+    {
+      ModuleUninitializer.@lock = new object();
+      ModuleUninitializer._ModuleUninitializer = new ModuleUninitializer();
+    }
+
+    [SecuritySafeCritical]
+    private ModuleUninitializer()
+    {
+      EventHandler eventHandler = new EventHandler(this.SingletonDomainUnload);
+      AppDomain.CurrentDomain.DomainUnload += eventHandler;
+      AppDomain.CurrentDomain.ProcessExit += eventHandler;
+    }
+
+    [PrePrepareMethod]
+    [SecurityCritical]
+    private void SingletonDomainUnload(object source, EventArgs arguments)
+    {
+      bool lockTaken = false;
+      RuntimeHelpers.PrepareConstrainedRegions();
+      try
+      {
+        RuntimeHelpers.PrepareConstrainedRegions();
+        Monitor.Enter((object) ModuleUninitializer.@lock, ref lockTaken);
+        IEnumerator enumerator = this.GetEnumerator();
+        try
+        {
+          while (enumerator.MoveNext())
+          {
+            EventHandler current = (EventHandler) enumerator.Current;
+            current(source, arguments);
+          }
+        }
+        finally
+        {
+          if (enumerator is IDisposable disposable)
+            disposable.Dispose();
+        }
+      }
+      finally
+      {
+        if (lockTaken)
+          Monitor.Exit((object) ModuleUninitializer.@lock);
+      }
+    }
+  }
+}

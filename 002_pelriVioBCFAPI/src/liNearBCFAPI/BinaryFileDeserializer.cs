@@ -1,0 +1,21 @@
+using pelriVio.BCF.Entities;
+using RestSharp;
+using RestSharp.Deserializers;
+
+namespace pelriVio.BCF;
+
+internal class BinaryFileDeserializer : IDeserializer
+{
+    public T Deserialize<T>(IRestResponse response)
+    {
+        if (typeof(T) != typeof(BinaryFile))
+        {
+            throw new InvalidOperationException("this deserializer may only be used to deserialize binary files");
+        }
+
+        return (T)(object)new BinaryFile
+        {
+            Data = response.RawBytes
+        };
+    }
+}

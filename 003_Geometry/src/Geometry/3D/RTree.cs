@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+
+namespace pelriVio.Core.Common.Geometry
+{
+    public sealed class RTree : IDisposable
+    {
+        unsafe RTreeMem_Native* _h;
+
+        unsafe void release()
+        {
+            var _hh = _h;
+            if (_hh != null) {
+                Module1.DestroyRTree(_hh, _hh);
+                Module1.OperatorDelete(_hh, 32ul);
+                _h = null;
+            }
+            GC.KeepAlive(this);
+        }
+
+        public unsafe ICollection<int> Intersect(BoundingBox3D box)
+        {
+            var _box = box.GetHandle();
+            var _r = Module1.RTreeIntersect(_h, _box);
+            GC.KeepAlive(this);
+
+            return _r;
+        }
+
+        public unsafe ICollection<int> Intersect(Point3D xyz)
+        {
+            var _box = xyz.GetNativePointer();
+            var _r = Module1.RTreeIntersect(_h, _box);
+            GC.KeepAlive(this);
+
+            return _r;
+        }
+
+        void Dispose(bool explicitDisposing)
+        {
+            if (explicitDisposing)
+                release();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using System.Runtime.InteropServices;
+
+namespace pelriVio.Core.Common.Geometry
+{
+	public sealed class BoundingBox2D : NativeBoundsHandle
+	{
+		public unsafe BoundingBox2D(Vertex* box) : base(box)
+		{
+		}
+
+		public unsafe Point2D Min
+		{
+			get
+			{
+				Point2D result = new Point2D((Vec3*)this.GetNativePointer());
+				System.GC.KeepAlive(this);
+				return result;
+			}
+		}
+	}
+}
+namespace pelriVio.Core.Common
+{
+	public class NativeBoundsHandle : System.IDisposable
+	{
+		private unsafe Vertex* nativePointer;
+
+		private bool isDisposed;
+
+		private unsafe void Release()
+		{
+			bool flag = !this.isDisposed;
+			if (flag)
+			{
+				Module1.b(this.nativePointer, 32UL);
+				this.nativePointer = null;
+				this.isDisposed = true;
+			}
+		}
+
+		public unsafe Vertex* GetNativePointer()
+		{
+			return this.nativePointer;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe override bool Equals(object obj)
+		{
+			NativeBoundsHandle other = obj as NativeBoundsHandle;
+			if (other != null)
+			{
+				return (byte)((this.nativePointer == other.nativePointer) ? 1 : 0) != 0;
+			}
+			return false;
+		}
+
+		public unsafe override int GetHashCode()
+		{
+			return (int)this.nativePointer;
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				this.Release();
+			}
+			else
+			{
+				this.Release();
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			System.GC.SuppressFinalize(this);
+			System.GC.KeepAlive(this);
+		}
+	}
+}

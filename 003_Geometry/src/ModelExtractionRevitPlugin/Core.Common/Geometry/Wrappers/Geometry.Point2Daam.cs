@@ -1,0 +1,87 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace pelriVio.Core.Common.Geometry
+{
+	public sealed class Point2D : NativeHandle
+	{
+		public unsafe Point2D(Vec3* uv) : base(uv)
+		{
+		}
+
+		public unsafe double U
+		{
+			get
+			{
+				double result = *(double*)GetNativePointer();
+				System.GC.KeepAlive(this);
+				return result;
+			}
+			set
+			{
+				*(double*)GetNativePointer() = value;
+				System.GC.KeepAlive(this);
+			}
+		}
+	}
+}
+namespace pelriVio.Core.Common
+{
+	public class NativeHandle : IDisposable
+	{
+		private unsafe Vec3* nativePointer;
+
+		private bool isDisposed;
+
+		private unsafe void Release()
+		{
+			bool flag = !this.isDisposed;
+			if (flag)
+			{
+				Module1.b(this.nativePointer, 16UL);
+				this.nativePointer = null;
+				this.isDisposed = true;
+			}
+		}
+
+		public unsafe Vec3* GetNativePointer()
+		{
+			return this.nativePointer;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe override bool Equals(object obj)
+		{
+			NativeHandle other = obj as NativeHandle;
+			if (other != null)
+			{
+				return (byte)((this.nativePointer == other.nativePointer) ? 1 : 0) != 0;
+			}
+			return false;
+		}
+
+		public unsafe override int GetHashCode()
+		{
+			return (int)this.nativePointer;
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				this.Release();
+			}
+			else
+			{
+				this.Release();
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+	}
+}

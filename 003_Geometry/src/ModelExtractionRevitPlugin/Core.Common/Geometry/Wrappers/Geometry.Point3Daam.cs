@@ -1,0 +1,84 @@
+namespace pelriVio.Core.Common.Geometry
+{
+	public sealed class Point3D : NativeVectorHandle
+	{
+		public unsafe Point3D(amg* xyz) : base(xyz)
+		{
+		}
+
+		public unsafe double X
+		{
+			get
+			{
+				double result = *(double*)GetNativePointer();
+				System.GC.KeepAlive(this);
+				return result;
+			}
+			set
+			{
+				*(double*)GetNativePointer() = value;
+				System.GC.KeepAlive(this);
+			}
+		}
+	}
+}
+namespace pelriVio.Core.Common
+{
+	public class NativeVectorHandle : System.IDisposable
+	{
+		private unsafe amg* nativePointer;
+
+		private bool isDisposed;
+
+		private unsafe void Release()
+		{
+			bool flag = !this.isDisposed;
+			if (flag)
+			{
+				Module1.b(this.nativePointer, 24UL);
+				this.nativePointer = null;
+				this.isDisposed = true;
+			}
+		}
+
+		public unsafe amg* GetNativePointer()
+		{
+			return this.nativePointer;
+		}
+
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		public unsafe override bool Equals(object obj)
+		{
+			NativeVectorHandle other = obj as NativeVectorHandle;
+			if (other != null)
+			{
+				return (byte)((this.nativePointer == other.nativePointer) ? 1 : 0) != 0;
+			}
+			return false;
+		}
+
+		public unsafe override int GetHashCode()
+		{
+			return (int)this.nativePointer;
+		}
+
+		protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				this.Release();
+			}
+			else
+			{
+				this.Release();
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			System.GC.SuppressFinalize(this);
+			System.GC.KeepAlive(this);
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using pelriVio.CommDll;
+
+
+namespace pelriVio.CommDll {
+public class CatalogManager
+{
+    public unsafe CatalogManager()
+    {
+    }
+
+} // class CatalogManager
+
+} // namespace pelriVio.CommDll

@@ -1,0 +1,29 @@
+using System;
+using System.Runtime.InteropServices;
+
+using ATL;
+
+namespace pelriVio.CommDll {
+public class Logger {
+
+    /// Starts the logging process. 
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool Start() { var __ret = (Module1.ne(Module1.mj(Module1.gy(nLoggerInd_))) != 0); GC.KeepAlive(this); return __ret; }
+
+
+    /// Stops the logging process.
+    public unsafe void Stop() { Module1.nd(Module1.mj(Module1.gy(nLoggerInd_))); }
+
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool IsStarted() { var __ret = (Module1.nc(Module1.mj(Module1.gy(nLoggerInd_))) != 0); GC.KeepAlive(this); return __ret; }
+
+
+    /// Purges old log files.
+    public unsafe void PurgeLogFiles(int nDays) { Module1.na(Module1.mj(Module1.gy(nLoggerInd_)), nDays); }
+
+
+private int nLoggerInd_ = 0;
+
+};
+} // namespace pelriVio.CommDll

@@ -1,0 +1,71 @@
+using pelriVio.CommDll;
+using System;
+using System.Collections.Concurrent;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Runtime.InteropServices;
+
+using ATL;
+
+namespace pelriVio.CommDll {
+public class SharedParameterInfo: IDisposable
+{
+
+
+    private unsafe void DestroyImpl()
+    {
+        sharedParamInfo* _ptr055 = pimpl_;
+
+        if (_ptr055 != null) {
+            Module1.ht(_ptr055);
+            Module1.delete( _ptr055, 112);
+        }
+
+        GC.KeepAlive(this);
+    }
+
+    public unsafe string Description {
+        get {
+            var __ret = new string(Module1.mg((AtlHandle*)pimpl_));
+            GC.KeepAlive(this);
+            return __ret;
+        }
+    }
+
+    public bool Obsolete {
+        [return: MarshalAs(UnmanagedType.U1)]
+        get {
+            return obsolete_;
+        }
+    }
+
+    public int? DefaultLevelOfInformation {
+        get {
+            return defaultLevelOfInformation_;
+        }
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing) {
+            DestroyImpl();
+        }
+
+    }
+
+    public void Dispose() {
+
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+
+
+    private unsafe sharedParamInfo* pimpl_ = null;
+    
+    private bool obsolete_;
+    private int? defaultLevelOfInformation_;
+}
+
+}

@@ -1,0 +1,27 @@
+using pelriVio.CommDll;
+using System.Collections.Generic;
+
+namespace pelriVio.Core.Common {
+using nativeMap = NativeCatalogList;
+public class CatalogInfoCollection: IEnumerable<CatalogInfo>
+{
+    public unsafe CatalogInfoCollection(nativeMap* list) {
+        list_ = list;
+    }
+
+    public unsafe IEnumerator<CatalogInfo> GetEnumerator() {
+        return new CatalogInfoEnumerator(list_);
+    }
+
+    public virtual System.Collections.IEnumerator GetEnumeratorBase() {
+        return GetEnumerator();
+    }
+
+    System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+        return this.GetEnumeratorBase();
+    }
+
+    private unsafe nativeMap* list_ = null;
+}
+
+}

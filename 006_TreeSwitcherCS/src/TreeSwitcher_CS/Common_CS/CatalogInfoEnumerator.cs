@@ -1,0 +1,56 @@
+using pelriVio.CommDll;
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+using ATL;
+
+
+namespace pelriVio.Core.Common {
+using nativeMap = NativeCatalogList;
+using position = __POSITION;
+public partial class CatalogInfoEnumerator: IEnumerator<CatalogInfo>
+{
+    public unsafe CatalogInfoEnumerator(nativeMap* list) {
+        list_ = list;
+    }
+
+    private unsafe void FreePosition() {
+        { Module1.delete( pos_, 8); GC.KeepAlive(this); }
+    }
+
+    public virtual CatalogInfo Current {
+        get {
+            return current_;
+        }
+    }
+
+    object System.Collections.IEnumerator.Current {
+        get {
+            return Current;
+        }
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing) {
+            FreePosition();
+        }
+
+    }
+
+    public void Dispose() {
+
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+
+    private unsafe nativeMap* list_ = null;
+    
+    private unsafe position** pos_ = null;
+
+    private CatalogInfo current_ = null;
+}
+
+}

@@ -1,0 +1,37 @@
+using Autodesk.Revit.UI;
+
+internal class ExecuteInRevitContextHelper : System.IDisposable
+{
+    unsafe public void Execute(UIApplication uiapp)
+    {
+        Module1.InvokeFunction((std.NativeFunctionBase*)function_);
+        System.GC.KeepAlive(this);
+    }
+
+    private unsafe void Function_Delete()
+    {
+        std.NativeFunction* tmp = function_;
+        if (tmp != null)
+        {
+            std.NativeFunction.Release(tmp);
+            Module1.delete((void*)tmp, 64ul);
+        }
+        System.GC.KeepAlive(this);
+    }
+
+    unsafe private global::std.NativeFunction* function_;
+
+    protected virtual void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            Function_Delete();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+}

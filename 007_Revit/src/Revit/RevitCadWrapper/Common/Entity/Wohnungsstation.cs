@@ -1,0 +1,6 @@
+namespace RevitCadWrapper
+{
+    public partial class Wohnungsstation
+    {
+    }
+}
