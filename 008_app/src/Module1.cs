@@ -60,250 +60,200 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     public unsafe static extern void* EncodePointer(void* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void ReleaseNativeObject(NativeRecord16B* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void SetNativeBlock(void* p0, ulong p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void FreeNativeHandle(NativeRecord16D* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void CopyNativeHandle(NativeRecord16D* p0, NativeRecord16D* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe long GetNativeSize(NativeRecord36A* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeHandle* AttachNativeItem(NativeHandle* p0, NativeRecord8D* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeRecord8D* GetNativeOwner(NativeHandle* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void ConvertNativeText(NativeRecord8B* p0, char* p1, int p2, char* p3, int p4);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int MeasureNativeText(char* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeRecord16B* WriteNativeText(NativeRecord16B* p0, int p1, char* p2, uint p3);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void FillNativeBlock(void* p0, ulong p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int GetNativeLength(NativeRecord8B* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe char* GetNativeBuffer(NativeRecord8B* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static void ResetNativeState();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static void ReportNativeCode(int p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void ReleaseNativeItem(NativeHandle* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeRecord64A* RetainNativeSession(NativeRecord64A* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void CloseNativeSession(NativeRecord64A* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void LinkNativeItem(NativeLink* p0, NativeHandle* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static void FlushNativeLog();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe uint ReadNativeStream(NativeRecord112* p0, void* p1, uint p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void SetNativeName(int p0, char* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void WriteNativeStream(NativeRecord112* p0, void* p1, uint p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void* AllocateNativeMemory(ulong p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe ulong GetNativeStreamPosition(NativeRecord112* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void SeekNativeStream(NativeRecord112* p0, ulong p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void UnlockNativeBlock(void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int CountNativeChars(char* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int CompareNativeText(char* p0, char* p1, int p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int LookupNativeText(char* p0, NativeRecord24D* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static void BeginNativeCall();
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void CloseNativeBlock(void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeHandle* MergeNativeItems(NativeHandle* p0, NativeHandle* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int* GetNativeCounter();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static void ClearNativeCounter();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeHandle* NameNativeItem(NativeHandle* p0, char* p1);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal extern static void InitNativeRuntime();
-
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int GetNativeErrorCode(char* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [return: MarshalAs(UnmanagedType.U1)]
     internal extern static unsafe bool IsNativeNameValid(char* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static int GetNativeStatus();
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int BindNativeModule(NativeRecord4B* p0, NativeRecord232* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeRecord232* ResolveNativeSymbol(NativeRecord4A* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeRecord88* CreateNativeContext();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeRecord168* OpenNativeFile(NativeRecord88* p0, NativeRecord4B* p1, char* p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeRecord8B* AttachNativeBuffer(NativeRecord8B* p0, NativeRecord8D* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeRecord8D* CreateNativeSink();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void DetachNativeBuffer(NativeRecord8B* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int SetNativeRange(NativeRecord40B* p0, uint p1, uint p2);
 
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeRecord72A* OpenNativeSlot(NativeRecord72A* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void CloseNativeSlot(NativeRecord72A* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void ReleaseNativeSlot(NativeRecord72A* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeHandle* CloneNativeItem(NativeHandle* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void FreeNativeBlock(void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static int GetNativeVersion();
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int WriteNativeBuffer(NativeRecord4B* p0, uint p1, void* p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe NativeRecord4B* CreateNativeWriter();
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int ReadNativeBuffer(NativeRecord4B* p0, uint p1, void* p2);
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void* GetNativeHeap();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static void ShutdownNativeRuntime();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static void SetNativeTimeout(uint p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static void CleanNativeState();
 
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static void PrepareNativeState();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int GetNativeFlag(NativeRecord16E* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void** GetNativeTable();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static void StopNativeRuntime();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void** GetNativeRoot();
 
     internal static void NotifyLicensesChanged()

@@ -24,7 +24,7 @@ namespace RevitMain
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show($"{ex.Message}");
+                    ShowError(ex);
                 }
 
             ((IDisposable)Locator.Instance)?.Dispose();

@@ -1,0 +1,7 @@
+namespace pelriVio.Core.Licenses
+{
+    public interface ILicenseManager
+    {
+        void RaiseLicensesChanged();
+    }
+}
