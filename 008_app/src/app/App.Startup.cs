@@ -13,10 +13,10 @@ namespace RevitMain
     public sealed partial class App
     {
         // The module assemblies that lie beside RevitMain.dll.
-        private static readonly string[] s_modules = { };
+        private static readonly string[] s_modules = { "pelriVio.CommDll", "pelriVio.Core.Localization.Wrapper", "RevitCadWrapperCS" };
 
         // Modules built per runtime, named "<name>_net8.0".
-        private static readonly string[] s_versionedModules = { };
+        private static readonly string[] s_versionedModules = { "pelriVio.Core.Common.Geometry.Wrapper" };
 
         public Result OnStartup(UIControlledApplication application)
         {
