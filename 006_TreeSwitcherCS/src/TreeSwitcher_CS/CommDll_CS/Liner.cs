@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using ATL;
 
 namespace pelriVio.CommDll {
-public class Logger {
+public partial class Logger {
 
     /// Starts the logging process. 
     [return: MarshalAs(UnmanagedType.U1)]

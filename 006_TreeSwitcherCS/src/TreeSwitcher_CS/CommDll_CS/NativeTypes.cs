@@ -385,3 +385,9 @@ public struct sharedParamInfo
 {
     private long __opaque_;
 } // struct sharedParamInfo
+
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+internal struct __POSITION
+{
+} // struct __POSITION

@@ -11,7 +11,29 @@ using ATL;
 namespace pelriVio.CommDll {
 public class SharedParameterInfo: IDisposable
 {
+    public unsafe SharedParameterInfo(sharedParamInfo* impl, bool obsolete, int? defaultLevelOfInformation)
+    {
+        sharedParamInfo* _mem = (sharedParamInfo*)Module1.@new(112);
+        bool _constructed = false;
+        sharedParamInfo* _ptr = null;
 
+        try {
+            if (_mem != null) {
+                _ptr = Module1.CopySharedParamInfo(_mem, impl);
+            }
+            _constructed = true;
+        }
+        finally {
+            if (!_constructed) {
+                Module1.delete(_mem, 112);
+            }
+        }
+
+        pimpl_ = _ptr;
+        obsolete_ = obsolete;
+        defaultLevelOfInformation_ = defaultLevelOfInformation;
+        GC.KeepAlive(this);
+    }
 
     private unsafe void DestroyImpl()
     {

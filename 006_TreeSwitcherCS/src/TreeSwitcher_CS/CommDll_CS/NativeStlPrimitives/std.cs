@@ -95,4 +95,11 @@ internal struct NativeBlock8C
     private long __opaque_;
 } // struct NativeBlock8C
 
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+public struct NativeBlock
+{
+    private long __opaque_;
+} // struct NativeBlock
+
 } // namespace NativeInterop

@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+
+using ATL;
+
+// Native functions of the mixed-mode module that only decompiled internals reach.
+internal partial class Module1
+{
+    [DllImport("pelriVio.CommDll.Native.dll", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe void me(OpaqueHandle* p0);
+}
