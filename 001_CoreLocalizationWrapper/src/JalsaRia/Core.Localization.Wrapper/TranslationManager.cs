@@ -19,7 +19,7 @@ namespace pelriVio.Core.Localization
 
     public ITranslationModule GetOrCreateTranslationModule(Module module, string modulePath)
     {
-      nint hInstance = Marshal.GetHINSTANCE(module);
+      nint hInstance = Module1.GetHINSTANCE(module);
       return this.GetOrCreateTranslationModule(hInstance, modulePath);
     }
 
@@ -32,7 +32,7 @@ namespace pelriVio.Core.Localization
 
     public ITranslationModule GetTranslationModule(Module module)
     {
-      nint hInstance = Marshal.GetHINSTANCE(module);
+      nint hInstance = Module1.GetHINSTANCE(module);
       return this.GetTranslationModule(hInstance);
     }
 

@@ -7,5 +7,7 @@ namespace pelriVio.Core.Localization
     private unsafe CTranslationModule* translationModuleImpl_;
 
     public unsafe TranslationModule(CTranslationModule* translationModuleImpl) => this.translationModuleImpl_ = translationModuleImpl;
+
+    public unsafe string Translate(string text) => Module1.tr(this.translationModuleImpl_, text);
   }
 }

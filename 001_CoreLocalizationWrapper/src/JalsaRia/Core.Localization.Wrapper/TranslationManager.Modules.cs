@@ -1,0 +1,13 @@
+using System;
+
+namespace pelriVio.Core.Localization
+{
+  public sealed partial class TranslationManager
+  {
+    private unsafe ITranslationModule GetOrCreateTranslationModule(IntPtr hInstance, string modulePath)
+    {
+      CTranslationModule* translationModule = Module1.gc(Module1.fs(), (HINSTANCE__*) hInstance.ToPointer(), modulePath);
+      return translationModule != null ? (ITranslationModule) new TranslationModule(translationModule) : (ITranslationModule) null;
+    }
+  }
+}

@@ -1,0 +1,6 @@
+namespace pelriVio.Core.Localization
+{
+  public interface ILocalizedFileService
+  {
+  }
+}

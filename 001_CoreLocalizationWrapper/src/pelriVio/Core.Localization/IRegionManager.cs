@@ -1,0 +1,9 @@
+using System;
+
+namespace pelriVio.Core.Localization
+{
+  public interface IRegionManager
+  {
+    event EventHandler<RegionChangedEventArgs> RegionChanged;
+  }
+}

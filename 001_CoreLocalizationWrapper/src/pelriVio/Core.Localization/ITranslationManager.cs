@@ -1,0 +1,11 @@
+using System.Reflection;
+
+namespace pelriVio.Core.Localization
+{
+  public interface ITranslationManager : ITranslationService
+  {
+    ITranslationModule GetOrCreateTranslationModule(Module module, string modulePath);
+
+    ITranslationModule GetTranslationModule(Module module);
+  }
+}

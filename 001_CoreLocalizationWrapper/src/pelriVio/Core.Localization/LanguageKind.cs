@@ -1,0 +1,8 @@
+namespace pelriVio.Core.Localization
+{
+  public enum LanguageKind
+  {
+    Display,
+    Print,
+  }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace pelriVio.Core.Localization
+{
+  public sealed class RegionChangedEventArgs : EventArgs
+  {
+  }
+}
