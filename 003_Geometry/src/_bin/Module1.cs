@@ -7,24 +7,24 @@ internal partial class Module1
     Orientation result;
     if (side == -1)
     {
-      result = Orientation.Clockwise;
+      result = global::Orientation.Clockwise;
     }
     else
     {
       if (side == 1)
       {
-        turn = Orientation.CounterClockwise;
+        turn = global::Orientation.CounterClockwise;
       }
       else
       {
         Orientation collinear;
         if (Module1.aky(first, second, third) == 1)
         {
-          collinear = Orientation.CollinearInside;
+          collinear = global::Orientation.CollinearInside;
         }
         else
         {
-          collinear = Orientation.CollinearOutside;
+          collinear = global::Orientation.CollinearOutside;
         }
         turn = collinear;
       }
@@ -392,7 +392,7 @@ internal partial class Module1
     return Module1.a(matcher, context, first, second);
   }
 
-  internal static unsafe NativeRecord04* AssignRecord04(NativeRecord04* target, NativeRecord0ZInner* source, amw* tag)
+  internal static unsafe NativeRecord04* AssignRecord04(NativeRecord04* target, NativeRecord0Z.NativeRecord0ZInner* source, amw* tag)
   {
     *(long*)target = (long)(void*)source;
     return target;
@@ -598,7 +598,7 @@ internal partial class Module1
     return matched != 0;
   }
 
-  internal static unsafe void InitializeInnerRange(NativeRecord0ZInner* first, NativeRecord0ZInner* last, EntryMeta* meta)
+  internal static unsafe void InitializeInnerRange(NativeRecord0Z.NativeRecord0ZInner* first, NativeRecord0Z.NativeRecord0ZInner* last, EntryMeta* meta)
   {
   }
 
@@ -989,7 +989,7 @@ internal partial class Module1
     return disjoint != 0;
   }
 
-  internal static unsafe NativeRecord1AInner* BuildInner(NativeRecord1AInner* result, Cursor2* first, Cursor2* second, Interval* firstStart, Interval* firstEnd, Interval* secondStart, Interval* secondEnd, bool fromFirst, bool fromSecond)
+  internal static unsafe NativeRecord1A.NativeRecord1AInner* BuildInner(NativeRecord1A.NativeRecord1AInner* result, Cursor2* first, Cursor2* second, Interval* firstStart, Interval* firstEnd, Interval* secondStart, Interval* secondEnd, bool fromFirst, bool fromSecond)
   {
     if (fromFirst)
     {
@@ -1015,14 +1015,14 @@ internal partial class Module1
     return (Context*)Module1.AllocateBytes(size * 432);
   }
 
-  internal static unsafe NativeRecord0ZInner* AllocateInnerRecords(EntryMeta* meta, ulong* count)
+  internal static unsafe NativeRecord0Z.NativeRecord0ZInner* AllocateInnerRecords(EntryMeta* meta, ulong* count)
   {
     ulong size = (ulong)(*(long*)count);
     if (size > 576460752303423487ul)
     {
       Module1.cx();
     }
-    return (NativeRecord0ZInner*)Module1.AllocateBytes(size * 32);
+    return (NativeRecord0Z.NativeRecord0ZInner*)Module1.AllocateBytes(size * 32);
   }
 
   internal static unsafe void ReleaseRecord1Q(NativeRecord1Q* record)

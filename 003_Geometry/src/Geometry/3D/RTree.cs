@@ -7,6 +7,18 @@ namespace pelriVio.Core.Common.Geometry
     {
         unsafe RTreeMem_Native* _h;
 
+        // Indexes the boxes; a box's id is its index.
+        public unsafe RTree(IEnumerable<BoundingBox3D> boxes)
+        {
+            var list = new List<BoundingBox3D>(boxes);
+            var handles = new BoundingBox3D_Native*[list.Count];
+            for (int i = 0; i < list.Count; i++)
+                handles[i] = list[i].GetHandle();
+            _h = Module1.ConstructRTree((RTreeMem_Native*)Module1.OperatorNew(32ul), handles);
+            GC.KeepAlive(list);
+            GC.KeepAlive(this);
+        }
+
         unsafe void release()
         {
             var _hh = _h;

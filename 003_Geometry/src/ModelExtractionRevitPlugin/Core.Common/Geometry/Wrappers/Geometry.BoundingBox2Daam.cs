@@ -27,6 +27,13 @@ namespace pelriVio.Core.Common
 
 		private bool isDisposed;
 
+		// A copy of the native value.
+		public unsafe NativeBoundsHandle(Vertex* value)
+		{
+			this.nativePointer = (Vertex*)Module1.OperatorNew(32UL);
+			System.Buffer.MemoryCopy(value, this.nativePointer, 32, 32);
+		}
+
 		private unsafe void Release()
 		{
 			bool flag = !this.isDisposed;

@@ -33,6 +33,13 @@ namespace pelriVio.Core.Common
 
 		private bool isDisposed;
 
+		// A copy of the native value.
+		public unsafe NativeHandle(Vec3* value)
+		{
+			this.nativePointer = (Vec3*)Module1.OperatorNew(16UL);
+			System.Buffer.MemoryCopy(value, this.nativePointer, 16, 16);
+		}
+
 		private unsafe void Release()
 		{
 			bool flag = !this.isDisposed;

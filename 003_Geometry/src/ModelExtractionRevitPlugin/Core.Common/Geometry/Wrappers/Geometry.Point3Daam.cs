@@ -30,6 +30,13 @@ namespace pelriVio.Core.Common
 
 		private bool isDisposed;
 
+		// A copy of the native value.
+		public unsafe NativeVectorHandle(amg* value)
+		{
+			this.nativePointer = (amg*)Module1.OperatorNew(24UL);
+			System.Buffer.MemoryCopy(value, this.nativePointer, 24, 24);
+		}
+
 		private unsafe void Release()
 		{
 			bool flag = !this.isDisposed;

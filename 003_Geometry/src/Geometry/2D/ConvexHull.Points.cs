@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace pelriVio.Core.Common.Geometry
+{
+    public sealed partial class ConvexHull
+    {
+        public static unsafe List<Point2D> Compute(IEnumerable<Point2D> points)
+        {
+            using var input = new Ring2D(points);
+            using var hull = new Ring2D(new Point2D[0]);
+            Module1.ConvexHullOf((Accumulator*)input.GetHandle(), (Accumulator*)hull.GetHandle());
+            return hull.Points;
+        }
+    }
+}
