@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CADWrapper;
+using static CADWrapper;
 
 namespace pelriVio.CadWrapper
 {

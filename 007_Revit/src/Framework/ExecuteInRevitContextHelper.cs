@@ -1,6 +1,6 @@
 using Autodesk.Revit.UI;
 
-internal class ExecuteInRevitContextHelper : System.IDisposable
+internal partial class ExecuteInRevitContextHelper : System.IDisposable
 {
     unsafe public void Execute(UIApplication uiapp)
     {

@@ -1,9 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
-using pelriVio.CadWrapper;
 
 namespace pelriVio.Core.Common
 {
+    using pelriVio.CadWrapper;
     unsafe public class TecInfoCollection : IEnumerable<TecInfo>
     {
         private readonly std.NativeContainer* container_;

@@ -1,6 +1,6 @@
 using Autodesk.Revit.UI;
 using System.ComponentModel.Composition;
-using liNear.Revit.Framework;
+using pelriVio.Revit.Framework;
 
 namespace RevitCadWrapper
 {

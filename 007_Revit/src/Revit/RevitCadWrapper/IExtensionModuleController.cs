@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Threading;
 using pelriVio.Core.Common;
-using liNear.Revit.Framework;
+using pelriVio.Revit.Framework;
 
 namespace RevitCadWrapper
 {

@@ -1,6 +1,6 @@
 namespace RevitCadWrapper
 {
-  using liNear.Revit.Framework;
+  using pelriVio.Revit.Framework;
   using System.ComponentModel.Composition;
   using System;
   using Autodesk.Revit.UI;

@@ -123,7 +123,7 @@ internal static unsafe std.cv* AssignString(std.cv* a, std.cw* A_0, std.cx* A_1)
 }
 internal static unsafe pelriVio.Core.Common.TecInfoCollection CreateContainerWrapper(std.cu* container)
 {
-    return new pelriVio.Core.Common.TecInfoCollection(container);
+    return new pelriVio.Core.Common.TecInfoCollection((std.NativeContainer*)container);
 }
 internal static unsafe std.cx* PassThroughPointer(std.cx* _Val)
 {

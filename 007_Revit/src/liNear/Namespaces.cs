@@ -1,0 +1,20 @@
+// Namespaces the part's using lines name, of which the part uses no member.
+namespace liNear.Revit.Common.Utils
+{
+    internal static class NamespaceAnchor { }
+}
+
+namespace liNear.Revit.Common.ConfigurationAddIn
+{
+    internal static class NamespaceAnchor { }
+}
+
+namespace liNear.Revit.Common.DataStorage.SharedParameters
+{
+    internal static class NamespaceAnchor { }
+}
+
+namespace liNear.Revit.CommonWrapper.Utils
+{
+    internal static class NamespaceAnchor { }
+}
