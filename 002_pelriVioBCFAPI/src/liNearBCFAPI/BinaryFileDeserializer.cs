@@ -1,12 +1,12 @@
 using pelriVio.BCF.Entities;
 using RestSharp;
-using RestSharp.Deserializers;
+using RestSharp.Serializers;
 
 namespace pelriVio.BCF;
 
 internal class BinaryFileDeserializer : IDeserializer
 {
-    public T Deserialize<T>(IRestResponse response)
+    public T Deserialize<T>(RestResponse response)
     {
         if (typeof(T) != typeof(BinaryFile))
         {

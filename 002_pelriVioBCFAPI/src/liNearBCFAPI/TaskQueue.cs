@@ -28,6 +28,7 @@ internal class TaskQueue
                         if (currentTask.Status == TaskStatus.Created)
                             currentTask.Start();
                         await currentTask;
+                        await Task.Yield(); // leave the thread that completed the task to the task's other continuations
                         var currentType = currentTask.GetType();
                         var result = currentType.GetProperty("Result")?.GetValue(currentTask);
                         currentTask = result as Task;

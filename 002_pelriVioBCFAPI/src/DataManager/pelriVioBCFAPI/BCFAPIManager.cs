@@ -7,11 +7,9 @@ using pelriVio.BCF.Entities.Collaboration.File;
 using pelriVio.BCF.Entities.Collaboration.RelatedTopic;
 using pelriVio.BCF.Entities.Collaboration.Topic;
 using pelriVio.BCF.Entities.Collaboration.Viewpoint;
-using pelriVio.BCF.Entities.File;
 using pelriVio.BCF.Entities.Project;
 using pelriVio.BCF.Entities.User;
 using pelriVio.BCF.EntityExtensions;
-using pelriVio.utility;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -199,7 +197,7 @@ namespace pelriVio.BCF
                     var projectResponse = await GetService.TryGetProject(projectId);
                     if (projectResponse.IsSuccessful)
                     {
-                        ret.Data = Checks.IsUpdateNeeded(container.ProjectExtension, projectResponse);
+                        ret.Data = Checks.IsUpdateNeeded(container.ProjectExtension.Project, projectResponse.Data);
                     }
                     else
                     {
@@ -551,6 +549,8 @@ namespace pelriVio.BCF
                         return errors;
                 }
 
+
+                topicId = markup.Topic.Guid; // an added topic carries the guid the server gave it
 
                 // perform updates based on topic and container decissions
                 var relatedTopicResponse = await GetService.TryGetRelatedTopics(projectId, topicId);

@@ -1,0 +1,15 @@
+namespace pelriVio.BCF.Entities.Collaboration.Action
+{
+    /// <summary>
+    /// Actions the user may take on a project (JSON: camelCase)
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "10.1.11.0 (Newtonsoft.Json v12.0.0.0)")]
+    public enum Project_actions
+    {
+        Update,
+
+        CreateTopic,
+
+        CreateDocument
+    }
+}

@@ -1,0 +1,17 @@
+namespace pelriVio.BCF.Entities.Collaboration.DocumentReference
+{
+    /// <summary>
+    /// A document reference to update
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "10.1.11.0 (Newtonsoft.Json v12.0.0.0)")]
+    public class Document_reference_PUT
+    {
+        public string Guid { get; set; }
+
+        public string Document_guid { get; set; }
+
+        public string Url { get; set; }
+
+        public string Description { get; set; }
+    }
+}
