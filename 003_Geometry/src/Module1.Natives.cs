@@ -20,7 +20,7 @@ using NtsPolygon = NetTopologySuite.Geometries.Polygon;
 //   RayIntersector_Native: double* vertices, int vertexCount, int* triangles, int triangleCount   48 bytes
 internal partial class Module1
 {
-    static GeometryFactory Factory => NetTopologySuite.NtsGeometryServices.Instance.CreateGeometryFactory();
+    static readonly GeometryFactory Factory = NetTopologySuite.NtsGeometryServices.Instance.CreateGeometryFactory();
 
     // operator new / sized operator delete
 
