@@ -118,9 +118,10 @@ internal partial class Module1
         return name != null && Environment.GetEnvironmentVariable(new string(name)) == "1" ? 1 : 0;
     }
 
-    // CWinApp::ExitInstance of the module: frees the module's native state.
+    // CWinApp::ExitInstance of the module: stops the global log and frees the module's native state.
     internal static unsafe void ExitInstance()
     {
+        new pelriVio.CommDll.Logger().Stop();
         lock (s_classifications)
         {
             foreach (IntPtr container in s_classifications.Values)

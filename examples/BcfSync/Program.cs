@@ -69,8 +69,7 @@ namespace BcfSync
                             {
                                 Selection = new[] { new Component { IfcGuid = "1hOSvn6df7F8_7GcBWlRGQ", OriginatingSystem = "Revit" } },
                                 Visibility = new ComponentVisibility { DefaultVisibility = true, DefaultVisibilitySpecified = true }
-                            },
-                            Bitmap = new VisualizationInfoBitmap[0]
+                            }
                         }
                     }
                 },

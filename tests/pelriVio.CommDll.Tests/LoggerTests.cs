@@ -66,6 +66,14 @@ namespace pelriVio.CommDll.Tests
 
             Assert.False(logger.Start());
             Assert.False(logger.IsStarted());
+
+            // a started logger keeps the folder it has
+            Environment.SetEnvironmentVariable(Variable, folder);
+            Assert.True(logger.Start());
+            Environment.SetEnvironmentVariable(Variable, Path.Combine(blocked, "Logs"));
+            Assert.False(logger.Start());
+            Logger.WriteGlobal("LoggerTests", "still written");
+            Assert.Contains("still written", File.ReadAllText(TodaysLog(folder)));
         }
 
         [Fact]

@@ -118,6 +118,7 @@ namespace pelriVioBCFAPI.Tests
             var manager = SignIn();
             var container = (await manager.TryLoadProject(DemoProject)).Data;
             var markup = NewMarkup("Handrail missing");
+            markup.Viewpoints[0].VisualizationInfo.Bitmap = null;
             container.Add(markup);
             Assert.Empty(await manager.TryUpdateMarkup(container, markup));
             Assert.Equal("Handrail missing", (await manager.TryGetTopicInfo(DemoProject, markup.Topic.Guid)).Data.Title);
@@ -130,6 +131,7 @@ namespace pelriVioBCFAPI.Tests
             Assert.Equal("Handrail missing on stair 2", server.Topic.Title);
             Assert.Equal(markup.Topic.ModifiedDate, server.Topic.ModifiedDate);
             Assert.Equal(new[] { "See the viewpoint.", "Still open." }, server.Comment.Select(c => c.Comment1));
+            Assert.Equal(markup.Viewpoints[0].Guid, server.Viewpoints.Single().Guid);
 
             container.Remove(markup);
             Assert.Empty(await manager.TryUpdateMarkup(container, markup));
@@ -171,6 +173,11 @@ namespace pelriVioBCFAPI.Tests
             Assert.Equal("Archive", container.ProjectExtension.Project.Name);
             Assert.Equal("Facade joints approved", locked.Topic.Title);
             Assert.Equal("Approved by the architect.", locked.Comment[0].Comment1);
+
+            // but a new comment: its topic, which has no index, is not sent again
+            locked.Comment = locked.Comment.Concat(new[] { new Comment { Guid = Guid.NewGuid().ToString(), Date = DateTime.Now, Comment1 = "Checked again." } }).ToArray();
+            Touch(locked.Topic);
+            Assert.Empty(await manager.TryUpdateProject(container));
 
             // and no deleting of its topic
             container.Remove(locked);

@@ -55,7 +55,7 @@ internal static class Checks
                  (topic.DueDateSpecified && externalTopic.Due_date != null
                      ? topic.DueDate == Conversions.ParseISO8601DateTime(externalTopic.Due_date)
                      : topic.DueDateSpecified == (externalTopic.Due_date != null)) &&
-                 topic.Index == externalTopic.Index &&
+                 (topic.IndexSpecified ? topic.Index == externalTopic.Index : externalTopic.Index == null) &&
                  topic.Labels?.Length == externalTopic.Labels?.Count &&
                  (topic.Labels == null || !topic.Labels.Any(label =>
                      externalTopic.Labels.All(exLabel => label != exLabel))) &&

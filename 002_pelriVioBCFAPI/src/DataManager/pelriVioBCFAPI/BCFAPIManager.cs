@@ -1177,7 +1177,7 @@ namespace pelriVio.BCF
             // get bitmap images as binary and skip adding if images couldnt be read
             var bitmapTasks = new List<Task<ResponseModel<byte[]>>>();
 
-            foreach (var bitmap in viewpoint.VisualizationInfo.Bitmap)
+            foreach (var bitmap in viewpoint.VisualizationInfo?.Bitmap ?? new VisualizationInfoBitmap[0])
             {
                 bitmapTasks.Add(GetBitmapData(projectId, topicId, viewpoint.Guid, bitmap));
             }
@@ -1191,7 +1191,7 @@ namespace pelriVio.BCF
             }
 
             var bitmaps = new Dictionary<String, byte[]>();
-            for (int i = 0; i < viewpoint.VisualizationInfo.Bitmap.Length; i++)
+            for (int i = 0; i < viewpoint.VisualizationInfo?.Bitmap?.Length; i++)
                 bitmaps.Add(viewpoint.VisualizationInfo.Bitmap[i].Reference, bitmapResponses[i].Data);
 
             var viewpointPost = Conversions.CreateViewpointPost(viewpoint, bitmaps, bitmapSerializer);

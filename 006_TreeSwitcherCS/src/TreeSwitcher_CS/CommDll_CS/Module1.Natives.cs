@@ -143,22 +143,23 @@ internal partial class Module1
 
     private static unsafe string LogFolder(CLogger* logger) => new string(*(char**)((byte*)logger + 8));
 
-    // CLogger::Start: takes the folder from the setting, creates it and switches logging on
+    // CLogger::Start: creates the folder the setting names, then takes it and switches logging on
     internal static unsafe int ne(CLogger* logger)
     {
         lock (logLock)
         {
-            char** folder = (char**)((byte*)logger + 8);
-            CStringRelease(folder);
-            *folder = CStringAlloc(LogFolderSetting());
+            string setting = LogFolderSetting();
             try
             {
-                Directory.CreateDirectory(new string(*folder));
+                Directory.CreateDirectory(setting);
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
                 return 0;
             }
+            char** folder = (char**)((byte*)logger + 8);
+            CStringRelease(folder);
+            *folder = CStringAlloc(setting);
             *(int*)((byte*)logger + 4) = 1;
             return 1;
         }

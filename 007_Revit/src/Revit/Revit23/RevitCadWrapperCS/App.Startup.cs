@@ -12,6 +12,9 @@ namespace RevitCadWrapper
   {
     public virtual Result OnStartup(UIControlledApplication application)
     {
+      // the global log, as the module's native start-up started it
+      new pelriVio.CommDll.Logger().Start();
+
       // Revit keeps the session's UIApplication in a private field of the UIControlledApplication.
       FieldInfo uiAppField = typeof(UIControlledApplication).GetField("m_uiapplication", BindingFlags.NonPublic | BindingFlags.Instance);
       m_uiApp = (UIApplication)uiAppField.GetValue(application);
