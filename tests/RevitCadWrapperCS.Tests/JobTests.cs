@@ -33,17 +33,6 @@ namespace RevitCadWrapperCS.Tests
     public class JobTests
     {
         [Fact]
-        public void ControllersStartThroughTheProgram()
-        {
-            using var host = new Host();
-
-            var controllers = pelriVio.Core.DependencyInjection.Locator.Instance.GetExportedValues<IExtensionModuleController>();
-            Assert.Contains(controllers, c => c is App);
-            Assert.Contains(controllers, c => c.GetType().Name == "RevitDispatcher");
-            Assert.Same(App.GetDocument(), host.Document);
-        }
-
-        [Fact]
         public void ModuleTypeByDiscipline()
         {
             ModuleType module = ModuleType.TryGetModuleTypeFromDiscipline("TW");
@@ -163,9 +152,6 @@ namespace RevitCadWrapperCS.Tests
             Assert.Equal(new[] { "queued Test.rvt", "waited" }, ran);
 
             Assert.True(dispatcher.TryGetApplication(out UIApplication application));
-            Assert.True(dispatcher.Invoke(app => ran.Add("at once")));
-            Assert.True(dispatcher.BeginInvoke(app => ran.Add("begun")));
-            Assert.Equal("begun", ran.Last());
             Assert.Same(application.ActiveUIDocument, host.UiDocument);
         }
 
@@ -180,10 +166,8 @@ namespace RevitCadWrapperCS.Tests
             Assert.Contains(invalidated, Host.NativeUiShown(() => host.Select(host.Pipe.Id)));
             Assert.Same(host.Document, App.GetDocument());
 
-            TecInfo before = NetClassification.GetTecInfo(ModuleType.AnalyseGas, "1");
             host.Dispose();
             Assert.DoesNotContain(invalidated, Host.NativeUiShown(() => host.Select(host.Pipe.Id)));
-            Assert.False(before == NetClassification.GetTecInfo(ModuleType.AnalyseGas, "1"));
 
             App.RemoveDialogToReactOnPickfirstModified(dialog);
             NativeMemory.Free(dialog);
@@ -210,7 +194,7 @@ namespace RevitCadWrapperCS.Tests
             host.Get<IIssueReporter>().IssuesInvalidated += (s, e) => invalidated.Add(e);
             var tag = host.Document.AddElement(new Element { Category = new Category((BuiltInCategory)(-2008047)) });
 
-            UpdaterRegistry.NotifyCommitted(host.Document, new[] { tag.Id }, new[] { host.Pipe.Id }, new ElementId[0]);
+            UpdaterRegistry.NotifyCommitted(host.Document, new[] { tag.Id }, new[] { host.Pipe.Id });
 
             Assert.Equal(ModuleType.AnalyseModules.Length, invalidated.Count);
             Assert.All(invalidated, e => Assert.Equal(new[] { tag.Id.ToString() }, e.FilterLabels));

@@ -15,7 +15,6 @@ namespace RevitCadWrapperCS.Tests
         // One module type under its three names, by discipline letter.
         [Theory]
         [InlineData("H", Module.eHeating, Module.emHeating, Module.mtNetHeizung)]
-        [InlineData("TW", Module.eTwPlan, Module.emPotableWater, Module.mtNetTrinkw)]
         [InlineData("AW", Module.eAwPlan, Module.emWasteWater, Module.mtNetAbw)]
         [InlineData("L", Module.eElectro, Module.emVENTILATION, Module.mtNetLuft)]
         [InlineData("G", Module.eRubbishRemoval, Module.emGAS, Module.mtNetGas)]

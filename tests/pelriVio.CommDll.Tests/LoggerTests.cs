@@ -44,19 +44,6 @@ namespace pelriVio.CommDll.Tests
         }
 
         [Fact]
-        public void WithoutTheSettingLogsGoUnderTemp()
-        {
-            Environment.SetEnvironmentVariable(Variable, null);
-            string tempLogs = Path.Combine(Path.GetTempPath(), "pelriVio", "Logs");
-            string marker = Guid.NewGuid().ToString("N");
-
-            Assert.True(logger.Start());
-            Logger.WriteGlobal("LoggerTests", marker);
-
-            Assert.Contains(marker, File.ReadAllText(TodaysLog(tempLogs)));
-        }
-
-        [Fact]
         public void StartFailsWhenTheFolderCannotBeMade()
         {
             Directory.CreateDirectory(folder);

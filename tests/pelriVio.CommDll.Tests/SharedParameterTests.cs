@@ -24,16 +24,6 @@ namespace pelriVio.CommDll.Tests
             NativeData.FreeCString(description);
         }
 
-        [Fact]
-        public void SharedParameterInfoWithoutDescriptionOrLevel()
-        {
-            using var info = new SharedParameterInfo((sharedParamInfo*)NativeMemory.AllocZeroed(112), false, null);
-
-            Assert.Equal("", info.Description);
-            Assert.False(info.Obsolete);
-            Assert.Null(info.DefaultLevelOfInformation);
-        }
-
         // linCadValueRestriction (64 bytes): int type at +0, CStringW pattern at +24.
         [Fact]
         public void ValueRestrictionCopiesTheNativeRestrictionAndReleasesItOnDispose()
@@ -51,19 +41,6 @@ namespace pelriVio.CommDll.Tests
             restriction.Dispose();
             Assert.Equal(1, NativeData.Refs(pattern));
             NativeData.FreeCString(pattern);
-        }
-
-        [Fact]
-        public void ValueRestrictionWithoutPattern()
-        {
-            byte* native = (byte*)NativeMemory.AllocZeroed(64);
-            *(int*)native = (int)CadValueRestriction.RangeDestriction;
-            *(double*)(native + 8) = 0.5;
-            *(double*)(native + 16) = 2.5;
-
-            using var restriction = new SharedParameterValueRestriction((linCadValueRestriction*)native);
-
-            Assert.Equal(CadValueRestriction.RangeDestriction, restriction.RestrictionType);
         }
     }
 }

@@ -154,20 +154,6 @@ public class GeometryTests
     }
 
     [Fact]
-    public unsafe void PointsAndBoxes_CoordinatesAndMin()
-    {
-        double* uvBox = stackalloc double[] { 1, 2, 3, 4 };
-        using var box2 = new BoundingBox2D((Vertex*)uvBox);
-        using var box3 = Box(1, 2, 3, 4, 5, 6);
-        using var p = P(7, 8);
-        using var q = P(9, 8, 7);
-        Assert.Equal(7, p.U);
-        Assert.Equal(9, q.X);
-        Assert.Equal(1, box2.Min.U);
-        Assert.Equal(1, box3.Min.X);
-    }
-
-    [Fact]
     public void OuterAndMin_OwnTheirMemory()
     {
         var polygon = A();

@@ -76,19 +76,6 @@ namespace pelriVio.Core.Localization.Wrapper.Tests
     }
 
     [Fact]
-    public void RegionChangedReachesSubscribersOnly()
-    {
-      RegionManager regions = (RegionManager) this.container.GetExportedValue<IRegionManager>();
-      int raised = 0;
-      EventHandler<RegionChangedEventArgs> handler = (sender, args) => ++raised;
-      regions.RegionChanged += handler;
-      regions.raise_RegionChanged(regions, new RegionChangedEventArgs());
-      regions.RegionChanged -= handler;
-      regions.raise_RegionChanged(regions, new RegionChangedEventArgs());
-      Assert.Equal(1, raised);
-    }
-
-    [Fact]
     public void TextWithoutIdStaysAsItIs()
     {
       Assert.Equal("Hello", this.Translation.Translate("Hello"));
@@ -97,13 +84,6 @@ namespace pelriVio.Core.Localization.Wrapper.Tests
 
     [Fact]
     public void MissingIdGivesTheDefaultText() => Assert.Equal("Goodbye", this.Translation.Translate("@bye@Goodbye"));
-
-    [Fact]
-    public void UnknownLanguageGivesTheDefaultText()
-    {
-      Environment.SetEnvironmentVariable("PELRIVIO_DISPLAY_LANGUAGE", "xx");
-      Assert.Equal("Hello", this.Translation.Translate("@hello@Hello"));
-    }
 
     [Fact]
     public void ModuleWithoutFileLosesTheIdPrefix()

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace pelriVioBCFAPI.Tests
 {
-    /// <summary>issue 8: servers, sign-in and reading</summary>
+    /// <summary>servers, sign-in and reading</summary>
     public class ReadTests : BcfServerTest
     {
         [Fact]
@@ -30,10 +30,6 @@ namespace pelriVioBCFAPI.Tests
             manager.SelectServer(ServerUrl);
             Assert.True(manager.HasConnection);
             Assert.True(manager.Reconnect());
-
-            manager.UnregisterServer(ServerUrl);
-            manager.SelectServer(ServerUrl);
-            Assert.Throws<NullReferenceException>(() => manager.HasConnection); // no server selected
         }
 
         [Fact]

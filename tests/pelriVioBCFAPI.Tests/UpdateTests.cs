@@ -9,7 +9,7 @@ using Xunit;
 
 namespace pelriVioBCFAPI.Tests
 {
-    /// <summary>issue 9: writing local changes back</summary>
+    /// <summary>writing local changes back to the server, and what the server refuses</summary>
     public class UpdateTests : BcfServerTest
     {
         internal static readonly byte[] Png = Convert.FromBase64String(

@@ -8,16 +8,12 @@ namespace Autodesk.Revit.ApplicationServices
     /// <summary>The host application as an add-in sees it during start-up.</summary>
     public class ControlledApplication
     {
-        public string VersionNumber { get; set; } = "2023";
-
         public event EventHandler<DocumentOpenedEventArgs> DocumentOpened;
 
         public event EventHandler<DocumentClosingEventArgs> DocumentClosing;
 
-        public event EventHandler<FailuresProcessingEventArgs> FailuresProcessing;
-
         /// <summary>Host side: tells the add-ins a document was opened.</summary>
-        public void RaiseDocumentOpened(Document document) => DocumentOpened?.Invoke(this, new DocumentOpenedEventArgs(document));
+        public void RaiseDocumentOpened() => DocumentOpened?.Invoke(this, new DocumentOpenedEventArgs());
     }
 }
 
@@ -29,9 +25,6 @@ namespace Autodesk.Revit.DB.Events
 
     public class DocumentOpenedEventArgs : RevitAPIEventArgs
     {
-        public DocumentOpenedEventArgs(Document document) { Document = document; }
-
-        public Document Document { get; }
     }
 
     public class DocumentClosingEventArgs : RevitAPIEventArgs

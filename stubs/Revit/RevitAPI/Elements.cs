@@ -47,8 +47,6 @@ namespace Autodesk.Revit.DB
 
         public static ChangeType GetChangeTypeAny() => ChangeType.Any();
 
-        public static ChangeType GetChangeTypeElementAddition() => ChangeType.OnlyAddition();
-
         public Parameter get_Parameter(BuiltInParameter parameterId) =>
             builtInParameters_.TryGetValue(parameterId, out var parameter) ? parameter : null;
 

@@ -3,7 +3,6 @@ namespace Autodesk.Revit.DB
 {
     public enum BuiltInCategory
     {
-        INVALID = -1,
         OST_Levels = -2000240,
         OST_MechanicalEquipment = -2001140,
         OST_PlumbingFixtures = -2001160,
@@ -20,9 +19,6 @@ namespace Autodesk.Revit.DB
 
     public enum BuiltInParameter
     {
-        INVALID = -1,
         LEVEL_IS_BUILDING_STORY = -1007109,
-        RBS_DUCT_SYSTEM_TYPE_PARAM = -1140333,
-        RBS_PIPING_SYSTEM_TYPE_PARAM = -1140334,
     }
 }

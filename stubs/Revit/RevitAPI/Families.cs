@@ -58,27 +58,10 @@ namespace Autodesk.Revit.DB
 
     public class FamilyParameter
     {
-        internal FamilyParameter(Definition definition, ForgeTypeId groupTypeId, bool isInstance)
-        {
-            Definition = definition;
-            GroupTypeId = groupTypeId;
-            IsInstance = isInstance;
-        }
-
-        public Definition Definition { get; }
-        public ForgeTypeId GroupTypeId { get; }
-        public bool IsInstance { get; }
     }
 
     public class FamilyManager
     {
-        private readonly List<FamilyParameter> parameters_ = new List<FamilyParameter>();
-
-        public FamilyParameter AddParameter(ExternalDefinition familyDefinition, ForgeTypeId groupTypeId, bool isInstance)
-        {
-            var parameter = new FamilyParameter(familyDefinition, groupTypeId, isInstance);
-            parameters_.Add(parameter);
-            return parameter;
-        }
+        public FamilyParameter AddParameter(ExternalDefinition familyDefinition, ForgeTypeId groupTypeId, bool isInstance) => new FamilyParameter();
     }
 }

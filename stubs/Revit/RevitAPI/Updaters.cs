@@ -32,7 +32,6 @@ namespace Autodesk.Revit.DB
 
         internal static ChangeType Any() => new ChangeType(true, true);
 
-        internal static ChangeType OnlyAddition() => new ChangeType(true, false);
         internal bool Modification { get; }
     }
 
@@ -49,20 +48,18 @@ namespace Autodesk.Revit.DB
     public class UpdaterData
     {
         private readonly Document document_;
-        private readonly ICollection<ElementId> added_, modified_, deleted_;
+        private readonly ICollection<ElementId> added_, modified_;
 
-        internal UpdaterData(Document document, ICollection<ElementId> added, ICollection<ElementId> modified, ICollection<ElementId> deleted)
+        internal UpdaterData(Document document, ICollection<ElementId> added, ICollection<ElementId> modified)
         {
             document_ = document;
             added_ = added;
             modified_ = modified;
-            deleted_ = deleted;
         }
 
         public Document GetDocument() => document_;
         public ICollection<ElementId> GetAddedElementIds() => added_;
         public ICollection<ElementId> GetModifiedElementIds() => modified_;
-        public ICollection<ElementId> GetDeletedElementIds() => deleted_;
     }
 
     /// <summary>The registered updaters and their triggers. The host runs them when a change is committed.</summary>
@@ -88,13 +85,11 @@ namespace Autodesk.Revit.DB
 
         public static bool IsUpdaterRegistered(UpdaterId id) => s_updaters.ContainsKey(id.GetGUID());
 
-        public static void UnregisterUpdater(UpdaterId id) => s_updaters.Remove(id.GetGUID());
-
         public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change) =>
             s_updaters[id.GetGUID()].Triggers.Add((filter, change));
 
         /// <summary>Host side: runs each updater one of whose triggers the committed change meets.</summary>
-        public static void NotifyCommitted(Document document, ICollection<ElementId> added, ICollection<ElementId> modified, ICollection<ElementId> deleted)
+        public static void NotifyCommitted(Document document, ICollection<ElementId> added, ICollection<ElementId> modified)
         {
             foreach (var registration in s_updaters.Values.ToList())
             {
@@ -104,7 +99,7 @@ namespace Autodesk.Revit.DB
                 var triggeredAdded = added.Where(id => Meets(new[] { id }, c => c.Addition)).ToList();
                 var triggeredModified = modified.Where(id => Meets(new[] { id }, c => c.Modification)).ToList();
                 if (triggeredAdded.Count + triggeredModified.Count > 0)
-                    registration.Updater.Execute(new UpdaterData(document, triggeredAdded, triggeredModified, deleted));
+                    registration.Updater.Execute(new UpdaterData(document, triggeredAdded, triggeredModified));
             }
         }
     }

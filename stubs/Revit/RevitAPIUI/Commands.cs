@@ -41,14 +41,6 @@ namespace Autodesk.Revit.UI.Events
 
     public class ViewActivatedEventArgs : EventArgs
     {
-        public ViewActivatedEventArgs(Document document, View currentActiveView)
-        {
-            Document = document;
-            CurrentActiveView = currentActiveView;
-        }
-
-        public Document Document { get; }
-        public View CurrentActiveView { get; }
     }
 
     public class SelectionChangedEventArgs : EventArgs

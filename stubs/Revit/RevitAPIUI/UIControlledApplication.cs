@@ -47,8 +47,8 @@ namespace Autodesk.Revit.UI
         public UIDocument OpenDocument(Document document)
         {
             m_uiapplication.ActiveUIDocument = new UIDocument(document);
-            ControlledApplication.RaiseDocumentOpened(document);
-            ViewActivated?.Invoke(m_uiapplication, new ViewActivatedEventArgs(document, document.ActiveView));
+            ControlledApplication.RaiseDocumentOpened();
+            ViewActivated?.Invoke(m_uiapplication, new ViewActivatedEventArgs());
             return m_uiapplication.ActiveUIDocument;
         }
 
