@@ -24,15 +24,12 @@ namespace Autodesk.Revit.DB
 
     public enum ChangePriority { Annotations, AnnotationsAndTags }
 
+    /// <summary>The kind of change a trigger waits for; the product asks only for any change.</summary>
     public class ChangeType
     {
-        private ChangeType(bool addition, bool modification) { Addition = addition; Modification = modification; }
+        private ChangeType() { }
 
-        internal bool Addition { get; }
-
-        internal static ChangeType Any() => new ChangeType(true, true);
-
-        internal bool Modification { get; }
+        internal static ChangeType Any() => new ChangeType();
     }
 
     public interface IUpdater
@@ -68,7 +65,7 @@ namespace Autodesk.Revit.DB
         private class Registration
         {
             public IUpdater Updater;
-            public readonly List<(ElementFilter Filter, ChangeType Change)> Triggers = new List<(ElementFilter, ChangeType)>();
+            public readonly List<ElementFilter> Triggers = new List<ElementFilter>();
         }
 
         private static readonly Dictionary<Guid, Registration> s_updaters = new Dictionary<Guid, Registration>();
@@ -86,18 +83,17 @@ namespace Autodesk.Revit.DB
         public static bool IsUpdaterRegistered(UpdaterId id) => s_updaters.ContainsKey(id.GetGUID());
 
         public static void AddTrigger(UpdaterId id, ElementFilter filter, ChangeType change) =>
-            s_updaters[id.GetGUID()].Triggers.Add((filter, change));
+            s_updaters[id.GetGUID()].Triggers.Add(filter);
 
         /// <summary>Host side: runs each updater one of whose triggers the committed change meets.</summary>
         public static void NotifyCommitted(Document document, ICollection<ElementId> added, ICollection<ElementId> modified)
         {
             foreach (var registration in s_updaters.Values.ToList())
             {
-                bool Meets(ICollection<ElementId> ids, Func<ChangeType, bool> kind) =>
-                    ids.Any(id => registration.Triggers.Any(t => kind(t.Change) && t.Filter.PassesFilter(document.GetElement(id))));
+                bool Meets(ElementId id) => registration.Triggers.Any(filter => filter.PassesFilter(document.GetElement(id)));
 
-                var triggeredAdded = added.Where(id => Meets(new[] { id }, c => c.Addition)).ToList();
-                var triggeredModified = modified.Where(id => Meets(new[] { id }, c => c.Modification)).ToList();
+                var triggeredAdded = added.Where(Meets).ToList();
+                var triggeredModified = modified.Where(Meets).ToList();
                 if (triggeredAdded.Count + triggeredModified.Count > 0)
                     registration.Updater.Execute(new UpdaterData(document, triggeredAdded, triggeredModified));
             }
