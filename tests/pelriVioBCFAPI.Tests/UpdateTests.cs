@@ -6,6 +6,7 @@ using System.Net;
 using System.Text;
 using System.Threading.Tasks;
 using Xunit;
+using Api = pelriVio.BCF.Entities.Collaboration.Viewpoint;
 
 namespace pelriVioBCFAPI.Tests
 {
@@ -119,11 +120,14 @@ namespace pelriVioBCFAPI.Tests
             var container = (await manager.TryLoadProject(DemoProject)).Data;
             var markup = NewMarkup("Handrail missing");
             markup.Viewpoints[0].VisualizationInfo.Bitmap = null;
+            markup.Topic.RelatedTopic = new[] { new TopicRelatedTopic { Guid = ClashTopic } };
             container.Add(markup);
             Assert.Empty(await manager.TryUpdateMarkup(container, markup));
             Assert.Equal("Handrail missing", (await manager.TryGetTopicInfo(DemoProject, markup.Topic.Guid)).Data.Title);
 
             markup.Topic.Title = "Handrail missing on stair 2";
+            markup.Topic.RelatedTopic = null; // its related topic and its file removed
+            markup.Header = null;
             markup.Comment = markup.Comment.Concat(new[] { new Comment { Guid = Guid.NewGuid().ToString(), Comment1 = "Still open." } }).ToArray();
             Touch(markup.Topic);
             Assert.Empty(await manager.TryUpdateMarkup(container, markup));
@@ -132,10 +136,26 @@ namespace pelriVioBCFAPI.Tests
             Assert.Equal(markup.Topic.ModifiedDate, server.Topic.ModifiedDate);
             Assert.Equal(new[] { "See the viewpoint.", "Still open." }, server.Comment.Select(c => c.Comment1));
             Assert.Equal(markup.Viewpoints[0].Guid, server.Viewpoints.Single().Guid);
+            Assert.Empty(server.Topic.RelatedTopic);
+            Assert.Null(server.Header);
 
             container.Remove(markup);
             Assert.Empty(await manager.TryUpdateMarkup(container, markup));
             Assert.Equal(HttpStatusCode.NotFound, (await manager.TryGetTopicInfo(DemoProject, markup.Topic.Guid)).Errors.Single().StatusCode);
+        }
+
+        [Fact]
+        public async Task AFailedUpdateLeavesTheProjectsQueueRunning()
+        {
+            var manager = SignIn();
+            var container = (await manager.TryLoadProject(DemoProject)).Data;
+            var markup = NewMarkup("Bitmap file gone");
+            File.Delete(new Uri(markup.Viewpoints[0].VisualizationInfo.Bitmap[0].Reference).LocalPath);
+            container.Add(markup);
+            await Assert.ThrowsAnyAsync<IOException>(() => manager.TryUpdateMarkup(container, markup));
+
+            var next = manager.TryUpdateMarkup(container, container.Issues[0]);
+            Assert.Same(next, await Task.WhenAny(next, Task.Delay(TimeSpan.FromSeconds(30))));
         }
 
         [Fact]
@@ -228,6 +248,18 @@ namespace pelriVioBCFAPI.Tests
             Assert.Equal(new[] { ClashTopic, FireDoorTopic, added.Topic.Guid }, server.Issues.Select(m => m.Topic.Guid));
             Assert.Equal("Checked on site.", server.Issues[0].Comment.Last().Comment1);
             Assert.Equal("See the viewpoint.", server.Issues[2].Comment.Single().Comment1);
+        }
+    }
+
+    /// <summary>what decides that a server's viewpoint is replaced</summary>
+    public class ViewpointCheckTests
+    {
+        [Fact]
+        public void AViewpointWithoutVisibilityOnEitherSideIsUnchanged()
+        {
+            var viewpoint = new ViewPoint { Guid = "v1", VisualizationInfo = new VisualizationInfo() };
+            Assert.False(pelriVio.BCF.EntityExtensions.Checks.IsUpdateNeeded(viewpoint, new Api.Viewpoint_GET { Guid = "v1", Index = 0 },
+                new Api.Coloring_GET(), new Api.Selection_GET(), new Api.Visibility_GET(), null, null));
         }
     }
 }

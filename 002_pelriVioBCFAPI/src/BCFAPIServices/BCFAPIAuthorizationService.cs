@@ -16,7 +16,7 @@ namespace pelriVio.BCF.BCFAPIServices
             ResponseModel<bool> ret = new();
 
             var projectResponse = await GetService.TryGetProject(projectId, true);
-            var allowedActions = projectResponse.Data?.Authorization.Project_actions;
+            var allowedActions = projectResponse.Data?.Authorization?.Project_actions;
             if (allowedActions == null)
             {
                 var projectExtensionsResponse = await GetService.TryGetProjectExtensions(projectId);
@@ -37,7 +37,7 @@ namespace pelriVio.BCF.BCFAPIServices
             ResponseModel<bool> ret = new();
 
             var topicResponse = await GetService.TryGetTopic(projectId, topicId, true);
-            var allowedActions = topicResponse.Data?.Authorization.Topic_actions;
+            var allowedActions = topicResponse.Data?.Authorization?.Topic_actions;
             if (allowedActions == null)
             {
                 var projectExtensionsResponse = await GetService.TryGetProjectExtensions(projectId);
@@ -58,7 +58,7 @@ namespace pelriVio.BCF.BCFAPIServices
             ResponseModel<bool> ret = new();
 
             var commentResponse = await GetService.TryGetComment(projectId, topicId, commentId, true);
-            var allowedActions = commentResponse.Data?.Authorization.Comment_actions;
+            var allowedActions = commentResponse.Data?.Authorization?.Comment_actions;
             if (allowedActions == null)
             {
                 var projectExtensionsResponse = await GetService.TryGetProjectExtensions(projectId);

@@ -131,7 +131,7 @@ internal static class Checks
                  !IsDifferent(viewpoint.VisualizationInfo?.Components?.Selection, externalSelection.Selection) &&
                  !IsDifferent(viewpoint.VisualizationInfo?.Components?.Visibility, externalVisibility.Visibility) &&
                  !IsDifferent(viewpoint.VisualizationInfo?.Components?.ViewSetupHints,
-                     externalVisibility.Visibility.View_setup_hints) &&
+                     externalVisibility.Visibility?.View_setup_hints) &&
                  !IsDifferent(viewpoint.VisualizationInfo?.Lines, externalViewpoint.Lines) &&
                  !IsDifferent(viewpoint.VisualizationInfo?.OrthogonalCamera, externalViewpoint.Orthogonal_camera) &&
                  !IsDifferent(viewpoint.VisualizationInfo?.PerspectiveCamera, externalViewpoint.Perspective_camera));

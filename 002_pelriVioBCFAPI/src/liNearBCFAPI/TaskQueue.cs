@@ -27,10 +27,10 @@ internal class TaskQueue
                     {
                         if (currentTask.Status == TaskStatus.Created)
                             currentTask.Start();
-                        await currentTask;
+                        await Task.WhenAny(currentTask); // a faulted or cancelled task ends here: its awaiter sees why
                         await Task.Yield(); // leave the thread that completed the task to the task's other continuations
                         var currentType = currentTask.GetType();
-                        var result = currentType.GetProperty("Result")?.GetValue(currentTask);
+                        var result = currentTask.Status == TaskStatus.RanToCompletion ? currentType.GetProperty("Result")?.GetValue(currentTask) : null;
                         currentTask = result as Task;
                     }
                 }

@@ -1169,7 +1169,7 @@ namespace pelriVio.BCF
             return errors;
         }
 
-        private async Task<IEnumerable<Error>> TryAddViewpoint(string projectId, Markup markup, ViewPoint viewpoint)
+        private async Task<IEnumerable<Error>> TryAddViewpoint(string projectId, Markup markup, ViewPoint viewpoint, Func<Task<IEnumerable<Error>>> deleteReplaced = null)
         {
             var errors = new List<Error>();
             var topicId = markup.Topic.Guid;
@@ -1193,6 +1193,17 @@ namespace pelriVio.BCF
             var bitmaps = new Dictionary<String, byte[]>();
             for (int i = 0; i < viewpoint.VisualizationInfo?.Bitmap?.Length; i++)
                 bitmaps.Add(viewpoint.VisualizationInfo.Bitmap[i].Reference, bitmapResponses[i].Data);
+
+            // a replaced viewpoint is deleted only once its bitmaps are read, as they may be read from it
+            if (deleteReplaced != null)
+            {
+                var deleteErrors = (await deleteReplaced()).ToList();
+                if (deleteErrors.Any())
+                {
+                    errors.AddRange(deleteErrors);
+                    return errors;
+                }
+            }
 
             var viewpointPost = Conversions.CreateViewpointPost(viewpoint, bitmaps, bitmapSerializer);
 
@@ -1295,15 +1306,7 @@ namespace pelriVio.BCF
             {
                 if (deleteAllowedResponse.Data && postAllowedResponse.Data)
                 {
-                    var deleteErrors = await TryDeleteViewpoint(projectId, markup, viewpointGet);
-                    if (!deleteErrors.Any())
-                    {
-                        errors.AddRange(await TryAddViewpoint(projectId, markup, viewpoint));
-                    }
-                    else
-                    {
-                        errors.AddRange(deleteErrors);
-                    }
+                    errors.AddRange(await TryAddViewpoint(projectId, markup, viewpoint, () => TryDeleteViewpoint(projectId, markup, viewpointGet)));
                 }
                 else
                 {
@@ -1359,7 +1362,7 @@ namespace pelriVio.BCF
             var errors = new List<Error>();
             var topicId = markup.Topic.Guid;
 
-            var filesPut = headers.Select(Conversions.CreateFilePut).ToList();
+            var filesPut = (headers ?? new HeaderFile[0]).Select(Conversions.CreateFilePut).ToList();
 
             var putResponse = await PutService.TryPutFiles(projectId, topicId, filesPut);
             errors.AddRange(putResponse.Errors);
@@ -1378,7 +1381,7 @@ namespace pelriVio.BCF
             var errors = new List<Error>();
             var topicId = topic.Guid;
 
-            var relatedTopicsPut = topic.RelatedTopic.Select(Conversions.CreateRelatedTopicPut).ToList();
+            var relatedTopicsPut = (topic.RelatedTopic ?? new TopicRelatedTopic[0]).Select(Conversions.CreateRelatedTopicPut).ToList();
 
             var putResponse = await PutService.TryPutRelatedTopics(projectId, topicId, relatedTopicsPut);
             errors.AddRange(putResponse.Errors);

@@ -19,7 +19,7 @@ namespace pelriVio.BCF.BCFAPIServices
         {
             ResponseModel<bool> ret = new ResponseModel<bool>();
             ResponseModel<Entities.Project.Project_GET> projectResponse = await GetService.TryGetProject(projectId, true);
-            List<Project_actions> allowedActions = projectResponse.Data?.Authorization.Project_actions;
+            List<Project_actions> allowedActions = projectResponse.Data?.Authorization?.Project_actions;
 
             if (allowedActions == null) //fallback option: get extensions if project information is not available
             {
@@ -44,7 +44,7 @@ namespace pelriVio.BCF.BCFAPIServices
         {
             ResponseModel<bool> ret = new ResponseModel<bool>();
             ResponseModel<Topic_GET> topicResponse = await GetService.TryGetTopic(projectId, topicId, true);
-            List<Topic_actions> allowedActions = topicResponse.Data?.Authorization.Topic_actions;
+            List<Topic_actions> allowedActions = topicResponse.Data?.Authorization?.Topic_actions;
 
             if (allowedActions == null) //fallback option: get extensions if topic information is not available
             {
@@ -69,7 +69,7 @@ namespace pelriVio.BCF.BCFAPIServices
         {
             ResponseModel<bool> ret = new ResponseModel<bool>();
             ResponseModel<Comment_GET> commentResponse = await GetService.TryGetComment(projectId, topicId, commentId, true);
-            List<Comment_actions> allowedActions = commentResponse.Data?.Authorization.Comment_actions;
+            List<Comment_actions> allowedActions = commentResponse.Data?.Authorization?.Comment_actions;
 
             if (allowedActions == null) //fallback option: get extensions if comment information is not available
             {
