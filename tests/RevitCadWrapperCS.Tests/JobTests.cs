@@ -72,6 +72,7 @@ namespace RevitCadWrapperCS.Tests
             enumerator.Reset();
             Assert.True(enumerator.MoveNext());
             Assert.Equal("Radiator", enumerator.Current.TecName);
+            enumerator.Dispose();
         }
 
         [Fact]
@@ -218,6 +219,7 @@ namespace RevitCadWrapperCS.Tests
             Assert.Equal(21, Target.Value);
             Assert.True(dispatcher.TryGetApplication(out UIApplication app) && Target.App == app);
             Assert.Equal(1, calls);
+            helper.Dispose();
         }
 
         private static unsafe void RunAction(void* state) => ((Action)GCHandle.FromIntPtr((IntPtr)state).Target)();

@@ -31,6 +31,7 @@ namespace pelriVio.CommDll.Tests
             Assert.Null(e.Current);
             Assert.True(e.MoveNext());
             Assert.Equal("a", e.Current);
+            e.Dispose();
         }
 
         private static linCatalogInfo* Impl(CatalogInfo info) =>
@@ -70,6 +71,7 @@ namespace pelriVio.CommDll.Tests
             Assert.Null(e.Current);
             Assert.True(e.MoveNext());
             Assert.True(Impl(e.Current) == items[0]);
+            e.Dispose();
         }
     }
 }

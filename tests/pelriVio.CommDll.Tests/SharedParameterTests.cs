@@ -20,6 +20,7 @@ namespace pelriVio.CommDll.Tests
             Assert.Equal(300, info.DefaultLevelOfInformation);
             Assert.Equal(2, NativeData.Refs(description));
             info.Dispose();
+            info.Dispose();
             Assert.Equal(1, NativeData.Refs(description));
             NativeData.FreeCString(description);
         }
@@ -38,6 +39,7 @@ namespace pelriVio.CommDll.Tests
 
             Assert.Equal(CadValueRestriction.PatternRestriction, restriction.RestrictionType);
             Assert.Equal(2, NativeData.Refs(pattern));
+            restriction.Dispose();
             restriction.Dispose();
             Assert.Equal(1, NativeData.Refs(pattern));
             NativeData.FreeCString(pattern);

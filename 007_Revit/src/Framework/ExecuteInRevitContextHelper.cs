@@ -15,6 +15,7 @@ internal partial class ExecuteInRevitContextHelper : System.IDisposable
         {
             std.NativeFunction.Release(tmp);
             Module1.delete((void*)tmp, 64ul);
+            function_ = null;
         }
         System.GC.KeepAlive(this);
     }

@@ -28,7 +28,7 @@ namespace liNear.Revit.CadWrapper
             {
                 foreach (var id in highlights)
                     VisualHelpers.delete(uidoc.Document, id);
-                highlights.Clear();
+                s_highlights.Remove(uidoc.Document);
             }
 
             View view = uidoc.ActiveGraphicalView;

@@ -28,7 +28,7 @@ namespace RevitMain
                 }
 
             ((IDisposable)Locator.Instance)?.Dispose();
-            Module1.InitNativeRuntime();
+            Module1.ExitNativeRuntime();
             return Result.Succeeded;
         }
 

@@ -142,6 +142,7 @@ namespace Autodesk.Revit.DB
 
     public class Level : Element
     {
+        public double Elevation { get; set; }
     }
 
     public class TextElement : Element

@@ -42,6 +42,7 @@ public class SharedParameterInfo: IDisposable
         if (_ptr055 != null) {
             Module1.ht(_ptr055);
             Module1.delete( _ptr055, 112);
+            pimpl_ = null;
         }
 
         GC.KeepAlive(this);

@@ -46,6 +46,7 @@ public class SharedParameterValueRestriction: IDisposable
         if (_ptr054 != null) {
             Module1.nn(_ptr054);
             Module1.delete( _ptr054, 64);
+            pimpl_ = null;
         }
 
         GC.KeepAlive(this);

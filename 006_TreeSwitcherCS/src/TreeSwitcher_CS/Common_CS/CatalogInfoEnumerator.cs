@@ -16,7 +16,7 @@ public partial class CatalogInfoEnumerator: IEnumerator<CatalogInfo>
     }
 
     private unsafe void FreePosition() {
-        { Module1.delete( pos_, 8); GC.KeepAlive(this); }
+        { Module1.delete( pos_, 8); pos_ = null; GC.KeepAlive(this); }
     }
 
     public virtual CatalogInfo Current {

@@ -25,6 +25,7 @@ public partial class NativeStringEnumerator: IEnumerator<string>
 
     private unsafe void FreeIterator() {
         Module1.delete(iterator_, 8);
+        iterator_ = null;
         GC.KeepAlive(this);
     }
 

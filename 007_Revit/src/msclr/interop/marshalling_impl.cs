@@ -46,6 +46,7 @@ namespace msclr
                 if (_ip != System.IntPtr.Zero)
                 {
                     Marshal.FreeHGlobal(_ip);
+                    _ip = System.IntPtr.Zero;
                 }
                 System.GC.KeepAlive(this);
             }

@@ -280,7 +280,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe string getNewFamilyPath([MarshalAs(UnmanagedType.U1)] bool bRechts, LabelAttributes* labelAttrList)
     {
-        return "D:\\_perforceWs\\Main_user\\BIN\\ProgCS\\Rohrnetz Heating\\User-standards\\LabelsRevit\\2017\\";
+        return System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Module1).Assembly.Location),
+            "Rohrnetz Heating", "User-standards", "LabelsRevit", "2017") + System.IO.Path.DirectorySeparatorChar;
     }
 
     /// <summary>
@@ -448,21 +449,21 @@ internal partial class Module1
     {
         XYZ direction1 = conn1.CoordinateSystem.BasisZ;
         XYZ direction2 = conn2.CoordinateSystem.BasisZ;
-        if (direction1.DotProduct(direction2) == 1.0)
+        if (direction1.IsAlmostEqualTo(direction2))
         {
             return true;
         }
 
         direction1 = conn1.CoordinateSystem.BasisZ;
         XYZ direction3 = conn3.CoordinateSystem.BasisZ;
-        if (direction1.DotProduct(direction3) == 1.0)
+        if (direction1.IsAlmostEqualTo(direction3))
         {
             return true;
         }
 
         direction1 = conn2.CoordinateSystem.BasisZ;
         XYZ direction3b = conn3.CoordinateSystem.BasisZ;
-        if (direction1.DotProduct(direction3b) == 1.0)
+        if (direction1.IsAlmostEqualTo(direction3b))
         {
             return true;
         }
@@ -593,17 +594,18 @@ internal partial class Module1
 
         int counter = 0;
         var idToFind = Utilities.ToElementId(new string(GetStringBuffer((StringData*)geschossId)));
+        var levelToFind = document.GetElement(idToFind) as Level;
+        if (levelToFind == null)
+        {
+            return -1;
+        }
         foreach (Level e in collector)
         {
             if (e == null) continue;
             var param = e.get_Parameter(BuiltInParameter.LEVEL_IS_BUILDING_STORY);
 
-            if (param != null && param.AsInteger() != 0)
+            if (param != null && param.AsInteger() != 0 && e.Elevation < levelToFind.Elevation)
             {
-                if (e.Id == idToFind)
-                {
-                    break;
-                }
                 counter++;
             }
         }

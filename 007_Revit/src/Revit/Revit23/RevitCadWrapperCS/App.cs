@@ -79,7 +79,7 @@ namespace RevitCadWrapper
     {
       if (m_uiApp != null)
       {
-        return m_uiApp.ActiveUIDocument.Document;
+        return m_uiApp.ActiveUIDocument?.Document;
       }
       return null;
     }

@@ -391,6 +391,7 @@ internal static unsafe bool PickSelectedElementId(CADWrapper* a, ATL.NativeHandl
             System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(
                 ((object)elementId).ToString());
             bui(id, (char*)intPtr.ToPointer());
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
             return elementId != Autodesk.Revit.DB.ElementId.InvalidElementId;
         }
 
@@ -437,6 +438,7 @@ internal static unsafe bool PromptPickElementId(CADWrapper* a, ATL.NativeHandle*
     }
     value = Marshal.StringToHGlobalUni(((object)result).ToString());
     bui(id, (char*)value.ToPointer());
+    Marshal.FreeHGlobal(value);
     return true;
 }
 internal static liNear.Revit.Common.DataStorage.StorageScope getStorageLocationFromModuleType(CADWrapper.enModuletype moduleType)

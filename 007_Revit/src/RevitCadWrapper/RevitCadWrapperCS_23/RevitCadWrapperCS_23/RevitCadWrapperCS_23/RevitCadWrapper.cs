@@ -363,7 +363,7 @@ internal partial class Module1
             XYZ coordinateSystemZ = ((Connector)(*conn1)).CoordinateSystem.BasisZ;
             XYZ basisZ = (*conn2).CoordinateSystem.BasisZ;
             double num = coordinateSystemZ.DotProduct(basisZ);
-            if (Math.Abs(num) != 1.0)
+            if (Math.Abs(Math.Abs(num) - 1.0) > 1e-9)
             {
                 return false;
             }
@@ -474,7 +474,7 @@ internal partial class Module1
                 XYZ coordinateSystemZ = val2.CoordinateSystem.BasisZ;
                 XYZ basisZ = ((Connector)(*conn2)).CoordinateSystem.BasisZ;
                 double num = coordinateSystemZ.DotProduct(basisZ);
-                if (Math.Abs(num) != 1.0)
+                if (Math.Abs(Math.Abs(num) - 1.0) > 1e-9)
                 {
                     return false;
                 }

@@ -1,8 +1,8 @@
 // Stand-in for the C runtime of RevitMain's original mixed-mode module, which is not rebuilt:
-// App.OnShutdown calls InitNativeRuntime, which has nothing native to do here.
+// App.OnShutdown calls ExitNativeRuntime, which has nothing native to tear down here.
 internal partial class Module1
 {
-    internal static void InitNativeRuntime()
+    internal static void ExitNativeRuntime()
     {
     }
 }
