@@ -360,7 +360,7 @@ internal partial class Module1
 		ulong num = (ulong)(*(long*)A_0);
 		if (num != 0)
 		{
-			AllocateBytes(num);
+			OperatorDelete((void*)num);
 		}
 	}
 

@@ -99,12 +99,12 @@ internal partial class ListIterator : IRandomAccessIterator<object>
     public object this[int index]
     {
         get {
-            object value = container2[index];
+            object value = container2[position + index];
             GC.KeepAlive(this);
             return value;
         }
         set {
-            container2[index] = value;
+            container2[position + index] = value;
             GC.KeepAlive(this);
         }
     }

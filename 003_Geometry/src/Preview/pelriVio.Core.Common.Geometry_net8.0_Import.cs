@@ -495,7 +495,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyAdjusted(DerivedBuilder* builder, [MarshalAs(UnmanagedType.U1)] bool freeMemory)
     {
-        *(long*)builder = *(long*)builder + -16L;
+        builder = (DerivedBuilder*)((byte*)builder - 16);
         Destroy(builder, freeMemory);
     }
 

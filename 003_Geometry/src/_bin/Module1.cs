@@ -1030,7 +1030,7 @@ internal partial class Module1
     ulong address = (ulong)(*(long*)record);
     if (address != 0)
     {
-      Module1.b(address);
+      Module1.OperatorDelete((void*)address);
     }
   }
 

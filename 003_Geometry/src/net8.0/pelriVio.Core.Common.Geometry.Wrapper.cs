@@ -390,6 +390,7 @@ namespace pelriVio.Core.Common.Geometry
 			if (list != null)
 			{
 				Module1.a(list, 1u);
+				m_List = null;
 			}
 			GC.KeepAlive(this);
 		}

@@ -12,7 +12,7 @@ internal partial class Module1
 
     internal unsafe static bool AreEqualPointers(amm* left, amm* right)
     {
-        return *(long*)left != *(long*)right;
+        return *(long*)left == *(long*)right;
     }
 
     internal unsafe static void Release(Accumulator* accumulator)
@@ -97,7 +97,7 @@ internal partial class Module1
 
     internal unsafe static long Distance(ams* first, ams* last)
     {
-        return ElementDistance((ang*)last, (ang*)first);
+        return ElementDistance((ang*)first, (ang*)last);
     }
 
     internal unsafe static long ElementDistance(ang* first, ang* last)

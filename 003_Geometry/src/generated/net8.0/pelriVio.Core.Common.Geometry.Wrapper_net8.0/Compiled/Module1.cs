@@ -169,7 +169,7 @@ internal partial class Module1
         ulong ulongLength = (ulong)(*(long*)buffer);
         if (ulongLength != 0)
         {
-            AllocateBytes(ulongLength);
+            OperatorDelete((void*)ulongLength);
         }
     }
     internal unsafe static void Release(bdg* vector)
@@ -253,7 +253,7 @@ internal partial class Module1
         ulong ulongLength = (ulong)(*(long*)buffer);
         if (ulongLength != 0)
         {
-            b(ulongLength);
+            OperatorDelete((void*)ulongLength);
         }
     }
     internal unsafe static void DestroyTrivial(bdw* value)
@@ -293,7 +293,7 @@ internal partial class Module1
         ulong ulongLength = (ulong)(*(long*)buffer);
         if (ulongLength != 0)
         {
-            AllocateBytes(ulongLength);
+            OperatorDelete((void*)ulongLength);
         }
     }
     internal unsafe static int DecodeIndex(bci* entry)
@@ -322,7 +322,7 @@ internal partial class Module1
         ulong ulongLength = (ulong)(*(long*)buffer);
         if (ulongLength != 0)
         {
-            AllocateBytes(ulongLength);
+            OperatorDelete((void*)ulongLength);
         }
     }
     internal unsafe static void DestroyTrivial(bd7* value)
@@ -561,7 +561,7 @@ internal partial class Module1
         ulong ulongLength = (ulong)(*(long*)buffer);
         if (ulongLength != 0)
         {
-            b(ulongLength);
+            OperatorDelete((void*)ulongLength);
         }
     }
     internal unsafe static void ReleaseBuffer(bgj* buffer)
@@ -569,7 +569,7 @@ internal partial class Module1
         ulong ulongLength = (ulong)(*(long*)buffer);
         if (ulongLength != 0)
         {
-            AllocateBytes(ulongLength);
+            OperatorDelete((void*)ulongLength);
         }
     }
     internal unsafe static int DecodeIndex(bfh* entry)
@@ -625,7 +625,7 @@ internal partial class Module1
         ulong ulongLength = (ulong)(*(long*)buffer);
         if (ulongLength != 0)
         {
-            AllocateBytes(ulongLength);
+            OperatorDelete((void*)ulongLength);
         }
     }
     internal unsafe static void DestroyItems(bgh* first, bgh* last)
@@ -852,7 +852,7 @@ internal partial class Module1
         ulong ulongLength = (ulong)(*(long*)buffer);
         if (ulongLength != 0)
         {
-            AllocateBytes(ulongLength);
+            OperatorDelete((void*)ulongLength);
         }
     }
     internal unsafe static void Release(bh0* vector)
@@ -898,7 +898,7 @@ internal partial class Module1
         ulong ulongLength = (ulong)(*(long*)buffer);
         if (ulongLength != 0)
         {
-            AllocateBytes(ulongLength);
+            OperatorDelete((void*)ulongLength);
         }
     }
     internal unsafe static ulong MaxElementCount(bhr* vector)
@@ -919,7 +919,7 @@ internal partial class Module1
         ulong ulongLength = (ulong)(*(long*)buffer);
         if (ulongLength != 0)
         {
-            b(ulongLength);
+            OperatorDelete((void*)ulongLength);
         }
     }
     internal unsafe static ulong MaxElementCount(bh0* vector)
@@ -940,7 +940,7 @@ internal partial class Module1
         ulong ulongLength = (ulong)(*(long*)buffer);
         if (ulongLength != 0)
         {
-            AllocateBytes(ulongLength);
+            OperatorDelete((void*)ulongLength);
         }
     }
     internal unsafe static int DecodeIndex(bg7* entry)
@@ -975,7 +975,7 @@ internal partial class Module1
         ulong ulongLength = (ulong)(*(long*)buffer);
         if (ulongLength != 0)
         {
-            AllocateBytes(ulongLength);
+            OperatorDelete((void*)ulongLength);
         }
     }
     internal unsafe static void DestroyTrivial(bir* value)
