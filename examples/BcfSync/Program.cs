@@ -84,7 +84,10 @@ namespace BcfSync
                 return Fail(string.Join("; ", errors.Select(e => $"{e.StatusCode} {e.Message}")));
             Console.WriteLine("Uploaded a new topic with a comment and a viewpoint");
 
-            var reloaded = (await manager.TryLoadProject(projectId)).Data;
+            var reloadedResponse = await manager.TryLoadProject(projectId);
+            if (!reloadedResponse.IsSuccessful)
+                return Fail(string.Join("; ", reloadedResponse.Errors.Select(e => $"{e.StatusCode} {e.Message}")));
+            var reloaded = reloadedResponse.Data;
             Console.WriteLine($"The server holds project '{reloaded.ProjectExtension.Project.Name}':");
             foreach (var markup in reloaded.Issues)
             {

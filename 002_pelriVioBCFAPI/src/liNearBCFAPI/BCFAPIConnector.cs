@@ -309,11 +309,15 @@ internal class BCFAPIConnector : INotifyPropertyChanged
 
     private static void OpenBrowser(string url)
     {
+        // the address comes from the server: only a web address goes to the browser, escaped, so it names no other handler or program
+        if (!Uri.TryCreate(url, UriKind.Absolute, out var uri) || (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
+            throw new InvalidOperationException("the server's authorization address is no web address");
+
         // Mono's shell execute does not hand URLs to the desktop's browser: ask xdg-open directly there
         if (Environment.OSVersion.Platform == PlatformID.Unix)
-            Process.Start(new ProcessStartInfo("xdg-open", $"\"{url}\"") { UseShellExecute = false });
+            Process.Start(new ProcessStartInfo("xdg-open", $"\"{uri.AbsoluteUri}\"") { UseShellExecute = false });
         else
-            Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
+            Process.Start(new ProcessStartInfo(uri.AbsoluteUri) { UseShellExecute = true });
     }
 
     private static int FreePort()

@@ -54,8 +54,8 @@ namespace pelriVio.BCF
 
         public BCFAPIAuthorizationService AuthorizationService { get; }
 
-        public bool HasConnection => SelectedConnector.HasConnection;
-        public bool HasAuthentication => SelectedConnector.HasAuthentication;
+        public bool HasConnection => SelectedConnector?.HasConnection ?? false;
+        public bool HasAuthentication => SelectedConnector?.HasAuthentication ?? false;
         public bool IsAuthenticationCancelable => SelectedConnector.IsAuthenticationCancelable;
         #endregion
 
@@ -1120,8 +1120,11 @@ namespace pelriVio.BCF
                 // delete local comment if unauthorized due to data override management
                 if (postResponse.Errors.Any(error => error.ErrorStatusDemandsReset()))
                 {
-                    var newComments = markup.Comment.Except(new Comment[] { comment }).ToArray();
-                    markup.Comment = newComments.Any() ? newComments : null;
+                    lock (markup)
+                    {
+                        var newComments = markup.Comment.Except(new Comment[] { comment }).ToArray();
+                        markup.Comment = newComments.Any() ? newComments : null;
+                    }
                 }
             }
 
@@ -1163,7 +1166,8 @@ namespace pelriVio.BCF
             errors.AddRange(deleteResponse.Errors);
             if (deleteResponse.Errors.Any(error => error.ErrorStatusDemandsReset()))
             {
-                markup.Comment = new List<Comment>(markup.Comment ?? new Comment[0]) { Conversions.LoadComment(comment) }.ToArray();
+                lock (markup)
+                    markup.Comment = new List<Comment>(markup.Comment ?? new Comment[0]) { Conversions.LoadComment(comment) }.ToArray();
             }
 
             return errors;

@@ -95,7 +95,7 @@ namespace pelriVio.BCF.EntityExtensions
                 }
                 catch (Exception)
                 {
-
+                    snippet.InternalSerializableSnippet = bimSnippetData;
                 }
             }
             else

@@ -91,7 +91,7 @@ namespace pelriVio.BCF
 
                 if (i?.Viewpoints != null && i.Viewpoints.Any(v => string.IsNullOrEmpty(v.Guid)))
                 {
-                    ViewPoint[] viewpoints = i.Viewpoints.Where(v => v.Guid != null).ToArray();
+                    ViewPoint[] viewpoints = i.Viewpoints.Where(v => !string.IsNullOrEmpty(v.Guid)).ToArray();
                     i.Viewpoints = viewpoints.Length == 0 ? null : viewpoints;
                 }
             }
@@ -156,7 +156,11 @@ namespace pelriVio.BCF
                 newContainer.Add(issue);
             }
 
-            container = newContainer;
+            foreach (Markup issue in newContainer.Issues)
+            {
+                container.Remove(issue);
+                container.Add(issue);
+            }
         }
 
         private static void TopicCriticalMerge(this Markup markupA, Markup markupB)
