@@ -1,5 +1,5 @@
 // Stand-in for a BCF API 2.1 server (buildingSMART BCF-API, release 2.1): the server side of the endpoints the
-// pelriVio BCF client (002_pelriVioBCFAPI, 005_BCFAPIServices) calls, over an in-memory store. The store starts from
+// pelriVio BCF client (pelriVioBCFAPI) calls, over an in-memory store. The store starts from
 // a JSON file (users, and projects with their extensions and topics), since the API has no call that creates a project.
 // Each entity reports its authorization lists when asked and the server refuses (403) what they do not allow.
 // The OAuth2 sign-in is a plain stand-in: its authorization page approves every request, for the store's first user.
