@@ -400,16 +400,16 @@ namespace pelriVio.BCF
 
         private static bool ContainerModified(MarkupContainer containerA, MarkupContainer containerB)
         {
-            var a = containerA.Issues;
-            var b = containerB.Issues;
+            var issuesA = containerA.Issues;
+            var issuesB = containerB.Issues;
 
-            string[] intersectGuidsAB = a.Select(i => i.Topic.Guid).Intersect(b.Select(i => i.Topic.Guid)).ToArray();
-            if (intersectGuidsAB.Length == a.Count && intersectGuidsAB.Length == b.Count)
+            string[] intersectGuidsAB = issuesA.Select(i => i.Topic.Guid).Intersect(issuesB.Select(i => i.Topic.Guid)).ToArray();
+            if (intersectGuidsAB.Length == issuesA.Count && intersectGuidsAB.Length == issuesB.Count)
             {
                 foreach (string guid in intersectGuidsAB)
                 {
-                    Markup markupA = a.First(i => i.Topic.Guid == guid);
-                    Markup markupB = b.First(i => i.Topic.Guid == guid);
+                    Markup markupA = issuesA.First(i => i.Topic.Guid == guid);
+                    Markup markupB = issuesB.First(i => i.Topic.Guid == guid);
                     if (IssueModified(markupA, markupB))
                         return true;
                 }
