@@ -288,9 +288,8 @@ namespace pelriVio.BCF
                 return;
             }
 
-            ViewPoint[] combinedViewpoints = 
+            markupA.Viewpoints =
                 viewpointsA.Union(viewpointsB.Where(v => !viewpointsA.Select(view => view.Guid).Contains(v.Guid))).ToArray();
-            markupA.Viewpoints = combinedViewpoints;
         }
 
         private static void HeaderMerge(this Markup markupA, Markup markupB)
@@ -315,9 +314,8 @@ namespace pelriVio.BCF
                     headerFilesA[Array.IndexOf(headerFilesA, headerA)] = headerB;
             }
 
-            HeaderFile[] headerFiles = headerFilesA.Union(headerFilesB.Where(h => 
+            markupA.Header = headerFilesA.Union(headerFilesB.Where(h =>
                 !intersectGuidsAB.Contains(Tuple.Create(h.IfcProject, h.IfcSpatialStructureElement)))).ToArray();
-            markupA.Header = headerFiles;
         }
 
         private static bool TopicModified(Markup markupA, Markup markupB)
