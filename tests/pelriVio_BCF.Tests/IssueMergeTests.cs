@@ -33,7 +33,7 @@ namespace pelriVio.BCF.Tests
             return container;
         }
 
-        // Job 1: merge two containers.
+        // Merge two containers.
         [Fact]
         public void Merge_AutoMergesSharedMarkups_AddsMarkupsOnlyInB_AndCleans()
         {
@@ -55,7 +55,7 @@ namespace pelriVio.BCF.Tests
             Assert.Equal("p", Assert.Single(sharedA.Header).IfcProject);
         }
 
-        // Job 2: auto-merge two markups when B's topic is newer.
+        // Auto-merge two markups when B's topic is newer.
         [Fact]
         public void AutoMerge_NewerB_ForcesCriticalFields_UnitesLists_AndStampsModifiedDate()
         {
@@ -95,7 +95,7 @@ namespace pelriVio.BCF.Tests
             Assert.True(a.Topic.ModifiedDate >= before);
         }
 
-        // Job 3: the change tests and Copy.
+        // The change tests and Copy.
         [Fact]
         public void IssueModified_IssueCriticallyModified_AndCopy()
         {
