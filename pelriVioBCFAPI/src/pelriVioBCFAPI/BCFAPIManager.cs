@@ -26,25 +26,25 @@ namespace pelriVio.BCF
 
         private BCFAPIConnector SelectedConnector
         {
-            get => selectedContainer_;
+            get => selectedConnector_;
             set
             {
-                if (selectedContainer_ != null)
-                    selectedContainer_.PropertyChanged -= OnSelectedConnectorChanged;
-                if (selectedContainer_ != value)
+                if (selectedConnector_ != null)
+                    selectedConnector_.PropertyChanged -= OnSelectedConnectorChanged;
+                if (selectedConnector_ != value)
                 {
-                    selectedContainer_ = value;
+                    selectedConnector_ = value;
 
                     RaisePropertyChanged("SelectedConnector");
 
                     // update services in use
-                    DeleteService.Connector = selectedContainer_;
-                    GetService.Connector = selectedContainer_;
-                    PostService.Connector = selectedContainer_;
-                    PutService.Connector = selectedContainer_;
+                    DeleteService.Connector = selectedConnector_;
+                    GetService.Connector = selectedConnector_;
+                    PostService.Connector = selectedConnector_;
+                    PutService.Connector = selectedConnector_;
                 }
-                if (selectedContainer_ != null)
-                    selectedContainer_.PropertyChanged += OnSelectedConnectorChanged;
+                if (selectedConnector_ != null)
+                    selectedConnector_.PropertyChanged += OnSelectedConnectorChanged;
             }
         }
         private BCFAPIDeleteService DeleteService { get; }
@@ -1497,7 +1497,7 @@ namespace pelriVio.BCF
         #endregion
 
         #region member variables
-        private BCFAPIConnector selectedContainer_;
+        private BCFAPIConnector selectedConnector_;
         private IBitmapSerializer bitmapSerializer;
         private Dictionary<string, Type> snippetTypeMap;
         #endregion
