@@ -82,8 +82,7 @@ namespace pelriVio.BCF.BCFAPIServices
 
         public async Task<ResponseModel<bool>> TryDeleteViewpointAllowed(string projectId, string topicId, string viewpointId)
         {
-            ResponseModel<bool> ret = new() { Data = false};
-            return ret;
+            return new() { Data = false};
         }
 
         public async Task<ResponseModel<bool>> TryPostTopicAllowed(string projectId)

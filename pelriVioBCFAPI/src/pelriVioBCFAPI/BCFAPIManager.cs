@@ -1491,8 +1491,7 @@ namespace pelriVio.BCF
 
         protected void RaisePropertyChanged(string propertyName)
         {
-            var changed = PropertyChanged;
-            changed?.Invoke(this, new ComponentModel.PropertyChangedEventArgs(propertyName));
+            PropertyChanged?.Invoke(this, new ComponentModel.PropertyChangedEventArgs(propertyName));
         }
         #endregion
 

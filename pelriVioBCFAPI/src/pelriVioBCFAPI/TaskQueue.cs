@@ -29,8 +29,7 @@ internal class TaskQueue
                             currentTask.Start();
                         await Task.WhenAny(currentTask); // a faulted or cancelled task ends here: its awaiter sees why
                         await Task.Yield(); // leave the thread that completed the task to the task's other continuations
-                        var currentType = currentTask.GetType();
-                        var result = currentTask.Status == TaskStatus.RanToCompletion ? currentType.GetProperty("Result")?.GetValue(currentTask) : null;
+                        var result = currentTask.Status == TaskStatus.RanToCompletion ? currentTask.GetType().GetProperty("Result")?.GetValue(currentTask) : null;
                         currentTask = result as Task;
                     }
                 }

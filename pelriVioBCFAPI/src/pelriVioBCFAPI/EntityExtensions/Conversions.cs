@@ -168,11 +168,9 @@ namespace pelriVio.BCF.EntityExtensions
 
         public static ViewPoint LoadViewpoint(Viewpoint_GET viewpoint, Coloring_GET coloring, Selection_GET selection, Visibility_GET visibility, byte[] snapshotData, IBitmapSerializer serializer = null)
         {
-            var index = viewpoint.Guid;
-
             ViewPoint viewpointRes = new ViewPoint
             {
-                Guid = index,
+                Guid = viewpoint.Guid,
                 Index = viewpoint.Index ?? default,
                 IndexSpecified = viewpoint.Index.HasValue,
                 Snapshot = null,
@@ -326,7 +324,7 @@ namespace pelriVio.BCF.EntityExtensions
 
         public static Topic_POST CreateTopicPost(Topic topic)
         {
-            Topic_POST topicPost = new Topic_POST
+            return new Topic_POST
             {
                 Assigned_to = topic.AssignedTo,
                 Bim_snippet = CreateBimSnippet(topic.BimSnippet),
@@ -341,11 +339,10 @@ namespace pelriVio.BCF.EntityExtensions
                 Topic_status = topic.TopicStatus,
                 Topic_type = topic.TopicType
             };
-            return topicPost;
         }
         public static Topic_PUT CreateTopicPut(Topic topic)
         {
-            Topic_PUT topicPost = new Topic_PUT
+            return new Topic_PUT
             {
                 Assigned_to = topic.AssignedTo,
                 Bim_snippet = CreateBimSnippet(topic.BimSnippet),
@@ -360,7 +357,6 @@ namespace pelriVio.BCF.EntityExtensions
                 Topic_status = topic.TopicStatus,
                 Topic_type = topic.TopicType
             };
-            return topicPost;
         }
 
         public static Bim_snippet CreateBimSnippet(BimSnippet snippet) {
@@ -426,7 +422,7 @@ namespace pelriVio.BCF.EntityExtensions
 
         public static Viewpoint_POST CreateViewpointPost(ViewPoint viewpoint, Dictionary<string, byte[]> bitmaps, IBitmapSerializer bitmapSerializer = null)
         {
-            var viewpointPost = new Viewpoint_POST
+            return new Viewpoint_POST
             {
                 Bitmaps = viewpoint.VisualizationInfo?.Bitmap?.Select(bitmap => CreateBitmapPost(bitmap, bitmaps[bitmap.Reference])).ToList(),
                 Clipping_planes = viewpoint.VisualizationInfo?.ClippingPlanes?.Select(CreateClippingPlane).ToList(),
@@ -437,7 +433,6 @@ namespace pelriVio.BCF.EntityExtensions
                 Perspective_camera = CreatePerspectiveCamera(viewpoint.VisualizationInfo?.PerspectiveCamera),
                 Snapshot = CreateSnapshot(viewpoint, bitmapSerializer)
             };
-            return viewpointPost;
         }
 
         public static Snapshot_POST CreateSnapshot(ViewPoint viewpoint, IBitmapSerializer bitmapSerializer = null)

@@ -103,8 +103,7 @@ namespace pelriVio.BCF.BCFAPIServices
 
         public async Task<ResponseModel<bool>> TryDeleteViewpointAllowed(string projectId, string topicId, string viewpointId)
         {
-            ResponseModel<bool> ret = new ResponseModel<bool>() { Data = false };
-            return ret;
+            return new ResponseModel<bool>() { Data = false };
 
         }
 
