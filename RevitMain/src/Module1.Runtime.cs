@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
-// The C runtime start-up state and functions of the original mixed-mode module.
-// Only the decompiled start-up code reads them; they are declared, not rebuilt.
+// The C runtime start-up state and functions of the mixed-mode module.
+// Only the start-up code in Module1.cs reads them; they are declared, not rebuilt.
 internal partial class Module1
 {
     internal static uint la;

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-// Opaque native records of the original module's C runtime start-up code.
+// Opaque native records of the module's C runtime start-up code.
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
