@@ -416,17 +416,17 @@ internal partial class Module1
 
     internal static void ThrowNestedLoadFailure(Exception primary, Exception nested)
     {
-        throw new ld.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", primary, nested);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", primary, nested);
     }
 
     internal static void ThrowLoadFailure(string message)
     {
-        throw new ld.ModuleLoadException(message);
+        throw new CrtImplementationDetails.ModuleLoadException(message);
     }
 
     internal static void ThrowLoadFailureWith(string message, Exception inner)
     {
-        throw new ld.ModuleLoadException(message, inner);
+        throw new CrtImplementationDetails.ModuleLoadException(message, inner);
     }
 
     internal static void RegisterUnloadHandler(EventHandler handler)

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using System.Security;
 
-namespace ld
+namespace CrtImplementationDetails
 {
   [Serializable]
   class ModuleLoadException : Exception
