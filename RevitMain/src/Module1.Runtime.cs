@@ -5,15 +5,15 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     internal static uint la;
-    internal static bool j4;
+    internal static bool shutdownComplete;
     internal static bool j6;
-    internal static bool j9;
+    internal static bool nativeRuntimeStarted;
     internal static bool kc;
     internal static NativeFlag k6;
-    internal static int j7;
-    internal static ulong kv;
-    internal static unsafe delegate*<void>* ku;
-    internal static unsafe delegate*<void>* kz;
+    internal static int moduleReferenceCount;
+    internal static ulong nativeStackASize;
+    internal static unsafe delegate*<void>* nativeStackABase;
+    internal static unsafe delegate*<void>* nativeStackATop;
 
     [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void a(delegate*<void> p0);

@@ -121,22 +121,22 @@ internal partial class Module1
     internal extern static void FlushNativeLog();
 
     [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe uint ReadNativeStream(NativeRecord112* p0, void* p1, uint p2);
+    internal extern static unsafe uint ReadNativeStream(NativeStream* p0, void* p1, uint p2);
 
     [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void SetNativeName(int p0, char* p1);
 
     [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe void WriteNativeStream(NativeRecord112* p0, void* p1, uint p2);
+    internal extern static unsafe void WriteNativeStream(NativeStream* p0, void* p1, uint p2);
 
     [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void* AllocateNativeMemory(ulong p0);
 
     [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe ulong GetNativeStreamPosition(NativeRecord112* p0);
+    internal extern static unsafe ulong GetNativeStreamPosition(NativeStream* p0);
 
     [DllImport("RevitMain.Native.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe void SeekNativeStream(NativeRecord112* p0, ulong p1);
+    internal extern static unsafe void SeekNativeStream(NativeStream* p0, ulong p1);
 
     [DllImport("RevitMain.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void UnlockNativeBlock(void* p0);
@@ -403,7 +403,7 @@ internal partial class Module1
         a((delegate*<void>)&a3);
     }
 
-    internal unsafe static NativeSession* InitializeB4q(NativeSession* session)
+    internal unsafe static NativeSession* InitializeSession(NativeSession* session)
     {
         a(0L, 1u, 0L);
         return session;
@@ -465,7 +465,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsShutdownComplete()
     {
-        return j4;
+        return shutdownComplete;
     }
 
     internal static void ResetDomainReady()
@@ -504,17 +504,17 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal unsafe static void OnDefaultDomainInit(NativeRecord8G* module)
+    internal unsafe static void OnDefaultDomainInit(NativeModule* module)
     {
-        SetHandleMessage((NativeRecord8H*)module, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetHandleMessage((NativeGCHandle*)module, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         @as();
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void RegisterUnloadEvents(NativeRecord8G* module)
+    internal unsafe static void RegisterUnloadEvents(NativeModule* module)
     {
-        SetHandleMessage((NativeRecord8H*)module, "The C++ module failed to load during registration for the unload events.\n");
+        SetHandleMessage((NativeGCHandle*)module, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUnloadHandler(new EventHandler(OnDomainUnload));
     }
 
@@ -529,11 +529,11 @@ internal partial class Module1
     {
         w();
         j6 = false;
-        if (j9)
+        if (nativeRuntimeStarted)
         {
             ShutdownNativeRuntime();
             k6 = default(NativeFlag);
-            j9 = false;
+            nativeRuntimeStarted = false;
         }
 
         kc = false;
@@ -547,7 +547,7 @@ internal partial class Module1
     {
         if (domainReady != 0 && Interlocked.Exchange(ref unloadGuard, 1) == 0)
         {
-            bool lastReference = Interlocked.Decrement(ref j7) == 0;
+            bool lastReference = Interlocked.Decrement(ref moduleReferenceCount) == 0;
             ExitModule();
             if (lastReference)
             {
@@ -559,11 +559,11 @@ internal partial class Module1
     [DebuggerStepThrough]
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal unsafe static void HandleUnloadFailure(NativeRecord8G* module, Exception primary)
+    internal unsafe static void HandleUnloadFailure(NativeModule* module, Exception primary)
     {
         try
         {
-            bool lastReference = Interlocked.Decrement(ref j7) == 0;
+            bool lastReference = Interlocked.Decrement(ref moduleReferenceCount) == 0;
             ExitModule();
             if (lastReference)
             {
@@ -577,35 +577,35 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal unsafe static NativeRecord8G* PinModuleHandle(NativeRecord8G* module)
+    internal unsafe static NativeModule* PinModuleHandle(NativeModule* module)
     {
-        AllocHandle((NativeRecord8H*)module);
+        AllocHandle((NativeGCHandle*)module);
         return module;
     }
 
     [SecurityCritical]
-    internal unsafe static void UnpinModuleHandle(NativeRecord8G* module)
+    internal unsafe static void UnpinModuleHandle(NativeModule* module)
     {
-        FreeHandle((NativeRecord8H*)module);
+        FreeHandle((NativeGCHandle*)module);
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal unsafe static void LoadModule(NativeRecord8G* module)
+    internal unsafe static void LoadModule(NativeModule* module)
     {
         bool registered = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetHandleMessage((NativeRecord8H*)module, "The C++ module failed to load.\n");
+            SetHandleMessage((NativeGCHandle*)module, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
             }
             finally
             {
-                Interlocked.Increment(ref j7);
+                Interlocked.Increment(ref moduleReferenceCount);
                 registered = true;
             }
 
@@ -618,12 +618,12 @@ internal partial class Module1
                 HandleUnloadFailure(module, exception);
             }
 
-            ThrowLoadFailureWith(GetHandleMessage((NativeRecord8H*)module), exception);
+            ThrowLoadFailureWith(GetHandleMessage((NativeGCHandle*)module), exception);
         }
     }
 
     [SecuritySafeCritical]
-    internal unsafe static string GetHandleMessage(NativeRecord8H* handle)
+    internal unsafe static string GetHandleMessage(NativeGCHandle* handle)
     {
         IntPtr handlePtr = new IntPtr(*(long*)handle);
         GCHandle gcHandle = (GCHandle)handlePtr;
@@ -632,7 +632,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static NativeRecord8H* SetHandleMessage(NativeRecord8H* handle, string message)
+    internal unsafe static NativeGCHandle* SetHandleMessage(NativeGCHandle* handle, string message)
     {
         IntPtr handlePtr = new IntPtr(*(long*)handle);
         GCHandle gcHandle = (GCHandle)handlePtr;
@@ -642,7 +642,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void FreeHandle(NativeRecord8H* handle)
+    internal unsafe static void FreeHandle(NativeGCHandle* handle)
     {
         IntPtr handlePtr = new IntPtr(*(long*)handle);
         GCHandle gcHandle = (GCHandle)handlePtr;
@@ -652,7 +652,7 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal unsafe static NativeRecord8H* AllocHandle(NativeRecord8H* handle)
+    internal unsafe static NativeGCHandle* AllocHandle(NativeGCHandle* handle)
     {
         IntPtr handlePtr = (IntPtr)GCHandle.Alloc(null);
         *(long*)handle = handlePtr.ToInt64();
@@ -781,10 +781,10 @@ internal partial class Module1
         if (EnsureHandle() == expected)
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
-            kv = 32uL;
+            nativeStackASize = 32uL;
             void* pointer = intPtr.ToPointer();
-            ku = (delegate*<void>*)EncodePointer(pointer);
-            kz = ku;
+            nativeStackABase = (delegate*<void>*)EncodePointer(pointer);
+            nativeStackATop = nativeStackABase;
             result = 1;
         }
 

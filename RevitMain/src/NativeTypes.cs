@@ -109,7 +109,7 @@ internal struct NativeRecord4B
 
 [StructLayout(LayoutKind.Sequential, Size = 112)]
 [NativeCppClass]
-internal struct NativeRecord112
+internal struct NativeStream
 {
     private long data;
 }
@@ -356,14 +356,14 @@ internal struct NativeRecord16H
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct NativeRecord8G
+internal struct NativeModule
 {
     private long data;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
-internal struct NativeRecord8H
+internal struct NativeGCHandle
 {
     private long data;
 }
