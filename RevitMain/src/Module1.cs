@@ -370,25 +370,17 @@ internal partial class Module1
     internal static Assembly ResolveModuleAssembly(object sender, ResolveEventArgs args)
     {
         string baseDirectory = Path.GetDirectoryName(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
-        string assemblyPath;
-        string folderName;
-        string fileName;
         string extension = ".dll";
         AssemblyName assemblyName = new AssemblyName(args.Name);
-        fileName = assemblyName.Name + extension;
-        folderName = "RevitMain";
-        assemblyPath = Path.Combine(baseDirectory, folderName, fileName);
-        Assembly result;
+        string fileName = assemblyName.Name + extension;
+        string folderName = "RevitMain";
+        string assemblyPath = Path.Combine(baseDirectory, folderName, fileName);
         if (File.Exists(assemblyPath))
         {
-            result = Assembly.LoadFrom(assemblyPath);
-        }
-        else
-        {
-            result = null;
+            return Assembly.LoadFrom(assemblyPath);
         }
 
-        return result;
+        return null;
     }
 
     internal static unsafe void ProcessModuleCallback(void* first, void* second, NativeCallbackArgs args) { }
@@ -437,8 +429,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsUnloadPending()
     {
-        uint state = la;
-        switch (state)
+        switch (la)
         {
         case 0:
         case 1:
@@ -776,9 +767,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static int InitializeNativeStackA()
     {
-        bool expected = true;
         int result = 0;
-        if (EnsureHandle() == expected)
+        if (EnsureHandle())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
             nativeStackASize = 32uL;
@@ -795,8 +785,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static int InitializeNativeStackB()
     {
-        bool expected = true;
-        if (EnsureHandle() == expected)
+        if (EnsureHandle())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
             stackSize = 32uL;
