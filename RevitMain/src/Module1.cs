@@ -271,27 +271,27 @@ internal partial class Module1
         ReportNativeCode(errorCode);
     }
 
-    internal unsafe static NativeRecord16A* ReturnPointer28(NativeRecord16A* value)
+    internal unsafe static NativeRecord16A* ReturnRecord(NativeRecord16A* value)
     {
         return value;
     }
 
-    internal unsafe static NativeHandle* ReturnPointer29(NativeHandle* value)
+    internal unsafe static NativeHandle* ReturnHandle(NativeHandle* value)
     {
         return value;
     }
 
-    internal unsafe static NativeLink* ReturnPointer37(NativeLink* value)
+    internal unsafe static NativeLink* ReturnLink(NativeLink* value)
     {
         return value;
     }
 
-    internal unsafe static NativeHandle* ReturnPointer29B(NativeHandle* value)
+    internal unsafe static NativeHandle* ReturnHandleB(NativeHandle* value)
     {
         return value;
     }
 
-    internal unsafe static NativeHandle* ReturnPointer29C(NativeHandle* value)
+    internal unsafe static NativeHandle* ReturnHandleC(NativeHandle* value)
     {
         return value;
     }
@@ -301,7 +301,7 @@ internal partial class Module1
         MergeNativeItems(first, second);
     }
 
-    internal unsafe static NativeLink* ReturnPointer37B(NativeLink* value)
+    internal unsafe static NativeLink* ReturnLinkB(NativeLink* value)
     {
         return value;
     }
@@ -311,12 +311,12 @@ internal partial class Module1
         LinkNativeItem(link, item);
     }
 
-    internal unsafe static NativeLink* ReturnPointer37A(NativeLink* value)
+    internal unsafe static NativeLink* ReturnLinkA(NativeLink* value)
     {
         return value;
     }
 
-    internal unsafe static NativeLink* ReturnPointer37C(NativeLink* value)
+    internal unsafe static NativeLink* ReturnLinkC(NativeLink* value)
     {
         return value;
     }
