@@ -329,7 +329,7 @@ internal static unsafe std._Fake_proxy_ptr_impl* PassThroughProxyPointer(std._Fa
 internal static unsafe void ReleaseContainerBase(std._Container_base0* a)
 {
 }
-internal static unsafe void delete(void* A_0, void* A_1, j.__clr_placement_new_t A_2)
+internal static unsafe void delete(void* A_0, void* A_1, __clr_placement_new_t A_2)
 {
     return;
 }

@@ -488,12 +488,9 @@ namespace ATL
     }
 }
 
-namespace j
+[StructLayout(LayoutKind.Sequential, Size = 1)]
+[NativeCppClass]
+internal struct __clr_placement_new_t
 {
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
-    [NativeCppClass]
-    internal struct __clr_placement_new_t
-    {
-        private byte data;
-    }
+    private byte data;
 }

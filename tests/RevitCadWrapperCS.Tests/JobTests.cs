@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using ExtensionModules.y;
+using ExtensionModules;
 using liNear.Common.Enums;
 using liNear.Common.Issues;
 using pelriVio.CadWrapper;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Reflection;
 using Autodesk.Revit.UI;
 
-namespace ExtensionModules.y
+namespace ExtensionModules
 {
     internal partial class CallDllHelper
     {

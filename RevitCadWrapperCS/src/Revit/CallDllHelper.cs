@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Autodesk.Revit.UI;
 
-namespace ExtensionModules.y
+namespace ExtensionModules
 {
     internal partial class CallDllHelper
     {

@@ -1,4 +1,4 @@
-namespace i
+namespace CrtImplementationDetails
 {
     using System;
     using System.Runtime.Serialization;
