@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
-// The native functions and data of the original mixed-mode module that only its decompiled internals reach.
-// They are declared, not rebuilt.
+// The native functions and data of the module's native side, which only its internal functions reach.
+// They are declared as imports.
 internal partial class Module1
 {
     internal static unsafe char* zf, zg, zh, zi, zj, zk, zl;

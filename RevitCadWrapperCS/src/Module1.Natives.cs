@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 
-// The native functions the part's jobs reach, with their behaviour in managed code.
+// The native functions the module's managed classes call, with their behaviour in managed code.
 internal partial class Module1
 {
     // operator new / operator delete

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-// Native (C++) types whose fields the part's natives (Module1.Natives.cs) read and write.
+// Native (C++) types whose fields the managed natives (Module1.Natives.cs) read and write.
 
 /// <summary>One technical info of a module type's classification: its number and name.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]

@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-// Native (C++) types of the original mixed-mode module. Most are opaque: only their size is known.
+// Native (C++) types of the module. Most are opaque: only their size is known.
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]

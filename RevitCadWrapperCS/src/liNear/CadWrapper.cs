@@ -50,13 +50,13 @@ namespace liNear.Revit.CadWrapper
             return int.TryParse(id, out int value) ? new ElementId(value) : null;
         }
 
-        /// <summary>The host of an insulation element; null when the element is no insulation (the stand-in model has none).</summary>
+        /// <summary>The host of an insulation element; null, since no insulation is tracked.</summary>
         public static ElementId GetHostIdFromInsulation(View view, ElementId insulationId)
         {
             return null;
         }
 
-        /// <summary>Hides or shows the insulation in the model; returns how many elements changed (the stand-in model has none).</summary>
+        /// <summary>Hides or shows the insulation in the model; returns how many elements changed (none, since no insulation is tracked).</summary>
         public static int HideShowInsulation(Document document, bool hide)
         {
             return 0;

@@ -1,4 +1,4 @@
-// Namespaces the part's using lines name, of which the part uses no member.
+// Namespaces the module's using lines name, of which the module uses no member.
 namespace liNear.Revit.Common.Utils
 {
     internal static class NamespaceAnchor { }
