@@ -688,7 +688,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static bool IsPartTypeFiveFitting(Element element)
+    internal static bool IsElbowFitting(Element element)
     {
         if (element == null)
         {
@@ -705,7 +705,7 @@ internal partial class Module1
         return false;
     }
 
-    internal static bool IsPartTypeSixFitting(Element element)
+    internal static bool IsTeeFitting(Element element)
     {
         if (element == null)
         {

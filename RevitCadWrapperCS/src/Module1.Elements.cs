@@ -40,7 +40,7 @@ internal static int AfxCrtErrorCheck(int error)
 }
 internal static unsafe void ClearStringArray(CStringArray* a)
 {
-    btr(a, 0L, -1L);
+    SetStringArraySize(a, 0L, -1L);
 }
 internal static bool HasAllowedCustomId(Autodesk.Revit.DB.FabricationPart fpa)
 {
@@ -134,7 +134,7 @@ internal static unsafe void ReleaseIteratorBase(std._Iterator_base0* a, void* A_
 }
 internal static unsafe void ReleaseDllModule(CDllModule* a)
 {
-    bwg((CFilePath*)a);
+    DestroyFilePath((CFilePath*)a);
 }
 internal static unsafe void FreeEntryObject(ee* a)
 {
@@ -146,19 +146,19 @@ internal static unsafe void FreeHandleObject(ef* a)
 }
 internal static unsafe AFX_MSGMAP* GetMessageMap(CDlgSystemClasses* a)
 {
-    return awx();
+    return GetThisMessageMap();
 }
 internal static unsafe void FreeStringFormat(CStringFormat* a)
 {
-    bub((ATL.NativeHandle*)a);
+    DestroyString((ATL.NativeHandle*)a);
 }
 internal static unsafe bool AreStringsEqual(ATL.NativeHandle* str1, ATL.NativeHandle* str2)
 {
-    return AppendText(str1, btz((ATL.StringData*)str2)) == 0;
+    return CompareStrings(str1, GetString((ATL.StringData*)str2)) == 0;
 }
 internal static unsafe bool IsStringLessThan(ATL.NativeHandle* str1, ATL.NativeHandle* str2)
 {
-    return AppendText(str1, btz((ATL.StringData*)str2)) < 0;
+    return CompareStrings(str1, GetString((ATL.StringData*)str2)) < 0;
 }
 internal static unsafe int AreIntsEqual(int* pElement1, int* pElement2)
 {
@@ -177,11 +177,11 @@ internal static unsafe int IsStringEqualToPointer(ATL.NativeHandle* pElement1, c
         AfxThrowInvalidArgException();
     }
     ptr = *pElement2;
-    return AppendText(pElement1, ptr) == 0 ? 1 : 0;
+    return CompareStrings(pElement1, ptr) == 0 ? 1 : 0;
 }
-internal static unsafe int ShowDialogById(CDialog* a, uint nIDTemplate, CWnd* pParentWnd)
+internal static unsafe int CreateDialogById(CDialog* a, uint nIDTemplate, CWnd* pParentWnd)
 {
-    return azi(a, (ulong)(ushort)nIDTemplate, pParentWnd);
+    return CreateDialog(a, (ulong)(ushort)nIDTemplate, pParentWnd);
 }
 internal static unsafe int CopyMemorySafe(void* _Destination, ulong _DestinationSize, void* _Source, ulong _SourceSize)
 {
@@ -217,7 +217,7 @@ internal static unsafe void ClearVariant(COleVariant* a)
 }
 internal static unsafe __POSITION* AddListTail(et* a, CTheCADModule* newElement)
 {
-    return bzb((CPtrList*)a, newElement);
+    return AddTail((CPtrList*)a, newElement);
 }
 internal static unsafe bool TryLockModule(CADWrapper.enModuletype moduleType, bool acquire)
 {
@@ -226,25 +226,25 @@ internal static unsafe bool TryLockModule(CADWrapper.enModuletype moduleType, bo
     switch (moduleType)
     {
     case CADWrapper.enModuletype.mtNetHeizung:
-        lockName = zl;
+        lockName = heatingLockName;
         break;
     case CADWrapper.enModuletype.mtNetTrinkw:
-        lockName = zk;
+        lockName = potableWaterLockName;
         break;
     case CADWrapper.enModuletype.mtNetAbw:
-        lockName = zj;
+        lockName = wasteWaterLockName;
         break;
     case CADWrapper.enModuletype.mtNetLuft:
-        lockName = zi;
+        lockName = ventilationLockName;
         break;
     case CADWrapper.enModuletype.mtNetGas:
-        lockName = zh;
+        lockName = gasLockName;
         break;
     case CADWrapper.enModuletype.mtNetKlte:
-        lockName = zg;
+        lockName = coolingLockName;
         break;
     case CADWrapper.enModuletype.mtNetPa:
-        lockName = zf;
+        lockName = paLockName;
         break;
     default:
         return false;
@@ -286,7 +286,7 @@ internal static unsafe COleVariant* AllocateVariantArray(std.fy* _Al, ulong* _Co
 {
     if (768614336404564650uL < *_Count)
     {
-        bar();
+        ThrowBadArrayNewLength();
     }
     return (COleVariant*)AllocateBytes(*_Count * 24uL);
 }
@@ -298,7 +298,7 @@ internal static unsafe void* AllocateBytes(ulong _Bytes)
     }
     if (_Bytes >= 4096uL)
     {
-        return bas(_Bytes);
+        return AllocateAligned(_Bytes);
     }
     return @new(_Bytes);
 }
@@ -339,7 +339,7 @@ internal static int _AfxInitManaged()
 }
 internal static unsafe void RegisterExitHandler()
 {
-    _atexit_m(&bbe);
+    _atexit_m(&ModuleExitHandler);
 }
 internal static unsafe std.gh* ConstructStringPair(std.gh* a, std.ck* A_0, std.cj* A_1)
 {
@@ -360,7 +360,7 @@ internal static unsafe std.cj* PassThroughAllocatorBase(std.cj* _Val)
 }
 internal static unsafe bool IsKeyLessThan(std.gk* a, ATL.NativeHandle* _Left, ATL.NativeHandle* _Right)
 {
-    return AppendText(_Left, btz((ATL.StringData*)_Right)) < 0;
+    return CompareStrings(_Left, GetString((ATL.StringData*)_Right)) < 0;
 }
 internal static unsafe std.gk* CastToKeyCompare(std.gl* a)
 {
@@ -368,7 +368,7 @@ internal static unsafe std.gk* CastToKeyCompare(std.gl* a)
 }
 internal static void InitializePiConstant()
 {
-    ahc = Math.Atan(1.0) * 4.0;
+    pi = Math.Atan(1.0) * 4.0;
 }
 internal static unsafe void ReleaseVectorBuffer(std.NativeFunction* a)
 {
@@ -390,7 +390,7 @@ internal static unsafe bool PickSelectedElementId(CADWrapper* a, ATL.NativeHandl
             elementId = enumerator.Current;
             System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(
                 ((object)elementId).ToString());
-            bui(id, (char*)intPtr.ToPointer());
+            SetString(id, (char*)intPtr.ToPointer());
             System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
             return elementId != Autodesk.Revit.DB.ElementId.InvalidElementId;
         }
@@ -412,7 +412,7 @@ internal static unsafe bool PromptPickElementId(CADWrapper* a, ATL.NativeHandle*
     System.IntPtr value;
     Autodesk.Revit.DB.BuiltInCategory[] array = new Autodesk.Revit.DB.BuiltInCategory[0];
 
-    text = new string(btz((ATL.StringData*)prompt));
+    text = new string(GetString((ATL.StringData*)prompt));
     elem = liNear.Revit.Common.GUI.InteractionService.PickElement(RevitCadWrapper.App.m_uiApp.ActiveUIDocument, text, array);
     if (elem == null)
     {
@@ -437,7 +437,7 @@ internal static unsafe bool PromptPickElementId(CADWrapper* a, ATL.NativeHandle*
         }
     }
     value = Marshal.StringToHGlobalUni(((object)result).ToString());
-    bui(id, (char*)value.ToPointer());
+    SetString(id, (char*)value.ToPointer());
     Marshal.FreeHGlobal(value);
     return true;
 }
@@ -502,7 +502,7 @@ internal static unsafe ICollection<Autodesk.Revit.DB.Element> getAllLabels(Autod
     ebics.Add((Autodesk.Revit.DB.BuiltInCategory)(-2008003));
     ebics.Add((Autodesk.Revit.DB.BuiltInCategory)(-2005010));
     ebics.Add((Autodesk.Revit.DB.BuiltInCategory)(-2008235));
-    if (IsFlagSet(ahb) != 0)
+    if (IsFlagSet(labelOptionFlag) != 0)
     {
         ebics.Add((Autodesk.Revit.DB.BuiltInCategory)(-2008193));
     }
@@ -533,61 +533,61 @@ internal static double getFittingAngleInDegree(Autodesk.Revit.DB.Element element
     if (((object)cm) == null)
         return 90;
 
-    if (IsPartTypeFiveFitting(element))
+    if (IsElbowFitting(element))
     {
         Autodesk.Revit.DB.XYZ norm1 = new Autodesk.Revit.DB.XYZ();
         Autodesk.Revit.DB.XYZ norm2 = new Autodesk.Revit.DB.XYZ();
-        int double_result = 0;
-        foreach (Autodesk.Revit.DB.Connector iResult in cm.Connectors)
+        int connectorCount = 0;
+        foreach (Autodesk.Revit.DB.Connector connector in cm.Connectors)
         {
-            if (double_result == 0)
-                norm1 = iResult.CoordinateSystem.BasisZ;
+            if (connectorCount == 0)
+                norm1 = connector.CoordinateSystem.BasisZ;
             else
-                norm2 = iResult.CoordinateSystem.BasisZ;
+                norm2 = connector.CoordinateSystem.BasisZ;
 
-            double_result = double_result + 1;
+            connectorCount = connectorCount + 1;
         }
 
-        if (double_result == 2)
+        if (connectorCount == 2)
         {
             return 180 - getAngleBetweenInDegree(norm1, norm2);
         }
     }
-    else if (IsPartTypeSixFitting(element))
+    else if (IsTeeFitting(element))
     {
-        Autodesk.Revit.DB.XYZ cs3_new_base_pt = new Autodesk.Revit.DB.XYZ();
+        Autodesk.Revit.DB.XYZ norm1 = new Autodesk.Revit.DB.XYZ();
         Autodesk.Revit.DB.XYZ norm2 = new Autodesk.Revit.DB.XYZ();
         Autodesk.Revit.DB.XYZ norm3 = new Autodesk.Revit.DB.XYZ();
-        int double_result = 0;
-        foreach (Autodesk.Revit.DB.Connector iResult in cm.Connectors)
+        int connectorCount = 0;
+        foreach (Autodesk.Revit.DB.Connector connector in cm.Connectors)
         {
-            if (double_result == 0)
-                cs3_new_base_pt = iResult.CoordinateSystem.BasisZ;
-            else if (double_result == 1)
-                norm2 = iResult.CoordinateSystem.BasisZ;
-            else if (double_result == 2)
-                norm3 = iResult.CoordinateSystem.BasisZ;
+            if (connectorCount == 0)
+                norm1 = connector.CoordinateSystem.BasisZ;
+            else if (connectorCount == 1)
+                norm2 = connector.CoordinateSystem.BasisZ;
+            else if (connectorCount == 2)
+                norm3 = connector.CoordinateSystem.BasisZ;
 
-            double_result = double_result + 1;
+            connectorCount = connectorCount + 1;
         }
 
-        if (double_result == 3)
+        if (connectorCount == 3)
         {
-            if (getAngleBetweenInDegree(cs3_new_base_pt, norm2) > 179)
+            if (getAngleBetweenInDegree(norm1, norm2) > 179)
             {
-                if (getAngleBetweenInDegree(cs3_new_base_pt, norm3) < getAngleBetweenInDegree(norm2, norm3))
+                if (getAngleBetweenInDegree(norm1, norm3) < getAngleBetweenInDegree(norm2, norm3))
                 {
-                    return getAngleBetweenInDegree(cs3_new_base_pt, norm3);
+                    return getAngleBetweenInDegree(norm1, norm3);
                 }
 
                 return getAngleBetweenInDegree(norm2, norm3);
             }
 
-            if (getAngleBetweenInDegree(cs3_new_base_pt, norm3) > 179)
+            if (getAngleBetweenInDegree(norm1, norm3) > 179)
             {
-                if (getAngleBetweenInDegree(cs3_new_base_pt, norm2) < getAngleBetweenInDegree(norm3, norm2))
+                if (getAngleBetweenInDegree(norm1, norm2) < getAngleBetweenInDegree(norm3, norm2))
                 {
-                    return getAngleBetweenInDegree(cs3_new_base_pt, norm2);
+                    return getAngleBetweenInDegree(norm1, norm2);
                 }
 
                 return getAngleBetweenInDegree(norm3, norm2);
@@ -595,13 +595,13 @@ internal static double getFittingAngleInDegree(Autodesk.Revit.DB.Element element
 
             if (getAngleBetweenInDegree(norm2, norm3) > 179)
             {
-                if (getAngleBetweenInDegree(norm2, cs3_new_base_pt) <
-                    getAngleBetweenInDegree(norm3, cs3_new_base_pt))
+                if (getAngleBetweenInDegree(norm2, norm1) <
+                    getAngleBetweenInDegree(norm3, norm1))
                 {
-                    return getAngleBetweenInDegree(norm2, cs3_new_base_pt);
+                    return getAngleBetweenInDegree(norm2, norm1);
                 }
 
-                return getAngleBetweenInDegree(norm3, cs3_new_base_pt);
+                return getAngleBetweenInDegree(norm3, norm1);
             }
         }
     }
@@ -611,22 +611,22 @@ internal static double getFittingAngleInDegree(Autodesk.Revit.DB.Element element
         Autodesk.Revit.DB.XYZ cs3_BasisZ_2 = new Autodesk.Revit.DB.XYZ();
         Autodesk.Revit.DB.XYZ cs3_BasisZ_3 = new Autodesk.Revit.DB.XYZ();
         Autodesk.Revit.DB.XYZ cs3_BasisZ_4 = new Autodesk.Revit.DB.XYZ();
-        int double_result = 0;
-        foreach (Autodesk.Revit.DB.Connector iResult in cm.Connectors)
+        int connectorCount = 0;
+        foreach (Autodesk.Revit.DB.Connector connector in cm.Connectors)
         {
-            if (double_result == 0)
-                cs3_BasisZ_1 = iResult.CoordinateSystem.BasisZ;
-            else if (double_result == 1)
-                cs3_BasisZ_2 = iResult.CoordinateSystem.BasisZ;
-            else if (double_result == 2)
-                cs3_BasisZ_3 = iResult.CoordinateSystem.BasisZ;
-            else if (double_result == 3)
-                cs3_BasisZ_4 = iResult.CoordinateSystem.BasisZ;
+            if (connectorCount == 0)
+                cs3_BasisZ_1 = connector.CoordinateSystem.BasisZ;
+            else if (connectorCount == 1)
+                cs3_BasisZ_2 = connector.CoordinateSystem.BasisZ;
+            else if (connectorCount == 2)
+                cs3_BasisZ_3 = connector.CoordinateSystem.BasisZ;
+            else if (connectorCount == 3)
+                cs3_BasisZ_4 = connector.CoordinateSystem.BasisZ;
 
-            double_result = double_result + 1;
+            connectorCount = connectorCount + 1;
         }
 
-        if (double_result == 4)
+        if (connectorCount == 4)
         {
             if (getAngleBetweenInDegree(cs3_BasisZ_1, cs3_BasisZ_2) > 179)
             {
@@ -689,7 +689,7 @@ internal static double getFittingAngleInDegree(Autodesk.Revit.DB.Element element
 }
 internal static unsafe bool GetInsertPositionWithAngle(CADWrapper* a, ATL.NativeHandle* id, linBasePoint3d* ptInsert, double* angle)
 {
-    if (byq((ATL.StringData*)id))
+    if (IsStringEmpty((ATL.StringData*)id))
     {
         return false;
     }
@@ -700,13 +700,13 @@ internal static unsafe bool GetInsertPosition(CADWrapper* a, ATL.NativeHandle* i
 {
     Autodesk.Revit.DB.LocationPoint lp;
 
-    if (byq((ATL.StringData*)id))
+    if (IsStringEmpty((ATL.StringData*)id))
     {
         return false;
     }
     try
     {
-        Autodesk.Revit.DB.ElementId id_ = new Autodesk.Revit.DB.ElementId(System.Convert.ToInt32(new string(btz((ATL.StringData*)id))));
+        Autodesk.Revit.DB.ElementId id_ = new Autodesk.Revit.DB.ElementId(System.Convert.ToInt32(new string(GetString((ATL.StringData*)id))));
         if (((object)id_) == null)
         {
             return false;
@@ -742,7 +742,7 @@ internal static unsafe bool IsElementSupported(CADWrapper* a, ATL.NativeHandle* 
 }
 internal static unsafe bool IsFabricationElement(CADWrapper* a, ATL.NativeHandle* id)
 {
-    if (byq((ATL.StringData*)id))
+    if (IsStringEmpty((ATL.StringData*)id))
     {
         return false;
     }
@@ -757,7 +757,7 @@ internal static unsafe bool IsFabricationElement(CADWrapper* a, ATL.NativeHandle
 
     Autodesk.Revit.DB.Element elem;
 
-    elem = doc.GetElement(liNear.Revit.CadWrapper.Utilities.ToElementId(new string(btz((ATL.StringData*)id))));
+    elem = doc.GetElement(liNear.Revit.CadWrapper.Utilities.ToElementId(new string(GetString((ATL.StringData*)id))));
     if (((object)elem) == null)
     {
         return false;
@@ -768,12 +768,12 @@ internal static unsafe bool IsFabricationElement(CADWrapper* a, ATL.NativeHandle
 }
 internal static unsafe int GetStatusCode(CADWrapper* a, ATL.NativeHandle* id)
 {
-    byq((ATL.StringData*)id);
+    IsStringEmpty((ATL.StringData*)id);
     return 0;
 }
 internal static unsafe bool GetColorIndex(CADWrapper* a, ATL.NativeHandle* id, int* colorIdx)
 {
-    if (byq((ATL.StringData*)id))
+    if (IsStringEmpty((ATL.StringData*)id))
     {
         return false;
     }
@@ -789,12 +789,12 @@ internal static unsafe bool ClearHighlights(CADWrapper* a, bool bResetTempViewMo
 }
 internal static unsafe bool GetPropertyValue(CADWrapper* a, ATL.NativeHandle* id, ATL.NativeHandle* strPropName, double* val)
 {
-    byq((ATL.StringData*)id);
+    IsStringEmpty((ATL.StringData*)id);
     return false;
 }
 internal static unsafe bool HasMappedParameters(CADWrapper* a, ATL.NativeHandle* id, fk* arr)
 {
-    string bstrPropertyName = new string(btz((ATL.StringData*)id));
+    string bstrPropertyName = new string(GetString((ATL.StringData*)id));
 
     IEnumerable<string> result = liNear.Revit.Common.DataStorage.SharedParametersManager.GetMappedParameterNames(RevitCadWrapper.App.m_uiApp.ActiveUIDocument.Document, bstrPropertyName);
 
@@ -846,7 +846,7 @@ internal static unsafe bool SetTemporaryViewMode(CADWrapper* a, bool bSet)
 }
 internal static unsafe void FreeStringHolder(std.ha* a)
 {
-    bub((ATL.NativeHandle*)a);
+    DestroyString((ATL.NativeHandle*)a);
 }
 internal static unsafe void ClearAllVisuals(CADWrapper* a)
 {
@@ -858,7 +858,7 @@ internal static unsafe void AddPointHighlight(CADWrapper* a, linBasePoint3d* poi
 {
     Autodesk.Revit.DB.Document doc = RevitCadWrapper.App.GetDocument();
     Autodesk.Revit.DB.XYZ xyz = new Autodesk.Revit.DB.XYZ(GetPointZ(point), GetPointY(point), GetPointX(point));
-    string bstr_text = new string(btz((ATL.StringData*)name));
+    string bstr_text = new string(GetString((ATL.StringData*)name));
     liNear.Revit.CadWrapper.Framework.AddLocationHighlight(new Autodesk.Revit.UI.UIDocument(doc), xyz, bstr_text);
 }
 internal static unsafe void DrawPointMarker(CADWrapper* a, linBasePoint3d* p, int* size, double angle, int color)
@@ -866,7 +866,7 @@ internal static unsafe void DrawPointMarker(CADWrapper* a, linBasePoint3d* p, in
 }
 internal static unsafe void ShowPromptNotification(CADWrapper* a, ATL.NativeHandle* strPrompt)
 {
-    RevitCadWrapper.App.ShowNotification(new string(btz((ATL.StringData*)strPrompt)));
+    RevitCadWrapper.App.ShowNotification(new string(GetString((ATL.StringData*)strPrompt)));
 }
 internal static unsafe bool IsCadOperationSupported(CADWrapper* a)
 {

@@ -4,23 +4,23 @@ using System.Runtime.InteropServices;
 // They are declared as imports.
 internal partial class Module1
 {
-    internal static unsafe char* zf, zg, zh, zi, zj, zk, zl;
-    internal static unsafe char* ahb;
+    internal static unsafe char* paLockName, coolingLockName, gasLockName, ventilationLockName, wasteWaterLockName, potableWaterLockName, heatingLockName;
+    internal static unsafe char* labelOptionFlag;
     internal static unsafe char* optionFlag;
-    internal static double ahc;
+    internal static double pi;
     internal static unsafe HINSTANCE__* s_instanceHandle;
 
     [DllImport("KERNEL32.dll", CharSet = CharSet.Unicode, SetLastError = true)]
     internal extern static unsafe int DeleteFileW(char* lpFileName);
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe void btr(CStringArray* p0, long p1, long p2);
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "btr", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe void SetStringArraySize(CStringArray* p0, long p1, long p2);
 
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void buh(std.cy* p0, std.cw* p1, std.cx* p2);
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe void bwg(CFilePath* p0);
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "bwg", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe void DestroyFilePath(CFilePath* p0);
 
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void azg(ed* p0);
@@ -28,17 +28,17 @@ internal partial class Module1
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void axs(eh* p0);
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe AFX_MSGMAP* awx();
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "awx", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe AFX_MSGMAP* GetThisMessageMap();
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe void bub(ATL.NativeHandle* p0);
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "bub", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe void DestroyString(ATL.NativeHandle* p0);
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe int AppendText(ATL.NativeHandle* p0, char* p1);
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "AppendText", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe int CompareStrings(ATL.NativeHandle* p0, char* p1);
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe char* btz(ATL.StringData* p0);
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "btz", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe char* GetString(ATL.StringData* p0);
 
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void AfxThrowInvalidArgException();
@@ -46,8 +46,8 @@ internal partial class Module1
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void AfxThrowMemoryException();
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe int azi(CDialog* p0, ulong p1, CWnd* p2);
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "azi", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe int CreateDialog(CDialog* p0, ulong p1, CWnd* p2);
 
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int* _errno();
@@ -61,8 +61,8 @@ internal partial class Module1
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int VariantClear(tagVARIANT* p0);
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe __POSITION* bzb(CPtrList* p0, CTheCADModule* p1);
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "bzb", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe __POSITION* AddTail(CPtrList* p0, CTheCADModule* p1);
 
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int CompareTextWithCase(char* p0, bool p1);
@@ -73,17 +73,17 @@ internal partial class Module1
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void bzg(ulong p0);
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe void bar();
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "bar", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe void ThrowBadArrayNewLength();
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe void* bas(ulong p0);
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "bas", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe void* AllocateAligned(ulong p0);
 
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe int _atexit_m(delegate*<void> p0);
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe void bbe();
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "bbe", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe void ModuleExitHandler();
 
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void caf(std.gj* p0, std.ck* p1, std.cj* p2);
@@ -91,11 +91,11 @@ internal partial class Module1
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void cbk(std.hw* p0);
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe void bui(ATL.NativeHandle* p0, char* p1);
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "bui", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe void SetString(ATL.NativeHandle* p0, char* p1);
 
-    [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal extern static unsafe bool byq(ATL.StringData* p0);
+    [DllImport("RevitCadWrapperCS.Native.dll", EntryPoint = "byq", CallingConvention = CallingConvention.Cdecl)]
+    internal extern static unsafe bool IsStringEmpty(ATL.StringData* p0);
 
     [DllImport("RevitCadWrapperCS.Native.dll", CallingConvention = CallingConvention.Cdecl)]
     internal extern static unsafe void SetPointX(linBasePoint3d* p0, double p1);
