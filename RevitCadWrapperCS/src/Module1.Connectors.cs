@@ -63,8 +63,7 @@ internal partial class Module1
     internal static unsafe IList<Element> SelectElementsByMode(Document doc, bool* bSelectionManually, CStringList* systemFilter,
         CStringList* elementFilter, NativeHandle* strPrompt)
     {
-        IList<Element> list = new List<Element>();
-        if (*(bool*)bSelectionManually)
+        if (*bSelectionManually)
         {
             return GetElementsFromSelection(doc, elementFilter, strPrompt);
         }
@@ -157,11 +156,10 @@ internal partial class Module1
 
     internal static string GetSystemName(Element elm)
     {
-        object obj = elm;
-        Document document = ((Element)obj).Document;
+        Document document = elm.Document;
         try
         {
-            Parameter parameter = ((Element)obj).get_Parameter((BuiltInParameter)(-1140334));
+            Parameter parameter = elm.get_Parameter((BuiltInParameter)(-1140334));
             if (parameter != null &&
                 document.GetElement(parameter.AsElementId()) is PipingSystemType pipingSystemType)
             {
@@ -174,7 +172,7 @@ internal partial class Module1
 
         try
         {
-            Parameter parameter2 = ((Element)obj).get_Parameter((BuiltInParameter)(-1140333));
+            Parameter parameter2 = elm.get_Parameter((BuiltInParameter)(-1140333));
             if (parameter2 != null &&
                 document.GetElement(parameter2.AsElementId()) is MechanicalSystemType mechanicalSystemType)
             {
@@ -189,29 +187,28 @@ internal partial class Module1
         {
             string text2 = null;
             object obj2;
-            if (obj is FamilyInstance familyInstance)
+            if (elm is FamilyInstance familyInstance)
             {
-                MEPModel mEPModel = familyInstance.MEPModel;
-                if (familyInstance.MEPModel != null && ((MEPModel)familyInstance.MEPModel).ConnectorManager != null)
+                if (familyInstance.MEPModel != null && familyInstance.MEPModel.ConnectorManager != null)
                 {
-                    object enumerator = ((MEPModel)familyInstance.MEPModel).ConnectorManager.Connectors.GetEnumerator();
+                    IEnumerator enumerator = familyInstance.MEPModel.ConnectorManager.Connectors.GetEnumerator();
                     try
                     {
-                        while (((IEnumerator)enumerator).MoveNext())
+                        while (enumerator.MoveNext())
                         {
-                            Connector connector = (Connector)((IEnumerator)enumerator).Current;
-                            if (((Connector)connector).MEPSystem == null)
+                            Connector connector = (Connector)enumerator.Current;
+                            if (connector.MEPSystem == null)
                             {
-                                IEnumerator enumerator2 = ((Connector)connector).AllRefs.GetEnumerator();
+                                IEnumerator enumerator2 = connector.AllRefs.GetEnumerator();
                                 try
                                 {
-                                    while (((IEnumerator)enumerator2).MoveNext())
+                                    while (enumerator2.MoveNext())
                                     {
-                                        Connector connector2 = (Connector)((IEnumerator)enumerator2).Current;
-                                        if (((Connector)connector2).Owner != null &&
-                                            ((object)((Connector)connector2).Owner).GetType() == typeof(FabricationPart))
+                                        Connector connector2 = (Connector)enumerator2.Current;
+                                        if (connector2.Owner != null &&
+                                            connector2.Owner.GetType() == typeof(FabricationPart))
                                         {
-                                            return GetSystemName(((Connector)connector2).Owner);
+                                            return GetSystemName(connector2.Owner);
                                         }
                                     }
                                 }
@@ -226,15 +223,13 @@ internal partial class Module1
                             }
                             else
                             {
-                                Element element = document.GetElement(((Connector)connector).MEPSystem.GetTypeId());
+                                Element element = document.GetElement(connector.MEPSystem.GetTypeId());
                                 if (element == null)
                                 {
                                     continue;
                                 }
 
-                                string text3 = ";";
-                                string name = element.Name;
-                                text2 = text2 + name + text3;
+                                text2 = text2 + element.Name + ";";
                             }
                         }
                     }
@@ -260,14 +255,12 @@ internal partial class Module1
 
         try
         {
-            if (((object)obj).GetType() == typeof(FabricationPart))
+            if (elm.GetType() == typeof(FabricationPart))
             {
                 string value = null;
-                string parameterName = "LIN_FABRICATION_SYSTEM";
-                string _Element_id = ((Element)obj).Id.ToString();
                 if (
-                    SharedParametersManager.TryGetParameterValue(RevitCadWrapper.App.GetDocument(), _Element_id,
-                        parameterName, ref value))
+                    SharedParametersManager.TryGetParameterValue(RevitCadWrapper.App.GetDocument(), elm.Id.ToString(),
+                        "LIN_FABRICATION_SYSTEM", ref value))
                 {
                     return value;
                 }
@@ -311,9 +304,9 @@ internal partial class Module1
         IEnumerator enumerator = connectorManager.Connectors.GetEnumerator();
         try
         {
-            while (((IEnumerator)enumerator).MoveNext())
+            while (enumerator.MoveNext())
             {
-                Connector connector = (Connector)((IEnumerator)enumerator).Current;
+                Connector connector = (Connector)enumerator.Current;
                 if (connector != null && connector.ConnectorType == ConnectorType.End)
                 {
                     if (*conn1 == null)
@@ -330,8 +323,7 @@ internal partial class Module1
         }
         finally
         {
-            object obj;
-            object obj2 = obj = enumerator;
+            object obj = enumerator;
             if (obj is IDisposable)
             {
                 ((IDisposable)obj).Dispose();
@@ -342,25 +334,25 @@ internal partial class Module1
         if (val != null && *conn2 != null)
         {
             if (val.Shape == ConnectorProfileType.Round &&
-                ((Connector)(*conn2)).Shape != ConnectorProfileType.Round)
+                (*conn2).Shape != ConnectorProfileType.Round)
             {
-                *conn1 = (Connector)(*conn2);
+                *conn1 = *conn2;
                 *conn2 = val;
             }
-            else if ((((Connector)(*conn1)).Shape == ConnectorProfileType.Oval &&
+            else if (((*conn1).Shape == ConnectorProfileType.Oval &&
                       (*conn2).Shape == ConnectorProfileType.Rectangular) ||
                      ((*conn1).Shape == ConnectorProfileType.Rectangular &&
-                      ((Connector)(*conn2)).Shape == ConnectorProfileType.Rectangular &&
-                      (((Connector)(*conn1)).Width < ((Connector)(*conn2)).Width ||
-                       (((Connector)(*conn1)).Width == ((Connector)(*conn2)).Width &&
-                        ((Connector)(*conn1)).Height < ((Connector)(*conn2)).Height))))
+                      (*conn2).Shape == ConnectorProfileType.Rectangular &&
+                      ((*conn1).Width < (*conn2).Width ||
+                       ((*conn1).Width == (*conn2).Width &&
+                        (*conn1).Height < (*conn2).Height))))
             {
                 Connector val2 = *conn1;
                 *conn1 = *conn2;
                 *conn2 = val2;
             }
 
-            XYZ coordinateSystemZ = ((Connector)(*conn1)).CoordinateSystem.BasisZ;
+            XYZ coordinateSystemZ = (*conn1).CoordinateSystem.BasisZ;
             XYZ basisZ = (*conn2).CoordinateSystem.BasisZ;
             double num = coordinateSystemZ.DotProduct(basisZ);
             if (Math.Abs(Math.Abs(num) - 1.0) > 1e-9)
@@ -379,7 +371,7 @@ internal partial class Module1
                 *referenceValueInYConn1 = (*conn1).Height * 0.5;
             }
 
-            if (((Connector)(*conn2)).Shape == ConnectorProfileType.Round)
+            if ((*conn2).Shape == ConnectorProfileType.Round)
             {
                 *referenceValueInXConn2 = (*conn2).Radius;
                 *referenceValueInYConn2 = (*conn2).Radius;
@@ -441,9 +433,9 @@ internal partial class Module1
             IEnumerator enumerator = element.MEPModel.ConnectorManager.Connectors.GetEnumerator();
             try
             {
-                while (((IEnumerator)enumerator).MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    Connector val = (Connector)((IEnumerator)enumerator).Current;
+                    Connector val = (Connector)enumerator.Current;
                     if (val != null && val.ConnectorType == ConnectorType.End)
                     {
                         if (*conn1 == null)
@@ -460,8 +452,7 @@ internal partial class Module1
             }
             finally
             {
-                object obj;
-                object obj2 = obj = enumerator;
+                object obj = enumerator;
                 if (obj is IDisposable)
                 {
                     ((IDisposable)obj).Dispose();
@@ -472,94 +463,84 @@ internal partial class Module1
             if (val2 != null && *conn2 != null)
             {
                 XYZ coordinateSystemZ = val2.CoordinateSystem.BasisZ;
-                XYZ basisZ = ((Connector)(*conn2)).CoordinateSystem.BasisZ;
+                XYZ basisZ = (*conn2).CoordinateSystem.BasisZ;
                 double num = coordinateSystemZ.DotProduct(basisZ);
                 if (Math.Abs(Math.Abs(num) - 1.0) > 1e-9)
                 {
                     return false;
                 }
 
-                XYZ origin = ((Connector)(*conn2)).CoordinateSystem.BasisZ;
-                XYZ origin2 = ((Connector)(*conn2)).Origin;
-                XYZ basisZ2 = ((Connector)(*conn1)).CoordinateSystem.BasisZ;
+                XYZ basisZConn2 = (*conn2).CoordinateSystem.BasisZ;
+                XYZ origin2 = (*conn2).Origin;
+                XYZ basisZ2 = (*conn1).CoordinateSystem.BasisZ;
                 XYZ intersectionLineWithPlane =
-                    SimpleLinearAlgebra.GetIntersectionLineWithPlane(((Connector)(*conn1)).Origin, basisZ2, origin2,
-                        origin);
+                    SimpleLinearAlgebra.GetIntersectionLineWithPlane((*conn1).Origin, basisZ2, origin2,
+                        basisZConn2);
                 if (intersectionLineWithPlane == null)
                 {
                     return false;
                 }
 
-                if (intersectionLineWithPlane.IsAlmostEqualTo(((Connector)(*conn1)).Origin))
+                if (intersectionLineWithPlane.IsAlmostEqualTo((*conn1).Origin))
                 {
                     return false;
                 }
 
-                XYZ basisZ3 = ((Connector)(*conn1)).CoordinateSystem.BasisZ;
-                XYZ origin3 = ((Connector)(*conn1)).Origin;
-                XYZ b = ((Connector)(*conn2)).Origin - origin3;
+                XYZ basisZ3 = (*conn1).CoordinateSystem.BasisZ;
+                XYZ origin3 = (*conn1).Origin;
+                XYZ b = (*conn2).Origin - origin3;
                 *distanceBetweenConnectorsInDuctDirection_mm = Math.Abs(basisZ3.DotProduct(b));
-                ForgeTypeId millimeters = UnitTypeId.Millimeters;
-                double num2 = *distanceBetweenConnectorsInDuctDirection_mm;
-                *distanceBetweenConnectorsInDuctDirection_mm = UnitUtils.ConvertFromInternalUnits(num2, millimeters);
-                XYZ basisX = ((Connector)(*conn1)).CoordinateSystem.BasisX;
-                XYZ basisY = ((Connector)(*conn1)).CoordinateSystem.BasisY;
-                XYZ origin4 = ((Connector)(*conn1)).Origin;
-                XYZ origin5 = ((Connector)(*conn2)).Origin;
-                double num3 = basisX.DotProduct(origin5 - origin4);
-                XYZ origin6 = ((Connector)(*conn1)).Origin;
-                XYZ origin7 = ((Connector)(*conn2)).Origin;
-                double num4 = basisY.DotProduct(origin7 - origin6);
-                double num5 = Math.Floor(Math.Abs(num3) * 10.0);
-                if (num5 != 0.0 && Math.Floor(Math.Abs(num4) * 10.0) != 0.0)
+                *distanceBetweenConnectorsInDuctDirection_mm = UnitUtils.ConvertFromInternalUnits(*distanceBetweenConnectorsInDuctDirection_mm, UnitTypeId.Millimeters);
+                XYZ basisX = (*conn1).CoordinateSystem.BasisX;
+                XYZ basisY = (*conn1).CoordinateSystem.BasisY;
+                XYZ origin4 = (*conn1).Origin;
+                XYZ origin5 = (*conn2).Origin;
+                double offsetX = basisX.DotProduct(origin5 - origin4);
+                XYZ origin6 = (*conn1).Origin;
+                XYZ origin7 = (*conn2).Origin;
+                double offsetY = basisY.DotProduct(origin7 - origin6);
+                double roundedOffsetX = Math.Floor(Math.Abs(offsetX) * 10.0);
+                if (roundedOffsetX != 0.0 && Math.Floor(Math.Abs(offsetY) * 10.0) != 0.0)
                 {
                     return false;
                 }
 
-                bool flag = num5 > 0.0;
-                double num7;
-                if (((Connector)(*conn1)).Shape == ConnectorProfileType.Round)
+                bool offsetAlongX = roundedOffsetX > 0.0;
+                double halfSize1;
+                if ((*conn1).Shape == ConnectorProfileType.Round)
                 {
-                    num7 = ((Connector)(*conn1)).Radius;
+                    halfSize1 = (*conn1).Radius;
                 }
                 else
                 {
-                    double num6 = (flag ? (((Connector)(*conn1)).Width * 0.5) : (((Connector)(*conn1)).Height * 0.5));
-                    num7 = num6;
+                    halfSize1 = (offsetAlongX ? ((*conn1).Width * 0.5) : ((*conn1).Height * 0.5));
                 }
 
-                double num8;
-                if (((Connector)(*conn2)).Shape == ConnectorProfileType.Round)
+                double halfSize2;
+                if ((*conn2).Shape == ConnectorProfileType.Round)
                 {
-                    num8 = ((Connector)(*conn2)).Radius;
+                    halfSize2 = (*conn2).Radius;
                 }
                 else
                 {
-                    double num6 = (flag ? (((Connector)(*conn2)).Width * 0.5) : (((Connector)(*conn2)).Height * 0.5));
-                    num8 = num6;
+                    halfSize2 = (offsetAlongX ? ((*conn2).Width * 0.5) : ((*conn2).Height * 0.5));
                 }
 
-                double num11;
-                if (flag)
+                double offset;
+                if (offsetAlongX)
                 {
-                    double num9 = num3;
-                    double num10 = num9;
-                    num11 = num10;
+                    offset = offsetX;
                 }
                 else
                 {
-                    double num9 = num4;
-                    double num10 = num9;
-                    num11 = num10;
+                    offset = offsetY;
                 }
 
-                *dE = num7 - num11 - num8;
-                ForgeTypeId millimeters2 = UnitTypeId.Millimeters;
-                double num12 = *dE;
-                *dE = UnitUtils.ConvertFromInternalUnits(num12, millimeters2);
-                XYZ basisY2 = ((Connector)(*conn1)).CoordinateSystem.BasisY;
-                XYZ basisX2 = ((Connector)(*conn1)).CoordinateSystem.BasisX;
-                XYZ origin8 = ((Connector)(*conn1)).Origin;
+                *dE = halfSize1 - offset - halfSize2;
+                *dE = UnitUtils.ConvertFromInternalUnits(*dE, UnitTypeId.Millimeters);
+                XYZ basisY2 = (*conn1).CoordinateSystem.BasisY;
+                XYZ basisX2 = (*conn1).CoordinateSystem.BasisX;
+                XYZ origin8 = (*conn1).Origin;
                 double ankathete_mm = *distanceBetweenConnectorsInDuctDirection_mm;
                 *offsetAngle_degree =
                     GetMaxOffsetAngle(ankathete_mm, origin8, intersectionLineWithPlane,
@@ -620,15 +601,15 @@ internal partial class Module1
 
         FilteredElementCollector filteredElementCollector = new FilteredElementCollector(document);
         filteredElementCollector.OfClass(typeof(FillPatternElement));
-        IEnumerator<Element> enumerator = ((IEnumerable<Element>)filteredElementCollector).GetEnumerator();
+        IEnumerator<Element> enumerator = filteredElementCollector.GetEnumerator();
         try
         {
             while (enumerator.MoveNext())
             {
-                FillPatternElement fillPatternElement = (FillPatternElement)(object)enumerator.Current;
+                FillPatternElement fillPatternElement = (FillPatternElement)enumerator.Current;
                 if (fillPatternElement.GetFillPattern().IsSolidFill)
                 {
-                    return ((Element)fillPatternElement).Id;
+                    return fillPatternElement.Id;
                 }
             }
         }
@@ -640,7 +621,7 @@ internal partial class Module1
             }
         }
 
-        RevitCadWrapper.App.InitShowElementsGrOverride(new Color(byte.MaxValue, (byte)0, byte.MaxValue));
+        RevitCadWrapper.App.InitShowElementsGrOverride(new Color(byte.MaxValue, 0, byte.MaxValue));
         return RevitCadWrapper.App.overrideGrSettings_.SurfaceForegroundPatternId;
     }
 
@@ -651,7 +632,7 @@ internal partial class Module1
             return null;
         }
 
-        if (((object)element).GetType() == typeof(FamilyInstance))
+        if (element.GetType() == typeof(FamilyInstance))
         {
             FamilyInstance familyInstance = element as FamilyInstance;
             if (familyInstance == null)
@@ -668,14 +649,14 @@ internal partial class Module1
             return mEPModel.ConnectorManager;
         }
 
-        if (((object)element).GetType() == typeof(FabricationPart))
+        if (element.GetType() == typeof(FabricationPart))
         {
-            return ((FabricationPart)(object)element).ConnectorManager;
+            return ((FabricationPart)element).ConnectorManager;
         }
 
         try
         {
-            MEPCurve mEPCurve = (MEPCurve)(object)element;
+            MEPCurve mEPCurve = (MEPCurve)element;
             if (mEPCurve != null)
             {
                 return mEPCurve.ConnectorManager;
@@ -695,11 +676,11 @@ internal partial class Module1
             return false;
         }
 
-        if (((object)element).GetType() != typeof(FabricationPart) &&
-            ((object)element).GetType() == typeof(FamilyInstance) &&
+        if (element.GetType() != typeof(FabricationPart) &&
+            element.GetType() == typeof(FamilyInstance) &&
             (element as FamilyInstance).MEPModel is MechanicalFitting mechanicalFitting)
         {
-            return (int)mechanicalFitting.PartType == 5;
+            return mechanicalFitting.PartType == PartType.Elbow;
         }
 
         return false;
@@ -712,11 +693,11 @@ internal partial class Module1
             return false;
         }
 
-        if (((object)element).GetType() != typeof(FabricationPart) &&
-            ((object)element).GetType() == typeof(FamilyInstance) &&
+        if (element.GetType() != typeof(FabricationPart) &&
+            element.GetType() == typeof(FamilyInstance) &&
             (element as FamilyInstance).MEPModel is MechanicalFitting mechanicalFitting)
         {
-            return (int)mechanicalFitting.PartType == 6;
+            return mechanicalFitting.PartType == PartType.Tee;
         }
 
         return false;

@@ -44,7 +44,7 @@ internal static unsafe void ClearStringArray(CStringArray* a)
 }
 internal static bool HasAllowedCustomId(Autodesk.Revit.DB.FabricationPart fpa)
 {
-    if ((object)fpa == null) { return false; }
+    if (fpa == null) { return false; }
     return IsAllowedCustomId(fpa.ItemCustomId);
 }
 internal static bool IsAllowedCustomId(int cid)
@@ -77,9 +77,9 @@ internal static bool IsAllowedCustomId(int cid)
 }
 internal static bool IsStraightFabricationPart(Autodesk.Revit.DB.Element elm)
 {
-    if ((object)elm == null) { return false; }
-    Autodesk.Revit.DB.FabricationPart obj = (object)elm as Autodesk.Revit.DB.FabricationPart;
-    if ((object)obj == null) { return false; }
+    if (elm == null) { return false; }
+    Autodesk.Revit.DB.FabricationPart obj = elm as Autodesk.Revit.DB.FabricationPart;
+    if (obj == null) { return false; }
     return obj.IsAStraight();
 }
 internal static bool IsValidCustomId(int cid)
@@ -100,8 +100,8 @@ internal static int GetItemCustomId(Autodesk.Revit.DB.Element elm)
 {
     int result;
 
-    Autodesk.Revit.DB.FabricationPart obj = (object)elm as Autodesk.Revit.DB.FabricationPart;
-    if ((object)obj == null)
+    Autodesk.Revit.DB.FabricationPart obj = elm as Autodesk.Revit.DB.FabricationPart;
+    if (obj == null)
     {
         result = -1;
     }
@@ -113,7 +113,7 @@ internal static int GetItemCustomId(Autodesk.Revit.DB.Element elm)
 }
 internal static string GetFabricationLabel(Autodesk.Revit.DB.FabricationPart fpa)
 {
-    if ((object)fpa == null) return "";
+    if (fpa == null) return "";
     return "";
 }
 internal static unsafe std.cv* AssignString(std.cv* a, std.cw* A_0, std.cx* A_1)
@@ -304,7 +304,7 @@ internal static unsafe void* AllocateBytes(ulong _Bytes)
 }
 internal static long GetMaxLongValue()
 {
-    return 9223372036854775807L;
+    return long.MaxValue;
 }
 internal static unsafe ulong* SelectSmallerPointer(ulong* _Left, ulong* _Right)
 {
@@ -377,7 +377,7 @@ internal static unsafe void ReleaseVectorBuffer(std.NativeFunction* a)
 internal static unsafe bool PickSelectedElementId(CADWrapper* a, ATL.NativeHandle* id)
 {
     bool result;
-    if (RevitCadWrapper.App.m_uiApp != null && ((object)RevitCadWrapper.App.m_uiApp.ActiveUIDocument) != null)
+    if (RevitCadWrapper.App.m_uiApp != null && RevitCadWrapper.App.m_uiApp.ActiveUIDocument != null)
     {
         System.Collections.Generic.IEnumerator<Autodesk.Revit.DB.ElementId> enumerator;
         Autodesk.Revit.DB.ElementId elementId;
@@ -389,7 +389,7 @@ internal static unsafe bool PickSelectedElementId(CADWrapper* a, ATL.NativeHandl
             enumerator.MoveNext();
             elementId = enumerator.Current;
             System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(
-                ((object)elementId).ToString());
+                elementId.ToString());
             SetString(id, (char*)intPtr.ToPointer());
             System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
             return elementId != Autodesk.Revit.DB.ElementId.InvalidElementId;
@@ -421,7 +421,7 @@ internal static unsafe bool PromptPickElementId(CADWrapper* a, ATL.NativeHandle*
     result = elem.Id;
     parentIdFromInsulationId = liNear.Revit.CadWrapper.Utilities.GetHostIdFromInsulation(RevitCadWrapper.App.m_uiApp.ActiveUIDocument.Document.ActiveView, result);
     if (parentIdFromInsulationId != null 
-        && ((object)elem.Id).Equals(parentIdFromInsulationId))
+        && elem.Id.Equals(parentIdFromInsulationId))
     {
         result = elem.Id;
     }
@@ -436,7 +436,7 @@ internal static unsafe bool PromptPickElementId(CADWrapper* a, ATL.NativeHandle*
             result = elem.Id;
         }
     }
-    value = Marshal.StringToHGlobalUni(((object)result).ToString());
+    value = Marshal.StringToHGlobalUni(result.ToString());
     SetString(id, (char*)value.ToPointer());
     Marshal.FreeHGlobal(value);
     return true;
@@ -481,7 +481,7 @@ internal static unsafe bool ReadDictionaryEntry(CADWrapper* a, ATL.NativeHandle*
 }
 internal static unsafe ICollection<Autodesk.Revit.DB.Element> getAllLabels(Autodesk.Revit.DB.Document doc)
 {
-    if (((object)doc) == null)
+    if (doc == null)
         return null;
 
     List<Autodesk.Revit.DB.Element> result = new List<Autodesk.Revit.DB.Element>();
@@ -530,7 +530,7 @@ internal static double getAngleBetweenInDegree(Autodesk.Revit.DB.XYZ norm1, Auto
 internal static double getFittingAngleInDegree(Autodesk.Revit.DB.Element element)
 {
     Autodesk.Revit.DB.ConnectorManager cm = GetConnectorManager(element);
-    if (((object)cm) == null)
+    if (cm == null)
         return 90;
 
     if (IsElbowFitting(element))
@@ -707,19 +707,19 @@ internal static unsafe bool GetInsertPosition(CADWrapper* a, ATL.NativeHandle* i
     try
     {
         Autodesk.Revit.DB.ElementId id_ = new Autodesk.Revit.DB.ElementId(System.Convert.ToInt32(new string(GetString((ATL.StringData*)id))));
-        if (((object)id_) == null)
+        if (id_ == null)
         {
             return false;
         }
 
         Autodesk.Revit.DB.Element elem = RevitCadWrapper.App.GetDocument().GetElement(id_);
-        if (((object)elem) == null)
+        if (elem == null)
         {
             return false;
         }
 
         lp = elem.Location as Autodesk.Revit.DB.LocationPoint;
-        if (((object)lp) == null)
+        if (lp == null)
         {
             return false;
         }
@@ -750,7 +750,7 @@ internal static unsafe bool IsFabricationElement(CADWrapper* a, ATL.NativeHandle
     Autodesk.Revit.DB.Document doc;
 
     doc = RevitCadWrapper.App.GetDocument();
-    if (((object)doc) == null)
+    if (doc == null)
     {
         return false;
     }
@@ -758,13 +758,12 @@ internal static unsafe bool IsFabricationElement(CADWrapper* a, ATL.NativeHandle
     Autodesk.Revit.DB.Element elem;
 
     elem = doc.GetElement(liNear.Revit.CadWrapper.Utilities.ToElementId(new string(GetString((ATL.StringData*)id))));
-    if (((object)elem) == null)
+    if (elem == null)
     {
         return false;
     }
 
-    System.Type fabPart_type = typeof(Autodesk.Revit.DB.FabricationPart);
-    return elem.GetType() == fabPart_type;
+    return elem.GetType() == typeof(Autodesk.Revit.DB.FabricationPart);
 }
 internal static unsafe int GetStatusCode(CADWrapper* a, ATL.NativeHandle* id)
 {
@@ -810,13 +809,13 @@ internal static unsafe bool SetTemporaryViewMode(CADWrapper* a, bool bSet)
     Autodesk.Revit.DB.ElementId elementID;
 
     Autodesk.Revit.UI.UIDocument uiDoc = RevitCadWrapper.App.m_uiApp.ActiveUIDocument;
-    if (((object)uiDoc) == null)
+    if (uiDoc == null)
     {
         return false;
     }
 
     graphicalView = uiDoc.ActiveGraphicalView;
-    if (((object)graphicalView) == null)
+    if (graphicalView == null)
     {
         return false;
     }
@@ -833,7 +832,7 @@ internal static unsafe bool SetTemporaryViewMode(CADWrapper* a, bool bSet)
             return false;
         }
 
-        elementID = ((Autodesk.Revit.DB.Element)graphicalView).Id;
+        elementID = graphicalView.Id;
     }
     else
     {
