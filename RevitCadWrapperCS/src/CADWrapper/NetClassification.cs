@@ -16,9 +16,9 @@ namespace pelriVio.CadWrapper
         [Obsolete("use static variant instead")]
         unsafe public IEnumerable<TecInfo> GetTecInfos()
         {
-            var _ = Classification.GetTecInfos(moduleType_);
+            var result = Classification.GetTecInfos(moduleType_);
             GC.KeepAlive(this);
-            return _;
+            return result;
         }
         public static IEnumerable<TecInfo> GetTecInfos(ModuleType moduleType)
         {

@@ -6,9 +6,9 @@ namespace pelriVio.CadWrapper
         {
             get
             {
-                var _ = new string(pimpl_->name);
+                var result = new string(pimpl_->name);
                 System.GC.KeepAlive(this);
-                return _;
+                return result;
             }
         }
 
@@ -16,9 +16,9 @@ namespace pelriVio.CadWrapper
         {
             get
             {
-                var _ = pimpl_->id;
+                var result = pimpl_->id;
                 System.GC.KeepAlive(this);
-                return _;
+                return result;
             }
         }
     }

@@ -14,9 +14,9 @@ namespace pelriVio.CadWrapper
         {
             get
             {
-                var _ = $"#{TecName}:{ID}";
+                var result = $"#{TecName}:{ID}";
                 GC.KeepAlive(this);
-                return _;
+                return result;
             }
         }
         public override bool Equals(object obj)

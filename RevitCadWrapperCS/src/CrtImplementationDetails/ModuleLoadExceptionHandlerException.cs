@@ -14,9 +14,7 @@ namespace CrtImplementationDetails
     {
         protected ModuleLoadExceptionHandlerException(SerializationInfo info, StreamingContext context) : base(info, context)
         {
-            System.Type tmp = typeof(System.Exception);
-            string tmp_2 = "NestedException";
-            NestedException = (System.Exception)info.GetValue(tmp_2, tmp);
+            NestedException = (System.Exception)info.GetValue("NestedException", typeof(System.Exception));
             System.GC.KeepAlive(this);
         }
 
@@ -54,10 +52,7 @@ namespace CrtImplementationDetails
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
-            System.Type tmp = typeof(System.Exception);
-            System.Exception tmp_2 = NestedException;
-            string tmp_4 = "NestedException";
-            info.AddValue(tmp_4, (object)tmp_2, tmp);
+            info.AddValue("NestedException", NestedException, typeof(System.Exception));
             System.GC.KeepAlive(this);
         }
     }

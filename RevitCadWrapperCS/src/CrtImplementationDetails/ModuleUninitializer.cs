@@ -31,9 +31,9 @@ namespace CrtImplementationDetails
         [System.Security.SecuritySafeCritical]
         private ModuleUninitializer()
         {
-            System.EventHandler tmp = new System.EventHandler(SingletonDomainUnload);
-            System.AppDomain.CurrentDomain.DomainUnload += tmp;
-            System.AppDomain.CurrentDomain.ProcessExit += tmp;
+            System.EventHandler handler = new System.EventHandler(SingletonDomainUnload);
+            System.AppDomain.CurrentDomain.DomainUnload += handler;
+            System.AppDomain.CurrentDomain.ProcessExit += handler;
         }
 
         [System.Security.SecurityCritical]

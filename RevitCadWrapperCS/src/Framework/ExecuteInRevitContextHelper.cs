@@ -10,11 +10,11 @@ internal partial class ExecuteInRevitContextHelper : System.IDisposable
 
     private unsafe void Function_Delete()
     {
-        std.NativeFunction* tmp = function_;
-        if (tmp != null)
+        std.NativeFunction* function = function_;
+        if (function != null)
         {
-            std.NativeFunction.Release(tmp);
-            Module1.delete((void*)tmp, 64ul);
+            std.NativeFunction.Release(function);
+            Module1.delete(function, 64ul);
             function_ = null;
         }
         System.GC.KeepAlive(this);

@@ -15,7 +15,7 @@ namespace msclr
 
             unsafe void Unmanaged_Free()
             {
-                Module1.FreeBuffer((void*)_ptr);
+                Module1.FreeBuffer(_ptr);
                 System.GC.KeepAlive(this);
             }
 
@@ -55,9 +55,8 @@ namespace msclr
 
             public HGlobalStringMarshaler(char** _to_object, string _from_object)
             {
-                IntPtr tmp = Marshal.StringToHGlobalUni(_from_object);
-                _ip = tmp;
-                *(void**)_to_object = ((System.IntPtr)(_ip)).ToPointer();
+                _ip = Marshal.StringToHGlobalUni(_from_object);
+                *(void**)_to_object = _ip.ToPointer();
                 System.GC.KeepAlive(this);
             }
 

@@ -41,7 +41,7 @@ namespace pelriVio.Core.Common
 
         private void Iterator_Delete()
         {
-            Module1.delete((void*)iterator_, 8ul);
+            Module1.delete(iterator_, 8ul);
             iterator_ = null;
             System.GC.KeepAlive(this);
         }
