@@ -66,10 +66,10 @@ internal partial class Module1
     }
 
     // CStringW::operator LPCWSTR
-    internal static unsafe char* mg(AtlHandle* s) => *(char**)s;
+    internal static unsafe char* CStringGetString(AtlHandle* s) => *(char**)s;
 
     // std::vector<const wchar_t*>::begin, constructed into mem
-    internal static unsafe NativeStringIterator* oc(NativeBlock* container, NativeStringIterator* mem)
+    internal static unsafe NativeStringIterator* StringListBegin(NativeBlock* container, NativeStringIterator* mem)
     {
         *(char***)mem = ((char***)container)[0];
         return mem;
@@ -94,7 +94,7 @@ internal partial class Module1
     }
 
     // linCadValueRestriction::linCadValueRestriction(const linCadValueRestriction&)
-    internal static unsafe linCadValueRestriction* no(linCadValueRestriction* mem, linCadValueRestriction* other)
+    internal static unsafe linCadValueRestriction* CopyCadValueRestriction(linCadValueRestriction* mem, linCadValueRestriction* other)
     {
         *mem = *other;
         CStringAddRef(*(char**)((byte*)mem + 24));
@@ -102,7 +102,7 @@ internal partial class Module1
     }
 
     // linCadValueRestriction::~linCadValueRestriction
-    internal static unsafe void nn(linCadValueRestriction* p) => CStringRelease((char**)((byte*)p + 24));
+    internal static unsafe void DestroyCadValueRestriction(linCadValueRestriction* p) => CStringRelease((char**)((byte*)p + 24));
 
     // sharedParamInfo::sharedParamInfo(const sharedParamInfo&)
     internal static unsafe sharedParamInfo* CopySharedParamInfo(sharedParamInfo* mem, sharedParamInfo* other)
@@ -113,10 +113,10 @@ internal partial class Module1
     }
 
     // sharedParamInfo::~sharedParamInfo
-    internal static unsafe void ht(sharedParamInfo* p) => CStringRelease((char**)p);
+    internal static unsafe void DestroySharedParamInfo(sharedParamInfo* p) => CStringRelease((char**)p);
 
     // CLogger::GetLogger(index): the slot that holds the logger with that index, filled on first use
-    internal static unsafe CLogger** gy(int index)
+    internal static unsafe CLogger** GetLoggerSlot(int index)
     {
         lock (loggers)
         {
@@ -133,7 +133,7 @@ internal partial class Module1
     }
 
     // the logger a slot holds
-    internal static unsafe CLogger* mj(CLogger** slot) => *slot;
+    internal static unsafe CLogger* LoggerInSlot(CLogger** slot) => *slot;
 
     internal static string LogFolderSetting()
     {
@@ -144,7 +144,7 @@ internal partial class Module1
     private static unsafe string LogFolder(CLogger* logger) => new string(*(char**)((byte*)logger + 8));
 
     // CLogger::Start: creates the folder the setting names, then takes it and switches logging on
-    internal static unsafe int ne(CLogger* logger)
+    internal static unsafe int CLoggerStart(CLogger* logger)
     {
         lock (logLock)
         {
@@ -166,17 +166,17 @@ internal partial class Module1
     }
 
     // CLogger::Stop
-    internal static unsafe void nd(CLogger* logger)
+    internal static unsafe void CLoggerStop(CLogger* logger)
     {
         lock (logLock)
             *(int*)((byte*)logger + 4) = 0;
     }
 
     // CLogger::IsStarted
-    internal static unsafe int nc(CLogger* logger) => *(int*)((byte*)logger + 4);
+    internal static unsafe int CLoggerIsStarted(CLogger* logger) => *(int*)((byte*)logger + 4);
 
     // CLogger::PurgeLogFiles: deletes the log files last written more than nDays ago
-    internal static unsafe void na(CLogger* logger, int nDays)
+    internal static unsafe void CLoggerPurgeLogFiles(CLogger* logger, int nDays)
     {
         lock (logLock)
         {
@@ -195,7 +195,7 @@ internal partial class Module1
     {
         lock (logLock)
         {
-            if (nc(logger) == 0)
+            if (CLoggerIsStarted(logger) == 0)
                 return;
             DateTime now = DateTime.Now;
             string file = Path.Combine(LogFolder(logger), "pelriVio_" + now.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + ".log");

@@ -8,19 +8,19 @@ public partial class Logger {
 
     /// Starts the logging process. 
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe bool Start() { var __ret = (Module1.ne(Module1.mj(Module1.gy(nLoggerInd_))) != 0); GC.KeepAlive(this); return __ret; }
+    public unsafe bool Start() { var __ret = (Module1.CLoggerStart(Module1.LoggerInSlot(Module1.GetLoggerSlot(nLoggerInd_))) != 0); GC.KeepAlive(this); return __ret; }
 
 
     /// Stops the logging process.
-    public unsafe void Stop() { Module1.nd(Module1.mj(Module1.gy(nLoggerInd_))); }
+    public unsafe void Stop() { Module1.CLoggerStop(Module1.LoggerInSlot(Module1.GetLoggerSlot(nLoggerInd_))); }
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe bool IsStarted() { var __ret = (Module1.nc(Module1.mj(Module1.gy(nLoggerInd_))) != 0); GC.KeepAlive(this); return __ret; }
+    public unsafe bool IsStarted() { var __ret = (Module1.CLoggerIsStarted(Module1.LoggerInSlot(Module1.GetLoggerSlot(nLoggerInd_))) != 0); GC.KeepAlive(this); return __ret; }
 
 
     /// Purges old log files.
-    public unsafe void PurgeLogFiles(int nDays) { Module1.na(Module1.mj(Module1.gy(nLoggerInd_)), nDays); }
+    public unsafe void PurgeLogFiles(int nDays) { Module1.CLoggerPurgeLogFiles(Module1.LoggerInSlot(Module1.GetLoggerSlot(nLoggerInd_)), nDays); }
 
 
 private int nLoggerInd_ = 0;

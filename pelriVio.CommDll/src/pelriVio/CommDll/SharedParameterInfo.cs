@@ -40,7 +40,7 @@ public class SharedParameterInfo: IDisposable
         sharedParamInfo* _ptr055 = pimpl_;
 
         if (_ptr055 != null) {
-            Module1.ht(_ptr055);
+            Module1.DestroySharedParamInfo(_ptr055);
             Module1.delete( _ptr055, 112);
             pimpl_ = null;
         }
@@ -50,7 +50,7 @@ public class SharedParameterInfo: IDisposable
 
     public unsafe string Description {
         get {
-            var __ret = new string(Module1.mg((AtlHandle*)pimpl_));
+            var __ret = new string(Module1.CStringGetString((AtlHandle*)pimpl_));
             GC.KeepAlive(this);
             return __ret;
         }

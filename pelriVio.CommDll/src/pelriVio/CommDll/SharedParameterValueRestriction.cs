@@ -18,7 +18,7 @@ public class SharedParameterValueRestriction: IDisposable
 
         try {
             if (_mem != null) {
-                _ptr = Module1.no(_mem, impl);
+                _ptr = Module1.CopyCadValueRestriction(_mem, impl);
             }
             _constructed = true;
         }
@@ -44,7 +44,7 @@ public class SharedParameterValueRestriction: IDisposable
         linCadValueRestriction* _ptr054 = pimpl_;
 
         if (_ptr054 != null) {
-            Module1.nn(_ptr054);
+            Module1.DestroyCadValueRestriction(_ptr054);
             Module1.delete( _ptr054, 64);
             pimpl_ = null;
         }

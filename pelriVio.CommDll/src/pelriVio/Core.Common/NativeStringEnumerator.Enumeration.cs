@@ -17,7 +17,7 @@ public partial class NativeStringEnumerator
     }
 
     public unsafe void Reset() {
-        Module1.oc(container_, iterator_);
+        Module1.StringListBegin(container_, iterator_);
         current_ = null;
     }
 }

@@ -15,7 +15,7 @@ public partial class NativeStringEnumerator: IEnumerator<string>
         container_ = container;
         position* _mem = (position*)Module1.@new(8);
         if (_mem != null) {
-            iterator_ = Module1.oc(container, _mem);
+            iterator_ = Module1.StringListBegin(container, _mem);
         }
         else {
             iterator_ = null;
