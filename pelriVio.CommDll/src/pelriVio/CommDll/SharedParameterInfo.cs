@@ -37,11 +37,11 @@ public class SharedParameterInfo: IDisposable
 
     private unsafe void DestroyImpl()
     {
-        sharedParamInfo* _ptr055 = pimpl_;
+        sharedParamInfo* _ptr = pimpl_;
 
-        if (_ptr055 != null) {
-            Module1.DestroySharedParamInfo(_ptr055);
-            Module1.delete( _ptr055, 112);
+        if (_ptr != null) {
+            Module1.DestroySharedParamInfo(_ptr);
+            Module1.delete(_ptr, 112);
             pimpl_ = null;
         }
 

@@ -41,11 +41,11 @@ public class SharedParameterValueRestriction: IDisposable
 
     private unsafe void DestroyImpl()
     {
-        linCadValueRestriction* _ptr054 = pimpl_;
+        linCadValueRestriction* _ptr = pimpl_;
 
-        if (_ptr054 != null) {
-            Module1.DestroyCadValueRestriction(_ptr054);
-            Module1.delete( _ptr054, 64);
+        if (_ptr != null) {
+            Module1.DestroyCadValueRestriction(_ptr);
+            Module1.delete(_ptr, 64);
             pimpl_ = null;
         }
 

@@ -2,10 +2,10 @@ using pelriVio.CommDll;
 using System.Collections.Generic;
 
 namespace pelriVio.Core.Common {
-using nativeMap = NativeCatalogList;
+using nativeList = NativeCatalogList;
 public class CatalogInfoCollection: IEnumerable<CatalogInfo>
 {
-    public unsafe CatalogInfoCollection(nativeMap* list) {
+    public unsafe CatalogInfoCollection(nativeList* list) {
         list_ = list;
     }
 
@@ -21,7 +21,7 @@ public class CatalogInfoCollection: IEnumerable<CatalogInfo>
         return this.GetEnumeratorBase();
     }
 
-    private unsafe nativeMap* list_ = null;
+    private unsafe nativeList* list_ = null;
 }
 
 }

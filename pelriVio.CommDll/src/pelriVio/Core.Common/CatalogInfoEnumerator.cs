@@ -7,11 +7,11 @@ using ATL;
 
 
 namespace pelriVio.Core.Common {
-using nativeMap = NativeCatalogList;
+using nativeList = NativeCatalogList;
 using position = __POSITION;
 public partial class CatalogInfoEnumerator: IEnumerator<CatalogInfo>
 {
-    public unsafe CatalogInfoEnumerator(nativeMap* list) {
+    public unsafe CatalogInfoEnumerator(nativeList* list) {
         list_ = list;
     }
 
@@ -46,7 +46,7 @@ public partial class CatalogInfoEnumerator: IEnumerator<CatalogInfo>
         GC.KeepAlive(this);
     }
 
-    private unsafe nativeMap* list_ = null;
+    private unsafe nativeList* list_ = null;
     
     private unsafe position** pos_ = null;
 
