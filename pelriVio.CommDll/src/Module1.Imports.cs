@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 using ATL;
 
-// Native functions of the mixed-mode module that only decompiled internals reach.
+// Native functions of the mixed-mode module that only its own internals reach.
 internal partial class Module1
 {
     [DllImport("pelriVio.CommDll.Native.dll", CallingConvention = CallingConvention.Cdecl)]

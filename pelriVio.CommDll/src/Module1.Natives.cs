@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using ATL;
 using NativeInterop;
 
-// The native functions the part's jobs reach, in managed code over native memory.
+// The native functions the library's classes call, in managed code over native memory.
 //
 // Layouts (x64, as the native core lays them out):
 // - CStringW (AtlHandle, 8 bytes): a pointer to its characters; a 24-byte CStringData header
