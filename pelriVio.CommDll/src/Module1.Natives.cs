@@ -10,7 +10,7 @@ using NativeInterop;
 // The native functions the library's classes call, in managed code over native memory.
 //
 // Layouts (x64, as the native core lays them out):
-// - CStringW (AtlHandle, 8 bytes): a pointer to its characters; a 24-byte CStringData header
+// - CStringW (8 bytes): a pointer to its characters; a 24-byte CStringData header
 //   { IAtlStringMgr* pStringMgr; int nDataLength; int nAllocLength; int nRefs; } sits just before them.
 // - NativeBlock (std::vector<const wchar_t*>, 24 bytes): first, last, end pointers to string pointers.
 //   NativeStringIterator (8 bytes): a pointer to the current element.
@@ -66,7 +66,7 @@ internal partial class Module1
     }
 
     // CStringW::operator LPCWSTR
-    internal static unsafe char* CStringGetString(AtlHandle* s) => *(char**)s;
+    internal static unsafe char* CStringGetString(CStringW* s) => *(char**)s;
 
     // std::vector<const wchar_t*>::begin, constructed into mem
     internal static unsafe NativeStringIterator* StringListBegin(NativeBlock* container, NativeStringIterator* mem)

@@ -15,10 +15,10 @@ internal unsafe struct OpaqueHandle
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct AtlHandle
+internal struct CStringW
 {
     private long __opaque_;
-} // struct AtlHandle
+} // struct CStringW
 
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 8)]

@@ -50,7 +50,7 @@ public class SharedParameterInfo: IDisposable
 
     public unsafe string Description {
         get {
-            var __ret = new string(Module1.CStringGetString((AtlHandle*)pimpl_));
+            var __ret = new string(Module1.CStringGetString((CStringW*)pimpl_));
             GC.KeepAlive(this);
             return __ret;
         }
