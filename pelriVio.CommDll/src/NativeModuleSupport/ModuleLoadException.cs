@@ -83,9 +83,7 @@ namespace NativeModuleSupport
             const string formatString =
                 "\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n";
 
-            var retVal = String.Format(formatString, this.GetType(), Message, innerExceptionString, nestedExceptionString);
-
-            return retVal;
+            return String.Format(formatString, this.GetType(), Message, innerExceptionString, nestedExceptionString);
         }
 
         [SecurityCritical]
