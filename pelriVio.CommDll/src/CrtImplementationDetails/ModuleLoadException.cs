@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace NativeModuleSupport
+namespace CrtImplementationDetails
 {
     using System;
     using System.Runtime.CompilerServices;
@@ -27,7 +27,7 @@ namespace NativeModuleSupport
 }
 
 
-namespace NativeModuleSupport
+namespace CrtImplementationDetails
 {
   using System;
   using System.Security;
@@ -103,7 +103,7 @@ namespace NativeModuleSupport
 }
 
 
-namespace NativeModuleSupport
+namespace CrtImplementationDetails
 {
   using System;
   using System.Collections;
