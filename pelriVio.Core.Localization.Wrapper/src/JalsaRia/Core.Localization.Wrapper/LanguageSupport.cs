@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace b
+namespace CrtImplementationDetails
 {
   [StructLayout(LayoutKind.Sequential, Size = 8)]
   [NativeCppClass]
