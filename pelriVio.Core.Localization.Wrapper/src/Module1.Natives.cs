@@ -52,20 +52,20 @@ internal partial class Module1
   }
 
   // CTranslationManager::Instance(): the process's translation manager.
-  internal static unsafe CTranslationManager* fs() => Module1.translationManager;
+  internal static unsafe CTranslationManager* GetTranslationManager() => Module1.translationManager;
 
   // CTranslationManager::ResetDisplayLanguage(): drops the chosen display language.
-  internal static unsafe void fm(CTranslationManager* manager) => Environment.SetEnvironmentVariable(Module1.DisplayLanguageVariable, null);
+  internal static unsafe void ResetDisplayLanguage(CTranslationManager* manager) => Environment.SetEnvironmentVariable(Module1.DisplayLanguageVariable, null);
 
   // CTranslationManager::GetDisplayLanguage(): the chosen language, or the default when none is chosen.
-  internal static unsafe string gd(CTranslationManager* manager)
+  internal static unsafe string GetDisplayLanguage(CTranslationManager* manager)
   {
     string language = Environment.GetEnvironmentVariable(Module1.DisplayLanguageVariable);
     return string.IsNullOrEmpty(language) ? Module1.DefaultLanguage : language;
   }
 
   // CTranslationManager::GetAvailableLanguages(kind): the default language, then each language with translations installed beside the modules, in order.
-  internal static unsafe List<string> gl(CTranslationManager* manager, LanguageKind kind)
+  internal static unsafe List<string> GetAvailableLanguages(CTranslationManager* manager, LanguageKind kind)
   {
     List<string> languages = new List<string>() { Module1.DefaultLanguage };
     string directory = Path.GetDirectoryName(typeof (Module1).Assembly.Location);
@@ -80,7 +80,7 @@ internal partial class Module1
   }
 
   // CTranslationManager::GetTranslationModule(hInstance): the loaded module's translations, or null.
-  internal static unsafe CTranslationModule* ga(CTranslationManager* manager, HINSTANCE__* hInstance)
+  internal static unsafe CTranslationModule* GetTranslationModule(CTranslationManager* manager, HINSTANCE__* hInstance)
   {
     TranslationManagerState state = Module1.StateOf<TranslationManagerState>(manager);
     lock (state)
@@ -88,7 +88,7 @@ internal partial class Module1
   }
 
   // CTranslationManager::GetOrCreateTranslationModule(hInstance, modulePath): null for a module without a file.
-  internal static unsafe CTranslationModule* gc(CTranslationManager* manager, HINSTANCE__* hInstance, string modulePath)
+  internal static unsafe CTranslationModule* GetOrCreateTranslationModule(CTranslationManager* manager, HINSTANCE__* hInstance, string modulePath)
   {
     if (string.IsNullOrEmpty(modulePath))
       return null;
@@ -105,13 +105,13 @@ internal partial class Module1
   }
 
   // CTranslationModule::Translate(text): "@id@default text" in the display language, the default text where the id has no translation.
-  internal static unsafe string tr(CTranslationModule* module, string text)
+  internal static unsafe string Translate(CTranslationModule* module, string text)
   {
     int end;
     if (text == null || !text.StartsWith("@") || (end = text.IndexOf("@", 1)) <= 0)
       return text;
     string id = text.Substring(1, end - 1);
-    Dictionary<string, string> translations = Module1.TranslationsOf(Module1.StateOf<TranslationModuleState>(module), Module1.gd(Module1.fs()));
+    Dictionary<string, string> translations = Module1.TranslationsOf(Module1.StateOf<TranslationModuleState>(module), Module1.GetDisplayLanguage(Module1.GetTranslationManager()));
     return translations.TryGetValue(id, out string translation) ? translation : text.Substring(end + 1);
   }
 
@@ -139,7 +139,7 @@ internal partial class Module1
   }
 
   // ATL::CHandle::~CHandle(): releases the handle the object holds and clears it.
-  internal static unsafe void ew(NativeHandle* handle)
+  internal static unsafe void DestroyHandle(CHandle* handle)
   {
     nint value = *(nint*) handle;
     if (value != 0)

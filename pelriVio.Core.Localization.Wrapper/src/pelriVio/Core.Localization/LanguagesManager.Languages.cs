@@ -7,11 +7,11 @@ namespace pelriVio.Core.Localization
     private unsafe IReadOnlyList<LanguageAbbreviation> GetAvailableLanguages(LanguageKind kind)
     {
       List<LanguageAbbreviation> languages = new List<LanguageAbbreviation>();
-      foreach (string abbreviation in Module1.gl(Module1.fs(), kind))
+      foreach (string abbreviation in Module1.GetAvailableLanguages(Module1.GetTranslationManager(), kind))
         languages.Add(new LanguageAbbreviation(abbreviation));
       return languages;
     }
 
-    public unsafe LanguageAbbreviation GetDisplayLanguage() => new LanguageAbbreviation(Module1.gd(Module1.fs()));
+    public unsafe LanguageAbbreviation GetDisplayLanguage() => new LanguageAbbreviation(Module1.GetDisplayLanguage(Module1.GetTranslationManager()));
   }
 }

@@ -76,7 +76,7 @@ namespace pelriVio.Core.Localization
     public unsafe void ResetDisplayLanguage()
     {
       LanguageAbbreviation displayLanguage1 = this.GetDisplayLanguage();
-      Module1.fm(Module1.fs());
+      Module1.ResetDisplayLanguage(Module1.GetTranslationManager());
       LanguageAbbreviation displayLanguage2 = this.GetDisplayLanguage();
       this.raise_DisplayLanguageChanged((object) this, new LanguageChangedEventArgs(displayLanguage1, displayLanguage2));
     }

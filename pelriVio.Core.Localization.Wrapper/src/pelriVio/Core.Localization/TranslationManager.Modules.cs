@@ -6,7 +6,7 @@ namespace pelriVio.Core.Localization
   {
     private unsafe ITranslationModule GetOrCreateTranslationModule(IntPtr hInstance, string modulePath)
     {
-      CTranslationModule* translationModule = Module1.gc(Module1.fs(), (HINSTANCE__*) hInstance.ToPointer(), modulePath);
+      CTranslationModule* translationModule = Module1.GetOrCreateTranslationModule(Module1.GetTranslationManager(), (HINSTANCE__*) hInstance.ToPointer(), modulePath);
       return translationModule != null ? (ITranslationModule) new TranslationModule(translationModule) : (ITranslationModule) null;
     }
   }

@@ -26,7 +26,7 @@ namespace pelriVio.Core.Localization
     private unsafe ITranslationModule GetTranslationModule(IntPtr nInst)
     {
       HINSTANCE__* nInst1 = (HINSTANCE__*) nInst.ToPointer();
-      CTranslationModule* translationModule = Module1.ga(Module1.fs(), nInst1);
+      CTranslationModule* translationModule = Module1.GetTranslationModule(Module1.GetTranslationManager(), nInst1);
       return translationModule != null ? (ITranslationModule) new TranslationModule(translationModule) : (ITranslationModule) null;
     }
 

@@ -8,6 +8,6 @@ namespace pelriVio.Core.Localization
 
     public unsafe TranslationModule(CTranslationModule* translationModuleImpl) => this.translationModuleImpl_ = translationModuleImpl;
 
-    public unsafe string Translate(string text) => Module1.tr(this.translationModuleImpl_, text);
+    public unsafe string Translate(string text) => Module1.Translate(this.translationModuleImpl_, text);
   }
 }

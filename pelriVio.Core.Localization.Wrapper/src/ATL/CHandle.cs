@@ -5,10 +5,10 @@ namespace ATL
 {
   [StructLayout(LayoutKind.Sequential, Size = 8)]
   [NativeCppClass]
-  internal struct NativeHandle
+  internal struct CHandle
   {
     private long data;
 
-    public static unsafe void DelegateToModule(NativeHandle* handle) => Module1.ew(handle);
+    public static unsafe void Destroy(CHandle* handle) => Module1.DestroyHandle(handle);
   }
 }
