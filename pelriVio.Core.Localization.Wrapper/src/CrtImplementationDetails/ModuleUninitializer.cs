@@ -20,14 +20,14 @@ namespace CrtImplementationDetails
       try
       {
         RuntimeHelpers.PrepareConstrainedRegions();
-        Monitor.Enter((object) ModuleUninitializer.@lock, ref lockTaken);
-        RuntimeHelpers.PrepareDelegate((Delegate) handler);
-        this.Push((object) handler);
+        Monitor.Enter(ModuleUninitializer.@lock, ref lockTaken);
+        RuntimeHelpers.PrepareDelegate(handler);
+        this.Push(handler);
       }
       finally
       {
         if (lockTaken)
-          Monitor.Exit((object) ModuleUninitializer.@lock);
+          Monitor.Exit(ModuleUninitializer.@lock);
       }
     }
 
@@ -55,7 +55,7 @@ namespace CrtImplementationDetails
       try
       {
         RuntimeHelpers.PrepareConstrainedRegions();
-        Monitor.Enter((object) ModuleUninitializer.@lock, ref lockTaken);
+        Monitor.Enter(ModuleUninitializer.@lock, ref lockTaken);
         IEnumerator enumerator = this.GetEnumerator();
         try
         {
@@ -74,7 +74,7 @@ namespace CrtImplementationDetails
       finally
       {
         if (lockTaken)
-          Monitor.Exit((object) ModuleUninitializer.@lock);
+          Monitor.Exit(ModuleUninitializer.@lock);
       }
     }
   }

@@ -21,55 +21,53 @@ namespace pelriVio.Core.Localization
     {
       add
       {
-        this.displayLanguageChanged_ = (EventHandler<LanguageChangedEventArgs>) Delegate.Combine((Delegate) this.displayLanguageChanged_, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.displayLanguageChanged_ = (EventHandler<LanguageChangedEventArgs>) Delegate.Combine(this.displayLanguageChanged_, value);
+        GC.KeepAlive(this);
       }
       remove
       {
-        this.displayLanguageChanged_ = (EventHandler<LanguageChangedEventArgs>) Delegate.Remove((Delegate) this.displayLanguageChanged_, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.displayLanguageChanged_ = (EventHandler<LanguageChangedEventArgs>) Delegate.Remove(this.displayLanguageChanged_, value);
+        GC.KeepAlive(this);
       }
     }
 
     public void raise_DisplayLanguageChanged(object sender, LanguageChangedEventArgs args)
     {
-      EventHandler<LanguageChangedEventArgs> languageChanged = this.displayLanguageChanged_;
-      languageChanged?.Invoke(sender, args);
-      GC.KeepAlive((object) this);
+      this.displayLanguageChanged_?.Invoke(sender, args);
+      GC.KeepAlive(this);
     }
 
     public event EventHandler<LanguageChangedEventArgs> PrintLanguageChanged
     {
       add
       {
-        this.printLanguageChanged_ = (EventHandler<LanguageChangedEventArgs>) Delegate.Combine((Delegate) this.printLanguageChanged_, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.printLanguageChanged_ = (EventHandler<LanguageChangedEventArgs>) Delegate.Combine(this.printLanguageChanged_, value);
+        GC.KeepAlive(this);
       }
       remove
       {
-        this.printLanguageChanged_ = (EventHandler<LanguageChangedEventArgs>) Delegate.Remove((Delegate) this.printLanguageChanged_, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.printLanguageChanged_ = (EventHandler<LanguageChangedEventArgs>) Delegate.Remove(this.printLanguageChanged_, value);
+        GC.KeepAlive(this);
       }
     }
 
     public void raise_PrintLanguageChanged(object sender, LanguageChangedEventArgs args)
     {
-      EventHandler<LanguageChangedEventArgs> languageChanged = this.printLanguageChanged_;
-      languageChanged?.Invoke(sender, args);
-      GC.KeepAlive((object) this);
+      this.printLanguageChanged_?.Invoke(sender, args);
+      GC.KeepAlive(this);
     }
 
     public IReadOnlyList<LanguageAbbreviation> GetAvailableDisplayLanguages()
     {
       IReadOnlyList<LanguageAbbreviation> availableLanguages = this.GetAvailableLanguages(LanguageKind.Display);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return availableLanguages;
     }
 
     public IReadOnlyList<LanguageAbbreviation> GetAvailablePrintLanguages()
     {
       IReadOnlyList<LanguageAbbreviation> availableLanguages = this.GetAvailableLanguages(LanguageKind.Print);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return availableLanguages;
     }
 
@@ -78,7 +76,7 @@ namespace pelriVio.Core.Localization
       LanguageAbbreviation displayLanguage1 = this.GetDisplayLanguage();
       Module1.ResetDisplayLanguage(Module1.GetTranslationManager());
       LanguageAbbreviation displayLanguage2 = this.GetDisplayLanguage();
-      this.raise_DisplayLanguageChanged((object) this, new LanguageChangedEventArgs(displayLanguage1, displayLanguage2));
+      this.raise_DisplayLanguageChanged(this, new LanguageChangedEventArgs(displayLanguage1, displayLanguage2));
     }
   }
 }

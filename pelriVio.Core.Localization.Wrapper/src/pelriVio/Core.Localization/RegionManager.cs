@@ -19,21 +19,20 @@ namespace pelriVio.Core.Localization
     {
       add
       {
-        this.regionChanged_ = (EventHandler<RegionChangedEventArgs>) Delegate.Combine((Delegate) this.regionChanged_, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.regionChanged_ = (EventHandler<RegionChangedEventArgs>) Delegate.Combine(this.regionChanged_, value);
+        GC.KeepAlive(this);
       }
       remove
       {
-        this.regionChanged_ = (EventHandler<RegionChangedEventArgs>) Delegate.Remove((Delegate) this.regionChanged_, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.regionChanged_ = (EventHandler<RegionChangedEventArgs>) Delegate.Remove(this.regionChanged_, value);
+        GC.KeepAlive(this);
       }
     }
 
     public void raise_RegionChanged(object sender, RegionChangedEventArgs args)
     {
-      EventHandler<RegionChangedEventArgs> regionChanged = this.regionChanged_;
-      regionChanged?.Invoke(sender, args);
-      GC.KeepAlive((object) this);
+      this.regionChanged_?.Invoke(sender, args);
+      GC.KeepAlive(this);
     }
   }
 }

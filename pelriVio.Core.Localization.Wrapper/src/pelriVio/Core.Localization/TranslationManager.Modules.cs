@@ -7,7 +7,7 @@ namespace pelriVio.Core.Localization
     private unsafe ITranslationModule GetOrCreateTranslationModule(IntPtr hInstance, string modulePath)
     {
       CTranslationModule* translationModule = Module1.GetOrCreateTranslationModule(Module1.GetTranslationManager(), (HINSTANCE__*) hInstance.ToPointer(), modulePath);
-      return translationModule != null ? (ITranslationModule) new TranslationModule(translationModule) : (ITranslationModule) null;
+      return translationModule != null ? new TranslationModule(translationModule) : null;
     }
   }
 }

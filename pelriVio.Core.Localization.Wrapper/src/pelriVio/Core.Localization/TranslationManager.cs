@@ -19,34 +19,31 @@ namespace pelriVio.Core.Localization
 
     public ITranslationModule GetOrCreateTranslationModule(Module module, string modulePath)
     {
-      nint hInstance = Module1.GetHINSTANCE(module);
-      return this.GetOrCreateTranslationModule(hInstance, modulePath);
+      return this.GetOrCreateTranslationModule(Module1.GetHINSTANCE(module), modulePath);
     }
 
     private unsafe ITranslationModule GetTranslationModule(IntPtr nInst)
     {
-      HINSTANCE__* nInst1 = (HINSTANCE__*) nInst.ToPointer();
-      CTranslationModule* translationModule = Module1.GetTranslationModule(Module1.GetTranslationManager(), nInst1);
-      return translationModule != null ? (ITranslationModule) new TranslationModule(translationModule) : (ITranslationModule) null;
+      CTranslationModule* translationModule = Module1.GetTranslationModule(Module1.GetTranslationManager(), (HINSTANCE__*) nInst.ToPointer());
+      return translationModule != null ? new TranslationModule(translationModule) : null;
     }
 
     public ITranslationModule GetTranslationModule(Module module)
     {
-      nint hInstance = Module1.GetHINSTANCE(module);
-      return this.GetTranslationModule(hInstance);
+      return this.GetTranslationModule(Module1.GetHINSTANCE(module));
     }
 
     public string Translate(string formatText, Assembly callingAssembly, params object[] args)
     {
       string str = string.Format(this.Translate(formatText, callingAssembly), args);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return str;
     }
 
     public string Translate(string formatText, params object[] args)
     {
       string str = string.Format(this.Translate(formatText, Assembly.GetCallingAssembly()), args);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return str;
     }
 
@@ -57,13 +54,10 @@ namespace pelriVio.Core.Localization
       if (translationModule != null)
       {
         string str = translationModule.Translate(text);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return str;
       }
-      string fullName = callingAssembly.FullName;
-      string message = string.Format("No translation for module '{0}'", (object) fullName);
-      bool condition = callingAssembly.FullName.Contains("Sandbox");
-      Debug.Assert(condition, message);
+      Debug.Assert(callingAssembly.FullName.Contains("Sandbox"), string.Format("No translation for module '{0}'", callingAssembly.FullName));
       int startIndex;
       if (text != null && text.StartsWith("@") && (startIndex = text.IndexOf("@", 1)) > 0)
         text = text.Substring(startIndex + 1);
@@ -73,7 +67,7 @@ namespace pelriVio.Core.Localization
     public string Translate(string text)
     {
       string str = this.Translate(text, Assembly.GetCallingAssembly());
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       return str;
     }
   }
