@@ -73,10 +73,10 @@ namespace pelriVio.Core.Localization
 
     public unsafe void ResetDisplayLanguage()
     {
-      LanguageAbbreviation displayLanguage1 = this.GetDisplayLanguage();
+      LanguageAbbreviation oldLanguage = this.GetDisplayLanguage();
       Module1.ResetDisplayLanguage(Module1.GetTranslationManager());
-      LanguageAbbreviation displayLanguage2 = this.GetDisplayLanguage();
-      this.raise_DisplayLanguageChanged(this, new LanguageChangedEventArgs(displayLanguage1, displayLanguage2));
+      LanguageAbbreviation newLanguage = this.GetDisplayLanguage();
+      this.raise_DisplayLanguageChanged(this, new LanguageChangedEventArgs(oldLanguage, newLanguage));
     }
   }
 }

@@ -22,9 +22,9 @@ namespace pelriVio.Core.Localization
       return this.GetOrCreateTranslationModule(Module1.GetHINSTANCE(module), modulePath);
     }
 
-    private unsafe ITranslationModule GetTranslationModule(IntPtr nInst)
+    private unsafe ITranslationModule GetTranslationModule(IntPtr hInstance)
     {
-      CTranslationModule* translationModule = Module1.GetTranslationModule(Module1.GetTranslationManager(), (HINSTANCE__*) nInst.ToPointer());
+      CTranslationModule* translationModule = Module1.GetTranslationModule(Module1.GetTranslationManager(), (HINSTANCE__*) hInstance.ToPointer());
       return translationModule != null ? new TranslationModule(translationModule) : null;
     }
 
