@@ -31,7 +31,7 @@ namespace CrtImplementationDetails
       set => this.m_nestedException = value;
     }
 
-    public override string ToString() => string.Format("\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n", this.GetType(), this.Message ?? string.Empty, this.InnerException != null ? this.InnerException.ToString() : string.Empty, this.NestedException != null ? this.NestedException.ToString() : string.Empty);
+    public override string ToString() => string.Format(ModuleLoadExceptionHandlerException.formatString, this.GetType(), this.Message ?? string.Empty, this.InnerException != null ? this.InnerException.ToString() : string.Empty, this.NestedException != null ? this.NestedException.ToString() : string.Empty);
 
     [SecurityCritical]
     public override void GetObjectData(SerializationInfo info, StreamingContext context)
