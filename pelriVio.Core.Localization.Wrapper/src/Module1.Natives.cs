@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using ATL;
 using pelriVio.Core.Localization;
 
-// Managed behaviour of the part's native functions: the C++ CTranslationManager and CTranslationModule.
+// Managed behaviour of this assembly's native functions: the C++ CTranslationManager and CTranslationModule.
 // A native object is a NativeMemory block of its struct's size whose first field holds a GCHandle to its managed state.
 internal partial class Module1
 {
