@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Security;
 using System.Threading;
-using aau;
+using CrtImplementationDetails;
 using pelriVio.Core.Common.Geometry;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualC;
@@ -419,7 +419,7 @@ namespace pelriVio.Core.Common.Geometry
 	}
 }
 
-namespace aau
+namespace CrtImplementationDetails
 {
 	[Serializable]
 	internal class ModuleLoadException : Exception
