@@ -9,7 +9,7 @@ static class Program
     static unsafe Point2D P(double u, double v)
     {
         double* uv = stackalloc double[] { u, v };
-        return new Point2D((Vec3*)uv);
+        return new Point2D((Point2D_Native*)uv);
     }
 
     static unsafe string Text(Point2D p) => $"({p.U:0.###}, {((double*)p.GetNativePointer())[1]:0.###})";

@@ -2,12 +2,12 @@ internal partial class Module1
 {
     internal unsafe static void Release(amt* list)
     {
-        c((Accumulator*)list);
+        c((PointVector_Native*)list);
     }
 
-    internal unsafe static void Release(Counter* counter)
+    internal unsafe static void Release(Ring2D_Native* counter)
     {
-        c((Accumulator*)counter);
+        c((PointVector_Native*)counter);
     }
 
     internal unsafe static bool AreEqualPointers(amm* left, amm* right)
@@ -15,27 +15,27 @@ internal partial class Module1
         return *(long*)left == *(long*)right;
     }
 
-    internal unsafe static void Release(Accumulator* accumulator)
+    internal unsafe static void Release(PointVector_Native* accumulator)
     {
         c(accumulator);
     }
 
-    internal unsafe static amm* Assign(amm* target, Vec3* value, amw* tag)
+    internal unsafe static amm* Assign(amm* target, Point2D_Native* value, amw* tag)
     {
-        *(Vec3**)target = value;
+        *(Point2D_Native**)target = value;
         return target;
     }
 
-    internal unsafe static ulong MaxElementCount(Accumulator* accumulator)
+    internal unsafe static ulong MaxElementCount(PointVector_Native* accumulator)
     {
         return 1152921504606846975uL;
     }
 
-    internal unsafe static void DestroyRange(Vec3* first, Vec3* last, amy* allocator)
+    internal unsafe static void DestroyRange(Point2D_Native* first, Point2D_Native* last, amy* allocator)
     {
     }
 
-    internal unsafe static Vec3* Allocate(amy* allocator, ulong* count)
+    internal unsafe static Point2D_Native* Allocate(amy* allocator, ulong* count)
     {
         ulong num = *count;
         if (num > 1152921504606846975uL)
@@ -43,7 +43,7 @@ internal partial class Module1
             cx();
         }
 
-        return (Vec3*)AllocateBytes(num * 16);
+        return (Point2D_Native*)AllocateBytes(num * 16);
     }
 
     internal unsafe static void Destroy(am2* value)
@@ -55,35 +55,35 @@ internal partial class Module1
         return *(long*)left != *(long*)right;
     }
 
-    internal unsafe static amn* Copy(amn* target, Counter* source)
+    internal unsafe static amn* Copy(amn* target, Ring2D_Native* source)
     {
         *(long*)target = *(long*)source;
         return target;
     }
 
-    internal unsafe static amm* GetBegin(Accumulator* source, amm* target)
+    internal unsafe static amm* GetBegin(PointVector_Native* source, amm* target)
     {
         *(long*)target = *(long*)source;
         return target;
     }
 
-    internal unsafe static am4* Assign(am4* target, Counter* value, amw* tag)
+    internal unsafe static am4* Assign(am4* target, Ring2D_Native* value, amw* tag)
     {
-        *(Counter**)target = value;
+        *(Ring2D_Native**)target = value;
         return target;
     }
 
-    internal unsafe static bool AreDistinct(Vec3* left, Vec3* right, Tolerance* tolerance)
+    internal unsafe static bool AreDistinct(Point2D_Native* left, Point2D_Native* right, Tolerance* tolerance)
     {
         return !p(left, right);
     }
 
-    internal unsafe static Counter* AsCounter(Slot* slot)
+    internal unsafe static Ring2D_Native* AsRing2D(Polygon2D_Native* slot)
     {
-        return (Counter*)slot;
+        return (Ring2D_Native*)slot;
     }
 
-    internal unsafe static void CopyTo(Vec3* source, Vec3* target)
+    internal unsafe static void CopyTo(Point2D_Native* source, Point2D_Native* target)
     {
         *(double*)target = *(double*)source;
         a(source, target);
@@ -105,7 +105,7 @@ internal partial class Module1
         return -(*(long*)first - *(long*)last >> 4);
     }
 
-    internal unsafe static double ComputeTriangleValue(Vec3* first, Vec3* second, Vec3* third, Transform.a* transform)
+    internal unsafe static double ComputeTriangleValue(Point2D_Native* first, Point2D_Native* second, Point2D_Native* third, Transform.a* transform)
     {
         if (!p(first, second) && !p(first, third) && !p(second, third))
         {
@@ -307,9 +307,9 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static amg* GetFirst(amh* value)
+    internal unsafe static Point3D_Native* GetFirst(amh* value)
     {
-        return (amg*)value;
+        return (Point3D_Native*)value;
     }
 
     internal unsafe static double* GetDoubleAt(aoa* array, ulong index)
@@ -347,7 +347,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static double* AsDoubles(amg* value)
+    internal unsafe static double* AsDoubles(Point3D_Native* value)
     {
         return (double*)value;
     }
@@ -648,9 +648,9 @@ internal partial class Module1
         *(long*)storage = (long)a((auj*)storage);
     }
 
-    internal unsafe static Vec3* GetVector(Selector* selector)
+    internal unsafe static Point2D_Native* GetVector(Selector* selector)
     {
-        return *(Vec3**)selector;
+        return *(Point2D_Native**)selector;
     }
 
     internal unsafe static void DestroyRange(Record* first, Record* last, RecordPool* allocator)
@@ -710,7 +710,7 @@ internal partial class Module1
         return (avw*)(*(long*)node + 32);
     }
 
-    internal unsafe static double GetLower(Vertex* vertex)
+    internal unsafe static double GetLower(BoundingBox2D_Native* vertex)
     {
         return *(double*)vertex;
     }
@@ -725,9 +725,9 @@ internal partial class Module1
         *(long*)storage = (long)a((av6*)storage);
     }
 
-    internal unsafe static Vec3* AsVec3(Vertex* vertex)
+    internal unsafe static Point2D_Native* AsPoint2D(BoundingBox2D_Native* vertex)
     {
-        return (Vec3*)vertex;
+        return (Point2D_Native*)vertex;
     }
 
     internal unsafe static asc* GetBegin(Offset* source, asc* target)
@@ -888,22 +888,22 @@ internal partial class Module1
 
     internal unsafe static double GetUpper(avy* holder)
     {
-        return f(*(Vertex**)holder);
+        return f(*(BoundingBox2D_Native**)holder);
     }
 
     internal unsafe static double GetLower(avz* holder)
     {
-        return GetLower(*(Vertex**)holder);
+        return GetLower(*(BoundingBox2D_Native**)holder);
     }
 
     internal unsafe static double GetSecondValue(avz* holder)
     {
-        return d(*(Vertex**)holder);
+        return d(*(BoundingBox2D_Native**)holder);
     }
 
     internal unsafe static double GetSecondValue(avy* holder)
     {
-        return c(*(Vertex**)holder);
+        return c(*(BoundingBox2D_Native**)holder);
     }
 
     internal unsafe static ax6* Assign(ax6* target, Array* value, amw* tag)
@@ -982,9 +982,9 @@ internal partial class Module1
         return target;
     }
 
-    internal unsafe static Vec3* GetVector(Counter* counter)
+    internal unsafe static Point2D_Native* GetVector(Ring2D_Native* counter)
     {
-        return *(Vec3**)counter;
+        return *(Point2D_Native**)counter;
     }
 
     internal unsafe static IndexArray* Copy(IndexArray* target, atu* source)
@@ -998,7 +998,7 @@ internal partial class Module1
         b(block, 64uL);
     }
 
-    internal unsafe static bool IsWithin(Vec3* point, Vertex* range)
+    internal unsafe static bool IsWithin(Point2D_Native* point, BoundingBox2D_Native* range)
     {
         if (!(*(double*)point >= GetLower(range) && *(double*)point <= f(range)))
         {
@@ -1167,7 +1167,7 @@ internal partial class Module1
         return 461168601842738790uL;
     }
 
-    internal unsafe static ulong GetCount(Slot* slot, bool alternate)
+    internal unsafe static ulong GetCount(Polygon2D_Native* slot, bool alternate)
     {
         ulong result;
         if (alternate)
@@ -1182,12 +1182,12 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static bool ContinueWithNext(Vertex* vertex, Index2* index, Edge2* edge, ulong depth, ulong limit, Edge4* edges, EdgePart* part, EdgeInfo* info, EdgePart2* part2, EdgeInfo2* info2, Context2* context)
+    internal unsafe static bool ContinueWithNext(BoundingBox2D_Native* vertex, Index2* index, Edge2* edge, ulong depth, ulong limit, Edge4* edges, EdgePart* part, EdgeInfo* info, EdgePart2* part2, EdgeInfo2* info2, Context2* context)
     {
         return b(vertex, index, edge, depth + 1, limit, edges, part, info, part2, info2, context);
     }
 
-    internal unsafe static bool ContinueWithNext(Vertex* vertex, Index2* index, Vertex2* other, ulong depth, ulong limit, Edge3* edges, EdgePart* part, FacePart* facePart, FaceInfo* faceInfo, Face* face, Context2* context)
+    internal unsafe static bool ContinueWithNext(BoundingBox2D_Native* vertex, Index2* index, Vertex2* other, ulong depth, ulong limit, Edge3* edges, EdgePart* part, FacePart* facePart, FaceInfo* faceInfo, Face* face, Context2* context)
     {
         return b(vertex, index, other, depth + 1, limit, edges, part, facePart, faceInfo, face, context);
     }
@@ -1254,7 +1254,7 @@ internal partial class Module1
         return *(long*)left != *(long*)right;
     }
 
-    internal unsafe static ulong GetCount(Counter* counter, bool alternate)
+    internal unsafe static ulong GetCount(Ring2D_Native* counter, bool alternate)
     {
         ulong result;
         if (alternate)
@@ -1269,7 +1269,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void CopyTo(Vertex* source, Vec3* target)
+    internal unsafe static void CopyTo(BoundingBox2D_Native* source, Point2D_Native* target)
     {
         *(double*)target = GetLower(source);
         a(source, target);
@@ -1296,7 +1296,7 @@ internal partial class Module1
         b((az2*)value);
     }
 
-    internal unsafe static double GetLength(Vertex* range)
+    internal unsafe static double GetLength(BoundingBox2D_Native* range)
     {
         return System.Math.Abs(f(range) - GetLower(range));
     }
@@ -1327,12 +1327,12 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static bool HasTwoItems(Counter* counter, ane* tag)
+    internal unsafe static bool HasTwoItems(Ring2D_Native* counter, ane* tag)
     {
         if (e(counter) == 2)
         {
-            Vec3* ptr = akr(counter);
-            if (p(*(Vec3**)counter, ptr))
+            Point2D_Native* ptr = akr(counter);
+            if (p(*(Point2D_Native**)counter, ptr))
             {
                 return true;
             }

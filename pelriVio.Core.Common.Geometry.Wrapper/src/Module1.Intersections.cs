@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool TryGetEndpoints(Slot* first, Slot* second, AxisSet* axes, Vec3* start, Vec3* end)
+    internal static unsafe bool TryGetEndpoints(Polygon2D_Native* first, Polygon2D_Native* second, AxisSet* axes, Point2D_Native* start, Point2D_Native* end)
     {
         long selector = *(long*)axes;
         bool startFound;
@@ -45,72 +45,72 @@ internal partial class Module1
 
     internal static unsafe int OrientationEFB(Edge* edge)
     {
-        Vec3* second;
-        Vec3* third = PointB(edge);
+        Point2D_Native* second;
+        Point2D_Native* third = PointB(edge);
         second = PointF(edge);
         return Orientation(PointE(edge), second, third);
     }
 
     internal static unsafe int OrientationDEB(Edge* edge)
     {
-        Vec3* second;
-        Vec3* third = PointB(edge);
+        Point2D_Native* second;
+        Point2D_Native* third = PointB(edge);
         second = PointE(edge);
         return Orientation(PointD(edge), second, third);
     }
 
     internal static unsafe int OrientationBCE(Edge* edge)
     {
-        Vec3* second;
-        Vec3* third = PointE(edge);
+        Point2D_Native* second;
+        Point2D_Native* third = PointE(edge);
         second = PointC(edge);
         return Orientation(PointB(edge), second, third);
     }
 
     internal static unsafe int OrientationABE(Edge* edge)
     {
-        Vec3* second;
-        Vec3* third = PointE(edge);
+        Point2D_Native* second;
+        Point2D_Native* third = PointE(edge);
         second = PointB(edge);
         return Orientation(PointA(edge), second, third);
     }
 
     internal static unsafe int OrientationEFC(Edge* edge)
     {
-        Vec3* second;
-        Vec3* third = PointC(edge);
+        Point2D_Native* second;
+        Point2D_Native* third = PointC(edge);
         second = PointF(edge);
         return Orientation(PointE(edge), second, third);
     }
 
     internal static unsafe int OrientationDEF(Edge* edge)
     {
-        Vec3* second;
-        Vec3* third = PointF(edge);
+        Point2D_Native* second;
+        Point2D_Native* third = PointF(edge);
         second = PointE(edge);
         return Orientation(PointD(edge), second, third);
     }
 
     internal static unsafe int OrientationABF(Edge* edge)
     {
-        Vec3* second;
-        Vec3* third = PointF(edge);
+        Point2D_Native* second;
+        Point2D_Native* third = PointF(edge);
         second = PointB(edge);
         return Orientation(PointA(edge), second, third);
     }
 
     internal static unsafe int OrientationDEC(Edge* edge)
     {
-        Vec3* second;
-        Vec3* third = PointC(edge);
+        Point2D_Native* second;
+        Point2D_Native* third = PointC(edge);
         second = PointE(edge);
         return Orientation(PointD(edge), second, third);
     }
 
     internal static unsafe int OrientationABC(Edge* edge)
     {
-        Vec3* second;
-        Vec3* third = PointC(edge);
+        Point2D_Native* second;
+        Point2D_Native* third = PointC(edge);
         second = PointB(edge);
         return Orientation(PointA(edge), second, third);
     }
@@ -178,7 +178,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsOutsideInDirection(int direction, Vec3* point, Vertex* vertex, Vertex* bounds)
+    internal static unsafe bool IsOutsideInDirection(int direction, Point2D_Native* point, BoundingBox2D_Native* vertex, BoundingBox2D_Native* bounds)
     {
         if (direction == 1 && *(double*)point < GetLowerBound(bounds))
         {
@@ -192,7 +192,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool VisitNextLevel(Vertex* vertex, NativeRecord0U* first, NativeRecord0U* last, ulong depth, ulong limit, IntersectResults* data, CellInfo* partA, CellInfo2* infoA, CellInfo* partB, CellInfo2* infoB, Context2* context)
+    internal static unsafe bool VisitNextLevel(BoundingBox2D_Native* vertex, NativeRecord0U* first, NativeRecord0U* last, ulong depth, ulong limit, IntersectResults* data, CellInfo* partA, CellInfo2* infoA, CellInfo* partB, CellInfo2* infoB, Context2* context)
     {
         return VisitLevel(vertex, first, last, depth + 1UL, limit, data, partA, infoA, partB, infoB, context);
     }
@@ -204,7 +204,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsOnOrAfter(Vec3* point, ShapeDefinition* definition, ShapeDefinitionData* data)
+    internal static unsafe bool IsOnOrAfter(Point2D_Native* point, ShapeDefinition* definition, ShapeDefinitionData* data)
     {
         return Compare(point, definition, data) >= 0;
     }
@@ -311,7 +311,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool TryGetEndpoints(Slot* slot, ShapeDefinition* definition, AxisSet* axes, Vec3* start, Vec3* end)
+    internal static unsafe bool TryGetEndpoints(Polygon2D_Native* slot, ShapeDefinition* definition, AxisSet* axes, Point2D_Native* start, Point2D_Native* end)
     {
         int found;
         if (TryGetPoint(slot, definition, axes, 0, start) && TryGetPoint(slot, definition, axes, 1, end))
@@ -430,7 +430,7 @@ internal partial class Module1
         return 49060489557738169UL;
     }
 
-    internal static unsafe Vec3* GetPosition(GeometryCopy* copy)
+    internal static unsafe Point2D_Native* GetPosition(GeometryCopy* copy)
     {
         return GetPosition((VecHolder*)copy);
     }
@@ -447,7 +447,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ProbeNextLevel(Vertex* vertex, NativeRecord0U* first, NativeRecord0U* last, ulong depth, ulong limit, FastResults* data, CellInfo* partA, CellInfo2* infoA, CellInfo* partB, CellInfo2* infoB, Context2* context)
+    internal static unsafe bool ProbeNextLevel(BoundingBox2D_Native* vertex, NativeRecord0U* first, NativeRecord0U* last, ulong depth, ulong limit, FastResults* data, CellInfo* partA, CellInfo2* infoA, CellInfo* partB, CellInfo2* infoB, Context2* context)
     {
         return ProbeLevel(vertex, first, last, depth + 1UL, limit, data, partA, infoA, partB, infoB, context);
     }
@@ -511,7 +511,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ProbeNextLevel(Vertex* vertex, NativeRecord0U* first, NativeRecord0U* last, ulong depth, ulong limit, IntersectResults* data, CellInfo* partA, CellInfo2* infoA, CellInfo* partB, CellInfo2* infoB, Context2* context)
+    internal static unsafe bool ProbeNextLevel(BoundingBox2D_Native* vertex, NativeRecord0U* first, NativeRecord0U* last, ulong depth, ulong limit, IntersectResults* data, CellInfo* partA, CellInfo2* infoA, CellInfo* partB, CellInfo2* infoB, Context2* context)
     {
         return ProbeLevel(vertex, first, last, depth + 1UL, limit, data, partA, infoA, partB, infoB, context);
     }
@@ -604,7 +604,7 @@ internal partial class Module1
         return ProbeLevel(range, first, last, depth + 1UL, limit, data, partA, infoA, partB, infoB, context);
     }
 
-    internal static unsafe Clipper.Span* BuildSpan(Clipper.Span* span, Cursor2* lower, Cursor2* upper, Vec3* p0, Vec3* p1, Vec3* p2, Vec3* p3, [MarshalAs(UnmanagedType.U1)] bool useLower, [MarshalAs(UnmanagedType.U1)] bool useUpper)
+    internal static unsafe Clipper.Span* BuildSpan(Clipper.Span* span, Cursor2* lower, Cursor2* upper, Point2D_Native* p0, Point2D_Native* p1, Point2D_Native* p2, Point2D_Native* p3, [MarshalAs(UnmanagedType.U1)] bool useLower, [MarshalAs(UnmanagedType.U1)] bool useUpper)
     {
         if (useLower)
         {

@@ -9,14 +9,14 @@ using NtsPolygon = NetTopologySuite.Geometries.Polygon;
 
 // The native functions the public geometry jobs reach, written in managed code.
 // Memory layouts (as the wrappers read them):
-//   Vec3  (2D point)   : u, v                        16 bytes
-//   amg   (3D point)   : x, y, z                     24 bytes
-//   Vertex (2D box)    : min u, v, max u, v          32 bytes
-//   BoundingBox3D_Native: min x, y, z, max x, y, z   48 bytes
-//   Counter/Accumulator (point vector): Vec3* first, last, end   24 bytes
-//   Slot (polygon)     : outer Counter, holes vector (Counter* first, last, end)   48 bytes
-//   OctreeModel_Native : box, depth, resolution      64 bytes
-//   RTreeMem_Native    : GCHandle of the box index   32 bytes
+//   Point2D_Native       (2D point) : u, v                          16 bytes
+//   Point3D_Native       (3D point) : x, y, z                       24 bytes
+//   BoundingBox2D_Native (2D box)   : min u, v, max u, v            32 bytes
+//   BoundingBox3D_Native (3D box)   : min x, y, z, max x, y, z      48 bytes
+//   Ring2D_Native/PointVector_Native (point vector): Point2D_Native* first, last, end   24 bytes
+//   Polygon2D_Native     (polygon)  : outer Ring2D_Native, holes vector (Ring2D_Native* first, last, end)   48 bytes
+//   OctreeModel_Native   : box, depth, resolution                   64 bytes
+//   RTreeMem_Native      : GCHandle of the box index                32 bytes
 //   RayIntersector_Native: double* vertices, int vertexCount, int* triangles, int triangleCount   48 bytes
 internal partial class Module1
 {
@@ -46,96 +46,96 @@ internal partial class Module1
 
     // std::vector<UV>
 
-    internal unsafe static void ClearVector(Accumulator* vector)
+    internal unsafe static void ClearVector(PointVector_Native* vector)
     {
-        ((Vec3**)vector)[1] = ((Vec3**)vector)[0];
+        ((Point2D_Native**)vector)[1] = ((Point2D_Native**)vector)[0];
     }
 
-    internal unsafe static void ReserveVector(Accumulator* vector, ulong count)
+    internal unsafe static void ReserveVector(PointVector_Native* vector, ulong count)
     {
-        Vec3** v = (Vec3**)vector;
+        Point2D_Native** v = (Point2D_Native**)vector;
         long capacity = v[2] - v[0];
         if ((long)count <= capacity)
             return;
         long size = v[1] - v[0];
-        Vec3* items = (Vec3*)NativeMemory.Realloc(v[0], (nuint)(count * 16));
+        Point2D_Native* items = (Point2D_Native*)NativeMemory.Realloc(v[0], (nuint)(count * 16));
         v[0] = items;
         v[1] = items + size;
         v[2] = items + (long)count;
     }
 
-    internal unsafe static void PushBackVector(Accumulator* vector, Vec3* point)
+    internal unsafe static void PushBackVector(PointVector_Native* vector, Point2D_Native* point)
     {
-        Vec3** v = (Vec3**)vector;
+        Point2D_Native** v = (Point2D_Native**)vector;
         if (v[1] == v[2])
             ReserveVector(vector, (ulong)Math.Max(4, 2 * (v[2] - v[0])));
         *v[1] = *point;
         v[1]++;
     }
 
-    internal unsafe static void DestroyVector(Accumulator* vector)
+    internal unsafe static void DestroyVector(PointVector_Native* vector)
     {
-        Vec3** v = (Vec3**)vector;
+        Point2D_Native** v = (Point2D_Native**)vector;
         NativeMemory.Free(v[0]);
         v[0] = v[1] = v[2] = null;
     }
 
-    internal unsafe static void CopyVector(Accumulator* target, Accumulator* source)
+    internal unsafe static void CopyVector(PointVector_Native* target, PointVector_Native* source)
     {
-        Vec3** s = (Vec3**)source;
+        Point2D_Native** s = (Point2D_Native**)source;
         ReserveVector(target, (ulong)(s[1] - s[0]));
-        for (Vec3* p = s[0]; p < s[1]; p++)
+        for (Point2D_Native* p = s[0]; p < s[1]; p++)
             PushBackVector(target, p);
     }
 
     // polygon: outer ring and holes
 
-    internal unsafe static Slot* CreatePolygon(Counter* outer)
+    internal unsafe static Polygon2D_Native* CreatePolygon(Ring2D_Native* outer)
     {
-        Slot* polygon = (Slot*)OperatorNew(48ul);
-        CopyVector((Accumulator*)polygon, (Accumulator*)outer);
+        Polygon2D_Native* polygon = (Polygon2D_Native*)OperatorNew(48ul);
+        CopyVector((PointVector_Native*)polygon, (PointVector_Native*)outer);
         return polygon;
     }
 
-    internal unsafe static void AddHole(Slot* polygon, Counter* hole)
+    internal unsafe static void AddHole(Polygon2D_Native* polygon, Ring2D_Native* hole)
     {
-        Counter** holes = (Counter**)((byte*)polygon + 24);
+        Ring2D_Native** holes = (Ring2D_Native**)((byte*)polygon + 24);
         if (holes[1] == holes[2]) {
             long size = holes[1] - holes[0];
             long capacity = Math.Max(2, 2 * size);
-            Counter* items = (Counter*)NativeMemory.Realloc(holes[0], (nuint)(capacity * 24));
+            Ring2D_Native* items = (Ring2D_Native*)NativeMemory.Realloc(holes[0], (nuint)(capacity * 24));
             holes[0] = items;
             holes[1] = items + size;
             holes[2] = items + capacity;
         }
         *holes[1] = default;
-        CopyVector((Accumulator*)holes[1], (Accumulator*)hole);
+        CopyVector((PointVector_Native*)holes[1], (PointVector_Native*)hole);
         holes[1]++;
     }
 
-    internal unsafe static void DestroyPolygon(Slot* polygon, uint flags)
+    internal unsafe static void DestroyPolygon(Polygon2D_Native* polygon, uint flags)
     {
-        DestroyVector((Accumulator*)polygon);
-        Counter** holes = (Counter**)((byte*)polygon + 24);
-        for (Counter* hole = holes[0]; hole < holes[1]; hole++)
-            DestroyVector((Accumulator*)hole);
+        DestroyVector((PointVector_Native*)polygon);
+        Ring2D_Native** holes = (Ring2D_Native**)((byte*)polygon + 24);
+        for (Ring2D_Native* hole = holes[0]; hole < holes[1]; hole++)
+            DestroyVector((PointVector_Native*)hole);
         NativeMemory.Free(holes[0]);
         if ((flags & 1) != 0)
             OperatorDelete(polygon, 48ul);
     }
 
-    internal unsafe static double PolygonArea(Slot* polygon)
+    internal unsafe static double PolygonArea(Polygon2D_Native* polygon)
     {
         return ToPolygon(polygon).Area;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool PolygonsIntersect(Slot* first, Slot* second)
+    internal unsafe static bool PolygonsIntersect(Polygon2D_Native* first, Polygon2D_Native* second)
     {
         return ToPolygon(first).Intersects(ToPolygon(second));
     }
 
-    internal unsafe static List<IntPtr> PolygonUnion(Slot* first, Slot*[] others)
+    internal unsafe static List<IntPtr> PolygonUnion(Polygon2D_Native* first, Polygon2D_Native*[] others)
     {
         var all = new List<NtsGeometry> { ToPolygon(first) };
         foreach (var other in others)
@@ -143,7 +143,7 @@ internal partial class Module1
         return FromGeometry(CascadedPolygonUnion.Union(all));
     }
 
-    internal unsafe static List<IntPtr> PolygonDifference(Slot* first, Slot*[] others)
+    internal unsafe static List<IntPtr> PolygonDifference(Polygon2D_Native* first, Polygon2D_Native*[] others)
     {
         NtsGeometry result = ToPolygon(first);
         foreach (var other in others)
@@ -151,23 +151,23 @@ internal partial class Module1
         return FromGeometry(result);
     }
 
-    internal unsafe static void ConvexHullOf(Accumulator* points, Accumulator* hull)
+    internal unsafe static void ConvexHullOf(PointVector_Native* points, PointVector_Native* hull)
     {
-        var geometry = new NetTopologySuite.Algorithm.ConvexHull(ToCoordinates((Counter*)points, false), Factory).GetConvexHull();
+        var geometry = new NetTopologySuite.Algorithm.ConvexHull(ToCoordinates((Ring2D_Native*)points, false), Factory).GetConvexHull();
         var coordinates = geometry is NtsPolygon polygon ? polygon.ExteriorRing.Coordinates : geometry.Coordinates;
         FromCoordinates(hull, coordinates);
     }
 
-    internal unsafe static void Polylabel(Slot* polygon, double precision, Vec3* result)
+    internal unsafe static void Polylabel(Polygon2D_Native* polygon, double precision, Point2D_Native* result)
     {
         var center = new MaximumInscribedCircle(ToPolygon(polygon), precision).GetCenter();
         ((double*)result)[0] = center.X;
         ((double*)result)[1] = center.Y;
     }
 
-    unsafe static Coordinate[] ToCoordinates(Counter* ring, bool close)
+    unsafe static Coordinate[] ToCoordinates(Ring2D_Native* ring, bool close)
     {
-        Vec3** v = (Vec3**)ring;
+        Point2D_Native** v = (Point2D_Native**)ring;
         var coordinates = new List<Coordinate>();
         for (double* p = (double*)v[0]; p < (double*)v[1]; p += 2)
             coordinates.Add(new Coordinate(p[0], p[1]));
@@ -176,17 +176,17 @@ internal partial class Module1
         return coordinates.ToArray();
     }
 
-    unsafe static NtsPolygon ToPolygon(Slot* polygon)
+    unsafe static NtsPolygon ToPolygon(Polygon2D_Native* polygon)
     {
-        var shell = Factory.CreateLinearRing(ToCoordinates((Counter*)polygon, true));
-        Counter** holes = (Counter**)((byte*)polygon + 24);
+        var shell = Factory.CreateLinearRing(ToCoordinates((Ring2D_Native*)polygon, true));
+        Ring2D_Native** holes = (Ring2D_Native**)((byte*)polygon + 24);
         var rings = new List<LinearRing>();
-        for (Counter* hole = holes[0]; hole < holes[1]; hole++)
+        for (Ring2D_Native* hole = holes[0]; hole < holes[1]; hole++)
             rings.Add(Factory.CreateLinearRing(ToCoordinates(hole, true)));
         return Factory.CreatePolygon(shell, rings.ToArray());
     }
 
-    unsafe static void FromCoordinates(Accumulator* ring, Coordinate[] coordinates)
+    unsafe static void FromCoordinates(PointVector_Native* ring, Coordinate[] coordinates)
     {
         ClearVector(ring);
         ReserveVector(ring, (ulong)coordinates.Length);
@@ -194,7 +194,7 @@ internal partial class Module1
         foreach (var c in coordinates) {
             uv[0] = c.X;
             uv[1] = c.Y;
-            PushBackVector(ring, (Vec3*)uv);
+            PushBackVector(ring, (Point2D_Native*)uv);
         }
     }
 
@@ -204,14 +204,14 @@ internal partial class Module1
         for (int i = 0; i < geometry.NumGeometries; i++) {
             if (!(geometry.GetGeometryN(i) is NtsPolygon part) || part.IsEmpty)
                 continue;
-            Slot* polygon = (Slot*)OperatorNew(48ul);
-            FromCoordinates((Accumulator*)polygon, part.ExteriorRing.Coordinates);
-            Counter* hole = (Counter*)OperatorNew(24ul);
+            Polygon2D_Native* polygon = (Polygon2D_Native*)OperatorNew(48ul);
+            FromCoordinates((PointVector_Native*)polygon, part.ExteriorRing.Coordinates);
+            Ring2D_Native* hole = (Ring2D_Native*)OperatorNew(24ul);
             foreach (var ring in part.InteriorRings) {
-                FromCoordinates((Accumulator*)hole, ring.Coordinates);
+                FromCoordinates((PointVector_Native*)hole, ring.Coordinates);
                 AddHole(polygon, hole);
             }
-            DestroyVector((Accumulator*)hole);
+            DestroyVector((PointVector_Native*)hole);
             OperatorDelete(hole, 24ul);
             result.Add((IntPtr)polygon);
         }
@@ -262,7 +262,7 @@ internal partial class Module1
         return ((BoxTree)GCHandle.FromIntPtr(*(IntPtr*)tree).Target).Search(new[] { b[0], b[1], b[2], b[3], b[4], b[5] });
     }
 
-    internal unsafe static ICollection<int> RTreeIntersect(RTreeMem_Native* tree, amg* point)
+    internal unsafe static ICollection<int> RTreeIntersect(RTreeMem_Native* tree, Point3D_Native* point)
     {
         double* p = (double*)point;
         return ((BoxTree)GCHandle.FromIntPtr(*(IntPtr*)tree).Target).Search(new[] { p[0], p[1], p[2], p[0], p[1], p[2] });
@@ -296,7 +296,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool RayHitTest(RayIntersector_Native* native, amg* origin, amg* direction, double maxDistance)
+    internal unsafe static bool RayHitTest(RayIntersector_Native* native, Point3D_Native* origin, Point3D_Native* direction, double maxDistance)
     {
         double* v = *(double**)native;
         int* t = *(int**)((byte*)native + 16);

@@ -1,6 +1,6 @@
 internal partial class Module1
 {
-  internal static unsafe Orientation ClassifyOrientation(Vec3* first, Vec3* second, Vec3* third, Transform* transform)
+  internal static unsafe Orientation ClassifyOrientation(Point2D_Native* first, Point2D_Native* second, Point2D_Native* third, Transform* transform)
   {
     int side = Module1.c(first, second, third);
     Orientation turn;
@@ -33,7 +33,7 @@ internal partial class Module1
     return result;
   }
 
-  internal static unsafe void AppendOrderedPoints(Triangle* triangle, Vec3* first, Vec3* second, Vec3* third, Vec3* fourth, SignPolicy policy, Scalar* scalar, Accumulator* accumulator)
+  internal static unsafe void AppendOrderedPoints(Triangle* triangle, Point2D_Native* first, Point2D_Native* second, Point2D_Native* third, Point2D_Native* fourth, SignPolicy policy, Scalar* scalar, PointVector_Native* accumulator)
   {
     double value = *(double*)scalar;
     int firstNegative;
@@ -98,7 +98,7 @@ internal partial class Module1
     return 2 * System.Math.PI;
   }
 
-  internal static unsafe bool CheckThreeAxes(Bounds* first, Bounds* second, AxisSet* axes, Vec3* x, Vec3* y, Vec3* z)
+  internal static unsafe bool CheckThreeAxes(Bounds* first, Bounds* second, AxisSet* axes, Point2D_Native* x, Point2D_Native* y, Point2D_Native* z)
   {
     int matched;
     if (Module1.a(first, second, axes, 0, x) && Module1.a(first, second, axes, 1, y) && Module1.a(first, second, axes, 2, z))
@@ -124,22 +124,22 @@ internal partial class Module1
     return target;
   }
 
-  internal static unsafe bool MatchesContext(Vertex* vertex, Context* context)
+  internal static unsafe bool MatchesContext(BoundingBox2D_Native* vertex, Context* context)
   {
-    return Module1.c((Vec3*)context, vertex);
+    return Module1.c((Point2D_Native*)context, vertex);
   }
 
-  internal static unsafe bool MatchesVertex(Vec3* vector, Vertex* vertex)
+  internal static unsafe bool MatchesVertex(Point2D_Native* vector, BoundingBox2D_Native* vertex)
   {
     return Module1.c(vector, vertex);
   }
 
-  internal static unsafe double Measure(Vec3* first, Vec3* second)
+  internal static unsafe double Measure(Point2D_Native* first, Point2D_Native* second)
   {
     return Module1.g(first, second);
   }
 
-  internal static unsafe bool DiffersFromVertex(Vec3* vector, Vertex* vertex, Tolerance* tolerance)
+  internal static unsafe bool DiffersFromVertex(Point2D_Native* vector, BoundingBox2D_Native* vertex, Tolerance* tolerance)
   {
     return !Module1.c(vector, vertex);
   }
@@ -163,7 +163,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe int CompareCrossing(Vec3* pivot, Vec3* before, Vec3* after, bool atStart, bool atEnd)
+  internal static unsafe int CompareCrossing(Point2D_Native* pivot, Point2D_Native* before, Point2D_Native* after, bool atStart, bool atEnd)
   {
     double pivotValue = *(double*)pivot;
     double afterValue;
@@ -260,7 +260,7 @@ internal partial class Module1
     Module1.b(range, upper);
   }
 
-  internal static unsafe ulong ReadCounter(Counter* counter)
+  internal static unsafe ulong ReadCounter(Ring2D_Native* counter)
   {
     return Module1.e(counter);
   }
@@ -398,9 +398,9 @@ internal partial class Module1
     return target;
   }
 
-  internal static unsafe Vec3* GetFirstVector(Counter* counter)
+  internal static unsafe Point2D_Native* GetFirstVector(Ring2D_Native* counter)
   {
-    return *(Vec3**)counter;
+    return *(Point2D_Native**)counter;
   }
 
   internal static unsafe bool DescendSegmentsAlternate(Range* range, Index3* first, Index3* last, ulong depth, ulong maxDepth, Segment* segment, SegmentPart* firstPart, SegmentInfo* firstInfo, SegmentPart* secondPart, SegmentInfo* secondInfo, Context2* context)
@@ -468,12 +468,12 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe bool DescendEdges(Vertex* vertex, Index2* first, Edge2* last, ulong depth, ulong maxDepth, Edge4* edge, EdgePart* firstPart, EdgeInfo* firstInfo, EdgePart2* secondPart, EdgeInfo2* secondInfo, Context2* context)
+  internal static unsafe bool DescendEdges(BoundingBox2D_Native* vertex, Index2* first, Edge2* last, ulong depth, ulong maxDepth, Edge4* edge, EdgePart* firstPart, EdgeInfo* firstInfo, EdgePart2* secondPart, EdgeInfo2* secondInfo, Context2* context)
   {
     return Module1.d(vertex, first, last, depth + 1, maxDepth, edge, firstPart, firstInfo, secondPart, secondInfo, context);
   }
 
-  internal static unsafe bool DescendFaces(Vertex* vertex, Index2* first, Vertex2* last, ulong depth, ulong maxDepth, Edge3* edge, EdgePart* edgePart, FacePart* facePart, FaceInfo* faceInfo, Face* face, Context2* context)
+  internal static unsafe bool DescendFaces(BoundingBox2D_Native* vertex, Index2* first, Vertex2* last, ulong depth, ulong maxDepth, Edge3* edge, EdgePart* edgePart, FacePart* facePart, FaceInfo* faceInfo, Face* face, Context2* context)
   {
     return Module1.d(vertex, first, last, depth + 1, maxDepth, edge, edgePart, facePart, faceInfo, face, context);
   }
@@ -510,7 +510,7 @@ internal partial class Module1
     *result = sign;
   }
 
-  internal static unsafe void LinkVertex(Vertex* vertex, Vec3* first, Vec3* second, Link* link)
+  internal static unsafe void LinkVertex(BoundingBox2D_Native* vertex, Point2D_Native* first, Point2D_Native* second, Link* link)
   {
     Module1.bqm(first, vertex);
     Module1.bqf(vertex, second);
@@ -562,14 +562,14 @@ internal partial class Module1
     return (FlagArray*)Module1.AllocateBytes(size * 8);
   }
 
-  internal static unsafe Counter* AllocateCounters(VertexPool* pool, ulong* count)
+  internal static unsafe Ring2D_Native* AllocateCounters(VertexPool* pool, ulong* count)
   {
     ulong size = (ulong)(*(long*)count);
     if (size > 768614336404564650ul)
     {
       Module1.cx();
     }
-    return (Counter*)Module1.AllocateBytes(size * 24);
+    return (Ring2D_Native*)Module1.AllocateBytes(size * 24);
   }
 
   internal static unsafe double PointDot(Point* first, Point* second)
@@ -584,7 +584,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe bool CheckTwoAxes(Bounds* first, Bounds* second, AxisSet* axes, Vec3* x, Vec3* y)
+  internal static unsafe bool CheckTwoAxes(Bounds* first, Bounds* second, AxisSet* axes, Point2D_Native* x, Point2D_Native* y)
   {
     int matched;
     if (Module1.a(first, second, axes, 0, x) && Module1.a(first, second, axes, 1, y))
@@ -602,18 +602,18 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe bool VectorsMatch(Vec3* first, Vec3* second)
+  internal static unsafe bool VectorsMatch(Point2D_Native* first, Point2D_Native* second)
   {
     return Module1.p(first, second);
   }
 
-  internal static unsafe void ReadCursorLow(Cursor2* cursor, Vec3* target)
+  internal static unsafe void ReadCursorLow(Cursor2* cursor, Point2D_Native* target)
   {
     *(double*)target = Module1.c(cursor);
     Module1.a(cursor, target);
   }
 
-  internal static unsafe void ReadCursorHigh(Cursor2* cursor, Vec3* target)
+  internal static unsafe void ReadCursorHigh(Cursor2* cursor, Point2D_Native* target)
   {
     *(double*)target = Module1.b(cursor);
     Module1.b(cursor, target);
@@ -798,14 +798,14 @@ internal partial class Module1
     return (Block*)Module1.AllocateBytes(size * 256);
   }
 
-  internal static unsafe Slot* AllocateSlotItems(SlotPool* pool, ulong* count)
+  internal static unsafe Polygon2D_Native* AllocateSlotItems(SlotPool* pool, ulong* count)
   {
     ulong size = (ulong)(*(long*)count);
     if (size > 384307168202282325ul)
     {
       Module1.cx();
     }
-    return (Slot*)Module1.AllocateBytes(size * 48);
+    return (Polygon2D_Native*)Module1.AllocateBytes(size * 48);
   }
 
   internal static unsafe Node2* AllocateNode2Items(NodePool* pool, ulong* count)
@@ -829,7 +829,7 @@ internal partial class Module1
     Module1.a(record, true);
   }
 
-  internal static unsafe bool VerticesApart(Vertex* first, Vertex* second)
+  internal static unsafe bool VerticesApart(BoundingBox2D_Native* first, BoundingBox2D_Native* second)
   {
     double firstLow;
     double firstHigh = Module1.f(first);
@@ -908,7 +908,7 @@ internal partial class Module1
     return 42700796466920258ul;
   }
 
-  internal static unsafe bool VerticesApartPrimary(Vertex* first, Vertex* second)
+  internal static unsafe bool VerticesApartPrimary(BoundingBox2D_Native* first, BoundingBox2D_Native* second)
   {
     double firstLow;
     double firstHigh = Module1.c(first);
@@ -924,7 +924,7 @@ internal partial class Module1
     return false;
   }
 
-  internal static unsafe void CopyToPoint(Vec3* source, Point* target)
+  internal static unsafe void CopyToPoint(Point2D_Native* source, Point* target)
   {
     *(double*)target = *(double*)source;
     Module1.a(source, target);
@@ -941,7 +941,7 @@ internal partial class Module1
     return Module1.d(range, first, last, depth + 1, maxDepth, segment, firstPart, firstInfo, secondPart, secondInfo, context);
   }
 
-  internal static unsafe void CopyVector(Vec3* target, Vec3* source, Value2* tag)
+  internal static unsafe void CopyVector(Point2D_Native* target, Point2D_Native* source, Value2* tag)
   {
     *(double*)target = *(double*)source;
   }
@@ -1054,7 +1054,7 @@ internal partial class Module1
     return 2305843009213693951ul;
   }
 
-  internal static unsafe bool DescendCellsAlternate(Vertex* vertex, NativeRecord0U* first, NativeRecord0U* last, ulong depth, ulong maxDepth, CellPart* cell, CellInfo* firstInfo, CellInfo2* firstDetail, CellInfo* secondInfo, CellInfo2* secondDetail, Context2* context)
+  internal static unsafe bool DescendCellsAlternate(BoundingBox2D_Native* vertex, NativeRecord0U* first, NativeRecord0U* last, ulong depth, ulong maxDepth, CellPart* cell, CellInfo* firstInfo, CellInfo2* firstDetail, CellInfo* secondInfo, CellInfo2* secondDetail, Context2* context)
   {
     return Module1.b(vertex, first, last, depth + 1, maxDepth, cell, firstInfo, firstDetail, secondInfo, secondDetail, context);
   }
@@ -1068,7 +1068,7 @@ internal partial class Module1
     return Module1.a(first, second);
   }
 
-  internal static unsafe double SquaredDistance(Vec3* from, Vec3* to)
+  internal static unsafe double SquaredDistance(Point2D_Native* from, Point2D_Native* to)
   {
     double delta;
     double toValue;
@@ -1078,7 +1078,7 @@ internal partial class Module1
     return delta * delta + 0;
   }
 
-  internal static unsafe double SquaredDistanceToPoint(Vec3* from, Point* to)
+  internal static unsafe double SquaredDistanceToPoint(Point2D_Native* from, Point* to)
   {
     double delta;
     double toValue;
@@ -1240,7 +1240,7 @@ internal partial class Module1
   {
   }
 
-  internal static unsafe bool DescendCells(Vertex* vertex, NativeRecord0U* first, NativeRecord0U* last, ulong depth, ulong maxDepth, CellPart* cell, CellInfo* firstInfo, CellInfo2* firstDetail, CellInfo* secondInfo, CellInfo2* secondDetail, Context2* context)
+  internal static unsafe bool DescendCells(BoundingBox2D_Native* vertex, NativeRecord0U* first, NativeRecord0U* last, ulong depth, ulong maxDepth, CellPart* cell, CellInfo* firstInfo, CellInfo2* firstDetail, CellInfo* secondInfo, CellInfo2* secondDetail, Context2* context)
   {
     return Module1.d(vertex, first, last, depth + 1, maxDepth, cell, firstInfo, firstDetail, secondInfo, secondDetail, context);
   }

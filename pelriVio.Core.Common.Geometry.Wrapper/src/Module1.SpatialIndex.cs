@@ -34,7 +34,7 @@ internal partial class Module1
     {
         return bvd(first, last, destination);
     }
-    internal unsafe static double* GetComponents(Vec3* vector)
+    internal unsafe static double* GetComponents(Point2D_Native* vector)
     {
         return (double*)vector;
     }
@@ -57,7 +57,7 @@ internal partial class Module1
     {
         return 461168601842738790uL;
     }
-    internal unsafe static void ResetVertex(Vec3* vertex)
+    internal unsafe static void ResetVertex(Point2D_Native* vertex)
     {
     }
     internal unsafe static bbw* AllocateBlock40(bbz* allocator, ulong* count)
@@ -69,12 +69,12 @@ internal partial class Module1
         }
         return (bbw*)AllocateBytes(ulongLength * 40uL);
     }
-    internal unsafe static double DistanceBetweenVertices(Vec3* first, Vec3* second)
+    internal unsafe static double DistanceBetweenVertices(Point2D_Native* first, Point2D_Native* second)
     {
         double squared = g(first, second);
         return Math.Sqrt(squared);
     }
-    internal unsafe static double DistanceToPoint(Vec3* vertex, Point* point)
+    internal unsafe static double DistanceToPoint(Point2D_Native* vertex, Point* point)
     {
         double squared = c(vertex, point);
         return Math.Sqrt(squared);
@@ -111,13 +111,13 @@ internal partial class Module1
     {
         return value;
     }
-    internal unsafe static amg* ElementAt(bc4* vector, ulong index)
+    internal unsafe static Point3D_Native* ElementAt(bc4* vector, ulong index)
     {
-        return (amg*)((long)(index * 24uL) + *(long*)vector);
+        return (Point3D_Native*)((long)(index * 24uL) + *(long*)vector);
     }
-    internal unsafe static amg* GetElementAt(bc4* vector, ulong index)
+    internal unsafe static Point3D_Native* GetElementAt(bc4* vector, ulong index)
     {
-        return (amg*)((long)(index * 24uL) + *(long*)vector);
+        return (Point3D_Native*)((long)(index * 24uL) + *(long*)vector);
     }
     [SpecialName]
     internal unsafe static bcz* Assign(bcz* target, bcz* source)
@@ -161,7 +161,7 @@ internal partial class Module1
     {
         SwapPointers(first, second);
     }
-    internal unsafe static void DestroyRange(amg* first, amg* last, bc9* allocator)
+    internal unsafe static void DestroyRange(Point3D_Native* first, Point3D_Native* last, bc9* allocator)
     {
     }
     internal unsafe static void ReleaseBuffer(bde* buffer)
@@ -180,12 +180,12 @@ internal partial class Module1
     {
         return 768614336404564650uL;
     }
-    internal unsafe static amg* ComputeInto(amg* result, amg* first, amg* second)
+    internal unsafe static Point3D_Native* ComputeInto(Point3D_Native* result, Point3D_Native* first, Point3D_Native* second)
     {
         a(result, first, second);
         return result;
     }
-    internal unsafe static double DotProduct(amg* first, amg* second)
+    internal unsafe static double DotProduct(Point3D_Native* first, Point3D_Native* second)
     {
         return WeightedDotProduct(first, second);
     }
@@ -213,19 +213,19 @@ internal partial class Module1
     internal unsafe static void DestroyRange(bdj* first, bdj* last, bdi* allocator)
     {
     }
-    internal unsafe static amg* AllocateElements(bc9* allocator, ulong* count)
+    internal unsafe static Point3D_Native* AllocateElements(bc9* allocator, ulong* count)
     {
         ulong ulongLength = (ulong)(*(long*)count);
         if (ulongLength > 768614336404564650uL)
         {
             cx();
         }
-        return (amg*)AllocateBytes(ulongLength * 24uL);
+        return (Point3D_Native*)AllocateBytes(ulongLength * 24uL);
     }
     internal unsafe static void DestroyTrivial(bdk* value)
     {
     }
-    internal unsafe static double WeightedDotProduct(amg* first, amg* second)
+    internal unsafe static double WeightedDotProduct(Point3D_Native* first, Point3D_Native* second)
     {
         double firstValue = *(double*)first;
         double secondValue = *(double*)second;
@@ -263,7 +263,7 @@ internal partial class Module1
     {
         return 1152921504606846975uL;
     }
-    internal unsafe static void ApplyScale(Scale* scale, amg* value)
+    internal unsafe static void ApplyScale(Scale* scale, Point3D_Native* value)
     {
         *(double*)value *= *(double*)scale;
     }
@@ -378,7 +378,7 @@ internal partial class Module1
     internal static void ReserveNothing()
     {
     }
-    internal unsafe static void ComputeMidpoint(amh* box, amg* midpoint)
+    internal unsafe static void ComputeMidpoint(amh* box, Point3D_Native* midpoint)
     {
         double lower = ReadFirst(box);
         *(double*)midpoint = (f(box) + lower) * 0.5;
@@ -437,7 +437,7 @@ internal partial class Module1
     {
         return null;
     }
-    internal unsafe static void ComputeOffsets(amg* start, amg* end, amh* box, double* lowerOffset, double* upperOffset, double* length)
+    internal unsafe static void ComputeOffsets(Point3D_Native* start, Point3D_Native* end, amh* box, double* lowerOffset, double* upperOffset, double* length)
     {
         double startValue = *(double*)start;
         double upper;
@@ -460,12 +460,12 @@ internal partial class Module1
         }
         *length = span;
     }
-    internal unsafe static void FillFromUpper(bct* box, amg* value)
+    internal unsafe static void FillFromUpper(bct* box, Point3D_Native* value)
     {
         *(double*)value = e(box);
         c(box, value);
     }
-    internal unsafe static void FillFromLower(bct* box, amg* value)
+    internal unsafe static void FillFromLower(bct* box, Point3D_Native* value)
     {
         *(double*)value = ReadFirst(box);
         d(box, value);
@@ -660,7 +660,7 @@ internal partial class Module1
         return IsLessLexicographic(first, second);
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsOutside(amh* box, amg* point, Tolerance* tolerance)
+    internal unsafe static bool IsOutside(amh* box, Point3D_Native* point, Tolerance* tolerance)
     {
         int result = ((!IsInside(point, box)) ? 1 : 0);
         return (byte)result != 0;
@@ -741,7 +741,7 @@ internal partial class Module1
         return null;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool IsInside(amg* point, amh* box)
+    internal unsafe static bool IsInside(Point3D_Native* point, amh* box)
     {
         int inRange;
         double coordinate;

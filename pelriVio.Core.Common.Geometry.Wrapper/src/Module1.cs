@@ -75,7 +75,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool b(Vec3* A_0, Slot* A_1, a3s* A_2)
+	internal unsafe static bool b(Point2D_Native* A_0, Polygon2D_Native* A_1, a3s* A_2)
 	{
 		return a(A_0, A_1, A_2) > 0;
 	}
@@ -87,7 +87,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool HasNonZeroValue(Slot* A_0)
+	internal unsafe static bool HasNonZeroValue(Polygon2D_Native* A_0)
 	{
 		return e(A_0) != 0;
 	}
@@ -169,7 +169,7 @@ internal partial class Module1
 		return ((b(A_0, A_1, A_2) || b(A_0, A_2, A_1)) ? 1u : 0u) != 0;
 	}
 
-	internal unsafe static void a(Vertex* A_0, Vertex* A_1, ar1* A_2)
+	internal unsafe static void a(BoundingBox2D_Native* A_0, BoundingBox2D_Native* A_1, ar1* A_2)
 	{
 		d(A_0, A_1);
 		c(A_0, A_1);
@@ -181,7 +181,7 @@ internal partial class Module1
 		return d(A_0);
 	}
 
-	internal unsafe static int CompareDoubles(Vec3* A_0, Vec3* A_1, Vec3* A_2, [MarshalAs(UnmanagedType.U1)] bool A_3, [MarshalAs(UnmanagedType.U1)] bool A_4)
+	internal unsafe static int CompareDoubles(Point2D_Native* A_0, Point2D_Native* A_1, Point2D_Native* A_2, [MarshalAs(UnmanagedType.U1)] bool A_3, [MarshalAs(UnmanagedType.U1)] bool A_4)
 	{
 		double num = *(double*)A_0;
 		double num2 = *(double*)A_1;
@@ -598,13 +598,13 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool c(Vertex* A_0, a7s* A_1, a7s* A_2, ulong A_3, ulong A_4, a4o* A_5, SegmentPart* A_6, SegmentInfo* A_7, SegmentPart* A_8, SegmentInfo* A_9, Context2* A_10)
+	internal unsafe static bool c(BoundingBox2D_Native* A_0, a7s* A_1, a7s* A_2, ulong A_3, ulong A_4, a4o* A_5, SegmentPart* A_6, SegmentInfo* A_7, SegmentPart* A_8, SegmentInfo* A_9, Context2* A_10)
 	{
 		return b(A_0, A_1, A_2, A_3 + 1, A_4, (a4o*)A_5, (SegmentPart*)A_6, (SegmentInfo*)A_7, (SegmentPart*)A_8, (SegmentInfo*)A_9, (Context2*)A_10);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool b(Slot* A_0, atf* A_1, AxisSet* A_2, Vec3* A_3, Vec3* A_4, Vec3* A_5)
+	internal unsafe static bool b(Polygon2D_Native* A_0, atf* A_1, AxisSet* A_2, Point2D_Native* A_3, Point2D_Native* A_4, Point2D_Native* A_5)
 	{
 		if (((*(long*)A_2 == 0L) ? (b(A_0, A_2, 0, A_3) ? 1u : 0u) : ((*(long*)A_2 == 1) ? (b(A_1, A_2, 0, A_3) ? 1u : 0u) : 0u)) != 0 && b(A_0, A_1, A_2, 1, A_4) && b(A_0, A_1, A_2, 2, A_5))
 		{
@@ -677,27 +677,27 @@ internal partial class Module1
 		return false;
 	}
 
-	internal unsafe static Vec3* a(a86* A_0)
+	internal unsafe static Point2D_Native* a(a86* A_0)
 	{
 		return buo((a9p*)A_0);
 	}
 
-	internal unsafe static Vec3* a(a89* A_0)
+	internal unsafe static Point2D_Native* a(a89* A_0)
 	{
 		return bup((a9o*)A_0);
 	}
 
-	internal unsafe static Counter** a(a32* A_0, ulong* A_1)
+	internal unsafe static Ring2D_Native** a(a32* A_0, ulong* A_1)
 	{
 		ulong num = (ulong)(*(long*)A_1);
 		if (num > 2305843009213693951L)
 		{
 			cx();
 		}
-		return (Counter**)((void*)AllocateBytes(num * 8));
+		return (Ring2D_Native**)((void*)AllocateBytes(num * 8));
 	}
 
-	internal unsafe static Counter** a(Counter** A_0, Counter** A_1, Counter** A_2)
+	internal unsafe static Ring2D_Native** a(Ring2D_Native** A_0, Ring2D_Native** A_1, Ring2D_Native** A_2)
 	{
 		return bua(A_0, A_1, A_2);
 	}
@@ -756,9 +756,9 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bsb(Vec3* A_0, Slot* A_1)
+	internal unsafe static bool bsb(Point2D_Native* A_0, Polygon2D_Native* A_1)
 	{
-		return a(A_0, (Counter*)(void*)A_1);
+		return a(A_0, (Ring2D_Native*)(void*)A_1);
 	}
 
 	internal unsafe static void b(NativeRecord0O* A_0, int* A_1)
@@ -771,7 +771,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool a(Slot* A_0, Slot* A_1, AxisSet* A_2, Vec3* A_3, Vec3* A_4, Vec3* A_5)
+	internal unsafe static bool a(Polygon2D_Native* A_0, Polygon2D_Native* A_1, AxisSet* A_2, Point2D_Native* A_3, Point2D_Native* A_4, Point2D_Native* A_5)
 	{
 		int result;
 		if (((*(long*)A_2 == 0L) ? (b(A_0, A_2, 0, A_3) ? 1u : 0u) : ((*(long*)A_2 == 1) ? (b(A_1, A_2, 0, A_3) ? 1u : 0u) : 0u)) != 0 && ((*(long*)A_2 == 0L) ? (b(A_0, A_2, 1, A_4) ? 1u : 0u) : ((*(long*)A_2 == 1) ? (b(A_1, A_2, 1, A_4) ? 1u : 0u) : 0u)) != 0 && ((*(long*)A_2 == 0L) ? (b(A_0, A_2, 2, A_5) ? 1u : 0u) : ((*(long*)A_2 == 1) ? (b(A_1, A_2, 2, A_5) ? 1u : 0u) : 0u)) != 0)
@@ -798,24 +798,24 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool c(Vec3* A_0, atf* A_1, at7* A_2)
+	internal unsafe static bool c(Point2D_Native* A_0, atf* A_1, at7* A_2)
 	{
 		return b(A_0, A_1, A_2) > 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool c(Vec3* A_0, Slot* A_1, at7* A_2)
+	internal unsafe static bool c(Point2D_Native* A_0, Polygon2D_Native* A_1, at7* A_2)
 	{
 		return b(A_0, A_1, A_2) > 0;
 	}
 
-	internal unsafe static Counter** bua(Counter** A_0, Counter** A_1, Counter** A_2)
+	internal unsafe static Ring2D_Native** bua(Ring2D_Native** A_0, Ring2D_Native** A_1, Ring2D_Native** A_2)
 	{
 		return bub(A_0, A_1, A_2);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool b(Slot* A_0, atf* A_1, AxisSet* A_2, Vec3* A_3, Vec3* A_4)
+	internal unsafe static bool b(Polygon2D_Native* A_0, atf* A_1, AxisSet* A_2, Point2D_Native* A_3, Point2D_Native* A_4)
 	{
 		int result;
 		if (b(A_0, A_1, A_2, 0, A_3) && b(A_0, A_1, A_2, 1, A_4))
@@ -893,7 +893,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool a(Vertex* A_0, a7s* A_1, a7s* A_2, ulong A_3, ulong A_4, a4o* A_5, SegmentPart* A_6, SegmentInfo* A_7, SegmentPart* A_8, SegmentInfo* A_9, Context2* A_10)
+	internal unsafe static bool a(BoundingBox2D_Native* A_0, a7s* A_1, a7s* A_2, ulong A_3, ulong A_4, a4o* A_5, SegmentPart* A_6, SegmentInfo* A_7, SegmentPart* A_8, SegmentInfo* A_9, Context2* A_10)
 	{
 		return d(A_0, A_1, A_2, A_3 + 1, A_4, (a4o*)A_5, (SegmentPart*)A_6, (SegmentInfo*)A_7, (SegmentPart*)A_8, (SegmentInfo*)A_9, (Context2*)A_10);
 	}
@@ -958,7 +958,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool a(Vec3* A_0, Slot* A_1, at7* A_2)
+	internal unsafe static bool a(Point2D_Native* A_0, Polygon2D_Native* A_1, at7* A_2)
 	{
 		return b(A_0, A_1, A_2) >= 0;
 	}
@@ -970,7 +970,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool a(Slot* A_0, atf* A_1, AxisSet* A_2, Vec3* A_3, Vec3* A_4, Vec3* A_5)
+	internal unsafe static bool a(Polygon2D_Native* A_0, atf* A_1, AxisSet* A_2, Point2D_Native* A_3, Point2D_Native* A_4, Point2D_Native* A_5)
 	{
 		int result;
 		if (((*(long*)A_2 == 0L) ? (b(A_0, A_2, 0, A_3) ? 1u : 0u) : ((*(long*)A_2 == 1) ? (a(A_1, A_2, 0, A_3) ? 1u : 0u) : 0u)) != 0 && a(A_0, A_1, A_2, 1, A_4) && a(A_0, A_1, A_2, 2, A_5))
@@ -991,7 +991,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool c(Vertex* A_0, NativeRecord0U* A_1, NativeRecord0U* A_2, ulong A_3, ulong A_4, a4d* A_5, CellInfo* A_6, CellInfo2* A_7, CellInfo* A_8, CellInfo2* A_9, Context2* A_10)
+	internal unsafe static bool c(BoundingBox2D_Native* A_0, NativeRecord0U* A_1, NativeRecord0U* A_2, ulong A_3, ulong A_4, a4d* A_5, CellInfo* A_6, CellInfo2* A_7, CellInfo* A_8, CellInfo2* A_9, Context2* A_10)
 	{
 		return b(A_0, A_1, A_2, A_3 + 1, A_4, (a4d*)A_5, (CellInfo*)A_6, (CellInfo2*)A_7, (CellInfo*)A_8, (CellInfo2*)A_9, (Context2*)A_10);
 	}

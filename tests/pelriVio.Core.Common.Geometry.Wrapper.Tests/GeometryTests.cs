@@ -8,13 +8,13 @@ public class GeometryTests
     static unsafe Point2D P(double u, double v)
     {
         double* uv = stackalloc double[] { u, v };
-        return new Point2D((Vec3*)uv);
+        return new Point2D((Point2D_Native*)uv);
     }
 
     static unsafe Point3D P(double x, double y, double z)
     {
         double* xyz = stackalloc double[] { x, y, z };
-        return new Point3D((amg*)xyz);
+        return new Point3D((Point3D_Native*)xyz);
     }
 
     static unsafe BoundingBox3D Box(double x0, double y0, double z0, double x1, double y1, double z1)

@@ -59,6 +59,6 @@ namespace pelriVio.Core.Common.Geometry
         public unsafe BoundingBox3D(BoundingBox3D_Native* box)
             : base(box) { }
 
-        public unsafe Point3D Min { get { var p = new Point3D((amg*)GetHandle()); GC.KeepAlive(this); return p; } }
+        public unsafe Point3D Min { get { var p = new Point3D((Point3D_Native*)GetHandle()); GC.KeepAlive(this); return p; } }
     }
 }

@@ -173,10 +173,10 @@ internal struct a9x
 }
 
 [NativeCppClass] internal struct a9y { private long data; }
-[StructLayout(LayoutKind.Sequential, Size = 24)] [NativeCppClass] internal struct Accumulator { private long data; }
+[StructLayout(LayoutKind.Sequential, Size = 24)] [NativeCppClass] internal struct PointVector_Native { private long data; }
 [NativeCppClass] internal struct am2 { private long data; }
 [NativeCppClass] internal struct am4 { private long data; }
-[StructLayout(LayoutKind.Sequential, Size = 24)] [NativeCppClass] public struct amg { private long data; }
+[StructLayout(LayoutKind.Sequential, Size = 24)] [NativeCppClass] public struct Point3D_Native { private long data; }
 [NativeCppClass] internal struct amh { private long data; }
 [NativeCppClass] internal struct amm { private long data; }
 [NativeCppClass] internal struct amn { private long data; }
@@ -595,7 +595,7 @@ internal struct Clipper
 [NativeCppClass] internal struct Context2 { private long data; }
 [NativeCppClass] internal struct Contour { private long data; }
 [NativeCppClass] internal struct ContourPointerAllocator { private long data; }
-[StructLayout(LayoutKind.Sequential, Size = 24)] [NativeCppClass] public struct Counter { private long data; }
+[StructLayout(LayoutKind.Sequential, Size = 24)] [NativeCppClass] public struct Ring2D_Native { private long data; }
 [NativeCppClass] internal struct Cursor { private long data; }
 [NativeCppClass] internal struct Cursor2 { private long data; }
 [NativeCppClass] internal struct CutData { private long data; }
@@ -714,7 +714,7 @@ internal struct RegionSurface
 [NativeCppClass] internal struct ShapeDefinition { private long data; }
 [NativeCppClass] internal struct ShapeDefinitionData { private long data; }
 [NativeCppClass] internal struct SheetPool { private long data; }
-[StructLayout(LayoutKind.Sequential, Size = 48)] [NativeCppClass] public struct Slot { private long data; }
+[StructLayout(LayoutKind.Sequential, Size = 48)] [NativeCppClass] public struct Polygon2D_Native { private long data; }
 [NativeCppClass] internal struct SlotPool { private long data; }
 [NativeCppClass] internal struct StandardIntersection { private long data; }
 [NativeCppClass] internal struct StorageInfo { private long data; }
@@ -731,9 +731,9 @@ internal struct Transform
 [NativeCppClass] internal struct Triangle { private long data; }
 [NativeCppClass] internal struct Value { private long data; }
 [NativeCppClass] internal struct Value2 { private long data; }
-[StructLayout(LayoutKind.Sequential, Size = 16)] [NativeCppClass] public struct Vec3 { private long data; }
+[StructLayout(LayoutKind.Sequential, Size = 16)] [NativeCppClass] public struct Point2D_Native { private long data; }
 [NativeCppClass] internal struct VecHolder { private long data; }
-[StructLayout(LayoutKind.Sequential, Size = 32)] [NativeCppClass] public struct Vertex { private long data; }
+[StructLayout(LayoutKind.Sequential, Size = 32)] [NativeCppClass] public struct BoundingBox2D_Native { private long data; }
 [NativeCppClass] internal struct Vertex2 { private long data; }
 [NativeCppClass] internal struct VertexPool { private long data; }
 [StructLayout(LayoutKind.Sequential, Size = 8)] [NativeCppClass] internal struct WeightArray { private long data; }

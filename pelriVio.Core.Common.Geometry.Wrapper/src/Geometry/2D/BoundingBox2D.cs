@@ -2,9 +2,9 @@ using System.Runtime.InteropServices;
 
 namespace pelriVio.Core.Common.Geometry
 {
-	public sealed class BoundingBox2D : NativeBoundsHandle
+	public sealed class BoundingBox2D : BoundingBox2DHandle
 	{
-		public unsafe BoundingBox2D(Vertex* box) : base(box)
+		public unsafe BoundingBox2D(BoundingBox2D_Native* box) : base(box)
 		{
 		}
 
@@ -12,7 +12,7 @@ namespace pelriVio.Core.Common.Geometry
 		{
 			get
 			{
-				Point2D result = new Point2D((Vec3*)this.GetNativePointer());
+				Point2D result = new Point2D((Point2D_Native*)this.GetNativePointer());
 				System.GC.KeepAlive(this);
 				return result;
 			}
@@ -21,16 +21,16 @@ namespace pelriVio.Core.Common.Geometry
 }
 namespace pelriVio.Core.Common
 {
-	public class NativeBoundsHandle : System.IDisposable
+	public class BoundingBox2DHandle : System.IDisposable
 	{
-		private unsafe Vertex* nativePointer;
+		private unsafe BoundingBox2D_Native* nativePointer;
 
 		private bool isDisposed;
 
 		// A copy of the native value.
-		public unsafe NativeBoundsHandle(Vertex* value)
+		public unsafe BoundingBox2DHandle(BoundingBox2D_Native* value)
 		{
-			this.nativePointer = (Vertex*)Module1.OperatorNew(32UL);
+			this.nativePointer = (BoundingBox2D_Native*)Module1.OperatorNew(32UL);
 			System.Buffer.MemoryCopy(value, this.nativePointer, 32, 32);
 		}
 
@@ -45,7 +45,7 @@ namespace pelriVio.Core.Common
 			}
 		}
 
-		public unsafe Vertex* GetNativePointer()
+		public unsafe BoundingBox2D_Native* GetNativePointer()
 		{
 			return this.nativePointer;
 		}
@@ -53,7 +53,7 @@ namespace pelriVio.Core.Common
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe override bool Equals(object obj)
 		{
-			NativeBoundsHandle other = obj as NativeBoundsHandle;
+			BoundingBox2DHandle other = obj as BoundingBox2DHandle;
 			if (other != null)
 			{
 				return (byte)((this.nativePointer == other.nativePointer) ? 1 : 0) != 0;

@@ -8,7 +8,7 @@ namespace pelriVio.Core.Common.Geometry
         {
             using var input = new Ring2D(points);
             using var hull = new Ring2D(new Point2D[0]);
-            Module1.ConvexHullOf((Accumulator*)input.GetHandle(), (Accumulator*)hull.GetHandle());
+            Module1.ConvexHullOf((PointVector_Native*)input.GetHandle(), (PointVector_Native*)hull.GetHandle());
             return hull.Points;
         }
     }

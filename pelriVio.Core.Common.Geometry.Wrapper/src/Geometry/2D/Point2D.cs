@@ -3,9 +3,9 @@ using System.Runtime.InteropServices;
 
 namespace pelriVio.Core.Common.Geometry
 {
-	public sealed class Point2D : NativeHandle
+	public sealed class Point2D : Point2DHandle
 	{
-		public unsafe Point2D(Vec3* uv) : base(uv)
+		public unsafe Point2D(Point2D_Native* uv) : base(uv)
 		{
 		}
 
@@ -27,16 +27,16 @@ namespace pelriVio.Core.Common.Geometry
 }
 namespace pelriVio.Core.Common
 {
-	public class NativeHandle : IDisposable
+	public class Point2DHandle : IDisposable
 	{
-		private unsafe Vec3* nativePointer;
+		private unsafe Point2D_Native* nativePointer;
 
 		private bool isDisposed;
 
 		// A copy of the native value.
-		public unsafe NativeHandle(Vec3* value)
+		public unsafe Point2DHandle(Point2D_Native* value)
 		{
-			this.nativePointer = (Vec3*)Module1.OperatorNew(16UL);
+			this.nativePointer = (Point2D_Native*)Module1.OperatorNew(16UL);
 			System.Buffer.MemoryCopy(value, this.nativePointer, 16, 16);
 		}
 
@@ -51,7 +51,7 @@ namespace pelriVio.Core.Common
 			}
 		}
 
-		public unsafe Vec3* GetNativePointer()
+		public unsafe Point2D_Native* GetNativePointer()
 		{
 			return this.nativePointer;
 		}
@@ -59,7 +59,7 @@ namespace pelriVio.Core.Common
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe override bool Equals(object obj)
 		{
-			NativeHandle other = obj as NativeHandle;
+			Point2DHandle other = obj as Point2DHandle;
 			if (other != null)
 			{
 				return (byte)((this.nativePointer == other.nativePointer) ? 1 : 0) != 0;

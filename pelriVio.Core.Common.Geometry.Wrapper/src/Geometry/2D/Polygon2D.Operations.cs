@@ -6,7 +6,7 @@ namespace pelriVio.Core.Common
     public partial class PolygonHandle
     {
         // Takes ownership of a native polygon.
-        protected unsafe PolygonHandle(Slot* polygon)
+        protected unsafe PolygonHandle(Polygon2D_Native* polygon)
         {
             this.polygon = polygon;
         }
@@ -42,9 +42,9 @@ namespace pelriVio.Core.Common.Geometry
             GC.KeepAlive(others);
         }
 
-        static unsafe Slot*[] Handles(Polygon2D[] polygons)
+        static unsafe Polygon2D_Native*[] Handles(Polygon2D[] polygons)
         {
-            var handles = new Slot*[polygons.Length];
+            var handles = new Polygon2D_Native*[polygons.Length];
             for (int i = 0; i < polygons.Length; i++)
                 handles[i] = polygons[i].GetHandle();
             return handles;
@@ -54,7 +54,7 @@ namespace pelriVio.Core.Common.Geometry
         {
             var result = new List<Polygon2D>();
             foreach (var polygon in polygons)
-                result.Add(new Polygon2D((Slot*)polygon));
+                result.Add(new Polygon2D((Polygon2D_Native*)polygon));
             return result;
         }
     }

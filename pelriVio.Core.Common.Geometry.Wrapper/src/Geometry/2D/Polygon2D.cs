@@ -5,7 +5,7 @@ namespace pelriVio.Core.Common
 {
     public partial class PolygonHandle : IDisposable
     {
-        private unsafe Slot* polygon;
+        private unsafe Polygon2D_Native* polygon;
         private bool disposed;
 
         ~PolygonHandle()
@@ -48,7 +48,7 @@ namespace pelriVio.Core.Common
             GC.KeepAlive(this);
         }
 
-        public unsafe Slot* GetHandle()
+        public unsafe Polygon2D_Native* GetHandle()
         {
             return polygon;
         }
@@ -62,7 +62,7 @@ namespace pelriVio.Core.Common.Geometry
         public Polygon2D(Ring2D outer)
             : this(outer, null) { }
 
-        public unsafe Polygon2D(Slot* polygon)
+        public unsafe Polygon2D(Polygon2D_Native* polygon)
             : base(polygon) { }
 
         public static void Difference(Polygon2D p1, Polygon2D p2, out List<Polygon2D> result)
@@ -82,7 +82,7 @@ namespace pelriVio.Core.Common.Geometry
             return result;
         }
 
-        public unsafe Ring2D Outer { get { var p = new Ring2D((Counter*)GetHandle()); GC.KeepAlive(this); return p; } }
+        public unsafe Ring2D Outer { get { var p = new Ring2D((Ring2D_Native*)GetHandle()); GC.KeepAlive(this); return p; } }
         public unsafe double Area { get { var a = Module1.PolygonArea(GetHandle()); GC.KeepAlive(this); return a; } }
     }
 

@@ -6,7 +6,7 @@ namespace pelriVio.Core.Common
 {
     public partial class RingHandle : IDisposable
     {
-        private unsafe Counter* ring;
+        private unsafe Ring2D_Native* ring;
         private bool disposed;
 
         ~RingHandle()
@@ -19,7 +19,7 @@ namespace pelriVio.Core.Common
             if (!disposed) {
                 var current = ring;
                 if (current != null) {
-                    Module1.DestroyVector((Accumulator*)current);
+                    Module1.DestroyVector((PointVector_Native*)current);
                     Module1.OperatorDelete(current, 24ul);
                 }
                 ring = null;
@@ -51,7 +51,7 @@ namespace pelriVio.Core.Common
             GC.KeepAlive(this);
         }
 
-        public unsafe Counter* GetHandle()
+        public unsafe Ring2D_Native* GetHandle()
         {
             return ring;
         }
@@ -65,14 +65,14 @@ namespace pelriVio.Core.Common.Geometry
         unsafe void Marshal(IEnumerable<Point2D> c)
         {
             var ring = GetHandle();
-            Module1.ClearVector((Accumulator*)ring);
+            Module1.ClearVector((PointVector_Native*)ring);
 
             if (c is IReadOnlyCollection<Point2D> collection)
-                Module1.ReserveVector((Accumulator*)ring, (ulong)collection.Count);
+                Module1.ReserveVector((PointVector_Native*)ring, (ulong)collection.Count);
 
             foreach (var v in c) {
                 var a = v.GetNativePointer();
-                Module1.PushBackVector((Accumulator*)ring, a);
+                Module1.PushBackVector((PointVector_Native*)ring, a);
             }
             GC.KeepAlive(this);
         }
@@ -90,7 +90,7 @@ namespace pelriVio.Core.Common.Geometry
             }
         }
 
-        public unsafe Ring2D(Counter* ring)
+        public unsafe Ring2D(Ring2D_Native* ring)
             : base(ring) { }
     }
 }

@@ -1,8 +1,8 @@
 namespace pelriVio.Core.Common.Geometry
 {
-	public sealed class Point3D : NativeVectorHandle
+	public sealed class Point3D : Point3DHandle
 	{
-		public unsafe Point3D(amg* xyz) : base(xyz)
+		public unsafe Point3D(Point3D_Native* xyz) : base(xyz)
 		{
 		}
 
@@ -24,16 +24,16 @@ namespace pelriVio.Core.Common.Geometry
 }
 namespace pelriVio.Core.Common
 {
-	public class NativeVectorHandle : System.IDisposable
+	public class Point3DHandle : System.IDisposable
 	{
-		private unsafe amg* nativePointer;
+		private unsafe Point3D_Native* nativePointer;
 
 		private bool isDisposed;
 
 		// A copy of the native value.
-		public unsafe NativeVectorHandle(amg* value)
+		public unsafe Point3DHandle(Point3D_Native* value)
 		{
-			this.nativePointer = (amg*)Module1.OperatorNew(24UL);
+			this.nativePointer = (Point3D_Native*)Module1.OperatorNew(24UL);
 			System.Buffer.MemoryCopy(value, this.nativePointer, 24, 24);
 		}
 
@@ -48,7 +48,7 @@ namespace pelriVio.Core.Common
 			}
 		}
 
-		public unsafe amg* GetNativePointer()
+		public unsafe Point3D_Native* GetNativePointer()
 		{
 			return this.nativePointer;
 		}
@@ -56,7 +56,7 @@ namespace pelriVio.Core.Common
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe override bool Equals(object obj)
 		{
-			NativeVectorHandle other = obj as NativeVectorHandle;
+			Point3DHandle other = obj as Point3DHandle;
 			if (other != null)
 			{
 				return (byte)((this.nativePointer == other.nativePointer) ? 1 : 0) != 0;
