@@ -6,28 +6,28 @@ internal partial class Module1
     const string NativeDll = "pelriVio.Core.Common.Geometry.Native.dll";
 
     // Native globals of the module's start-up and shut-down code.
-    internal unsafe static delegate*<void>* aaa;
-    internal unsafe static delegate*<void>* aaf;
-    internal unsafe static delegate*<void>* aah;
-    internal unsafe static delegate*<void>* aac;
-    internal static ulong aab;
-    internal static ulong aag;
-    internal static uint aar;
+    internal unsafe static delegate*<void>* encodedTableA;
+    internal unsafe static delegate*<void>* encodedTableACurrent;
+    internal unsafe static delegate*<void>* encodedTableB;
+    internal unsafe static delegate*<void>* encodedTableBCurrent;
+    internal static ulong encodedTableACapacity;
+    internal static ulong encodedTableBCapacity;
+    internal static uint loadState;
     internal static bool zj;
     internal static bool zp;
-    internal static bool zh;
+    internal static bool initialized;
     internal static bool zm;
-    internal static bool zn;
+    internal static bool loaded;
     internal static blr aan;
-    internal static int zl;
-    internal static int za;
-    internal static int zk;
-    internal static int aae;
-    internal static blt zo;
-    internal static blt zc;
-    internal static blt zq;
-    internal static blt zg;
-    internal unsafe static void* aad;
+    internal static int pendingCount;
+    internal static int exchangeFlag;
+    internal static int loadCount;
+    internal static int syncScopeDepth;
+    internal static blt primaryHandle;
+    internal static blt secondaryHandle;
+    internal static blt cachedHandle;
+    internal static blt defaultHandle;
+    internal unsafe static void* storedObject;
 
     [DllImport(NativeDll)] internal unsafe static extern void ai();
     [DllImport(NativeDll)] [return: MarshalAs(UnmanagedType.U1)] internal unsafe static extern bool AreSame(BufferBase* A_0, BufferBase* A_1);

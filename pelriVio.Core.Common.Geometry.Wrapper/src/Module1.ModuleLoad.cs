@@ -660,7 +660,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsLoadStateTerminal()
 	{
-		uint state = Module1.aar;
+		uint state = Module1.loadState;
 		if (state != 0U && state != 1U)
 		{
 			return true;
@@ -685,42 +685,42 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsInitialized()
 	{
-		return Module1.zh;
+		return Module1.initialized;
 	}
 
 	internal static void ResetPendingCount()
 	{
-		Module1.zl = 0;
+		Module1.pendingCount = 0;
 	}
 
 	internal static void ResetExchangeFlag()
 	{
-		Module1.za = 0;
+		Module1.exchangeFlag = 0;
 	}
 
 	internal static void ClearLoadedFlag()
 	{
-		Module1.zn = false;
+		Module1.loaded = false;
 	}
 
 	internal static void ResetPrimaryHandle()
 	{
-		Module1.zo = default(blt);
+		Module1.primaryHandle = default(blt);
 	}
 
 	internal static void ResetSecondaryHandle()
 	{
-		Module1.zc = default(blt);
+		Module1.secondaryHandle = default(blt);
 	}
 
 	internal static void ResetCachedHandle()
 	{
-		Module1.zq = default(blt);
+		Module1.cachedHandle = default(blt);
 	}
 
 	internal static void ResetDefaultHandle()
 	{
-		Module1.zg = default(blt);
+		Module1.defaultHandle = default(blt);
 	}
 
 	[SecuritySafeCritical]
@@ -764,10 +764,10 @@ internal partial class Module1
 	[PrePrepareMethod]
 	internal static void OnUnloadEvent(object sender, EventArgs e)
 	{
-		bool flag = Module1.zl != 0 && Interlocked.Exchange(ref Module1.za, 1) == 0;
+		bool flag = Module1.pendingCount != 0 && Interlocked.Exchange(ref Module1.exchangeFlag, 1) == 0;
 		if (flag)
 		{
-			bool isLast = Interlocked.Decrement(ref Module1.zk) == 0;
+			bool isLast = Interlocked.Decrement(ref Module1.loadCount) == 0;
 			Module1.ExecuteReleaseStep();
 			bool flag2 = isLast;
 			if (flag2)
@@ -784,7 +784,7 @@ internal partial class Module1
 	{
 		try
 		{
-			bool flag = Interlocked.Decrement(ref Module1.zk) == 0;
+			bool flag = Interlocked.Decrement(ref Module1.loadCount) == 0;
 			Module1.ExecuteReleaseStep();
 			bool flag2 = flag;
 			if (flag2)
@@ -827,7 +827,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref Module1.zk);
+				Interlocked.Increment(ref Module1.loadCount);
 				flag = true;
 			}
 			Module1.d(handle);
@@ -891,11 +891,11 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe ValueType GetStoredObject()
 	{
-		bool flag = Module1.aad != null;
+		bool flag = Module1.storedObject != null;
 		ValueType valueType;
 		if (flag)
 		{
-			IntPtr intPtr = new IntPtr(Module1.aad);
+			IntPtr intPtr = new IntPtr(Module1.storedObject);
 			valueType = GCHandle.FromIntPtr(intPtr);
 		}
 		else
@@ -909,7 +909,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe void StoreObject(object value)
 	{
-		Module1.aad = null;
+		Module1.storedObject = null;
 		Module1.a(value);
 	}
 
@@ -929,17 +929,17 @@ internal partial class Module1
 		if (flag)
 		{
 			Module1.StoreObject(new object());
-			Module1.aae = 0;
+			Module1.syncScopeDepth = 0;
 		}
-		Module1.aae++;
+		Module1.syncScopeDepth++;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ExitSyncScope()
 	{
-		Module1.aae--;
-		bool flag = Module1.aae == 0;
+		Module1.syncScopeDepth--;
+		bool flag = Module1.syncScopeDepth == 0;
 		if (flag)
 		{
 			Module1.af();
@@ -1016,9 +1016,9 @@ internal partial class Module1
 		if (flag)
 		{
 			IntPtr hglobal = Marshal.AllocHGlobal(256);
-			Module1.aaa = (delegate*<void>*)Module1.EncodePointer(hglobal.ToPointer());
-			Module1.aaf = Module1.aaa;
-			Module1.aab = 32UL;
+			Module1.encodedTableA = (delegate*<void>*)Module1.EncodePointer(hglobal.ToPointer());
+			Module1.encodedTableACurrent = Module1.encodedTableA;
+			Module1.encodedTableACapacity = 32UL;
 			result = 1;
 		}
 		return result;
@@ -1032,9 +1032,9 @@ internal partial class Module1
 		if (flag)
 		{
 			IntPtr hglobal = Marshal.AllocHGlobal(256);
-			Module1.aah = (delegate*<void>*)Module1.EncodePointer(hglobal.ToPointer());
-			Module1.aac = Module1.aah;
-			Module1.aag = 32UL;
+			Module1.encodedTableB = (delegate*<void>*)Module1.EncodePointer(hglobal.ToPointer());
+			Module1.encodedTableBCurrent = Module1.encodedTableB;
+			Module1.encodedTableBCapacity = 32UL;
 		}
 		return 1;
 	}
