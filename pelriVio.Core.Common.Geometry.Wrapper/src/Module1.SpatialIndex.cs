@@ -550,7 +550,7 @@ internal partial class Module1
     }
     internal static void AccumulateDistance(NativeCursor first, NativeCursor last, ref int total, ber tag)
     {
-        int distance = last.c((IRandomAccessIterator<int>)(object)first);
+        int distance = last.DistanceTo((IRandomAccessIterator<int>)(object)first);
         total += distance;
     }
     internal unsafe static void DestroyRange(bf4* first, bf4* last, bf3* allocator)

@@ -13,7 +13,7 @@ internal class NativeBuffer : DisposableBase, IDisposable
 
     ~NativeBuffer()
     {
-        Dispose2(false);
+        Dispose(false);
     }
 
     private unsafe void Release()
@@ -22,14 +22,14 @@ internal class NativeBuffer : DisposableBase, IDisposable
         GC.KeepAlive(this);
     }
 
-    protected virtual void Dispose2(bool disposing)
+    protected virtual void Dispose(bool disposing)
     {
         Release();
     }
 
     public void Dispose()
     {
-        Dispose2(true);
+        Dispose(true);
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
@@ -49,17 +49,17 @@ internal partial class UnmanagedString : DisposableBase, IDisposable
 
     ~UnmanagedString()
     {
-        Dispose3(false);
+        Dispose(false);
     }
 
-    protected virtual void Dispose3(bool disposing)
+    protected virtual void Dispose(bool disposing)
     {
         Release();
     }
 
     public void Dispose()
     {
-        Dispose3(true);
+        Dispose(true);
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
@@ -77,7 +77,7 @@ internal class DisposableList : IDisposable
         }
     }
 
-    protected virtual void Dispose4(bool disposing)
+    protected virtual void Dispose(bool disposing)
     {
         if (disposing)
             DisposeItems();
@@ -85,7 +85,7 @@ internal class DisposableList : IDisposable
 
     public void Dispose()
     {
-        Dispose4(true);
+        Dispose(true);
         GC.SuppressFinalize(this);
     }
 }

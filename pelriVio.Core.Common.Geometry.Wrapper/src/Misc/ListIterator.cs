@@ -3,19 +3,19 @@ using Microsoft.VisualC.StlClr.Generic;
 
 internal partial class ListIterator : IRandomAccessIterator<object>
 {
-    internal ListWrapper container2;
+    internal ListWrapper owner;
     internal int position;
     internal object node;
 
     public ListIterator(ListWrapper container, int index)
     {
-        container2 = container;
+        owner = container;
         position = index;
     }
 
     public virtual object Clone()
     {
-        return new ListIterator(container2, position);
+        return new ListIterator(owner, position);
     }
 
     public int GetPosition()
@@ -30,26 +30,26 @@ internal partial class ListIterator : IRandomAccessIterator<object>
 
     public bool IsValid()
     {
-        bool valid = container2 != null && container2.IsValidIndex(position);
+        bool valid = owner != null && owner.IsValidIndex(position);
         GC.KeepAlive(this);
         return valid;
     }
 
     public object GetContainer()
     {
-        return container2;
+        return owner;
     }
 
     public void Increment()
     {
-        if (!container2.IsValidIndex(position + 1))
+        if (!owner.IsValidIndex(position + 1))
             throw new InvalidOperationException();
         position = position + 1;
     }
 
     public bool EqualTo(IInputIterator<object> other)
     {
-        ListWrapper list = container2;
+        ListWrapper list = owner;
         if (list != null && (object)list == other.container()) {
             bool equal = position == other.bias && other.node == null;
             GC.KeepAlive(this);
@@ -60,7 +60,7 @@ internal partial class ListIterator : IRandomAccessIterator<object>
 
     public void Decrement()
     {
-        if (!container2.IsValidIndex(position - 1))
+        if (!owner.IsValidIndex(position - 1))
             throw new InvalidOperationException();
         position = position - 1;
     }
@@ -68,7 +68,7 @@ internal partial class ListIterator : IRandomAccessIterator<object>
     public int Advance(int offset)
     {
         int target = position + offset;
-        if (!container2.IsValidIndex(target))
+        if (!owner.IsValidIndex(target))
             throw new InvalidOperationException();
         position = target;
         return target;
@@ -76,7 +76,7 @@ internal partial class ListIterator : IRandomAccessIterator<object>
 
     public int Distance(IRandomAccessIterator<object> other)
     {
-        ListWrapper list = container2;
+        ListWrapper list = owner;
         if (list != null && (object)list == other.container()) {
             int distance = position - other.bias;
             GC.KeepAlive(this);
@@ -87,7 +87,7 @@ internal partial class ListIterator : IRandomAccessIterator<object>
 
     public bool IsLessThan(IRandomAccessIterator<object> other)
     {
-        ListWrapper list = container2;
+        ListWrapper list = owner;
         if (list != null && (object)list == other.container()) {
             bool less = position < other.bias;
             GC.KeepAlive(this);
@@ -99,12 +99,12 @@ internal partial class ListIterator : IRandomAccessIterator<object>
     public object this[int index]
     {
         get {
-            object value = container2[position + index];
+            object value = owner[position + index];
             GC.KeepAlive(this);
             return value;
         }
         set {
-            container2[position + index] = value;
+            owner[position + index] = value;
             GC.KeepAlive(this);
         }
     }
@@ -115,7 +115,7 @@ internal partial class ListIterator : IRandomAccessIterator<object>
 
     bool IBaseIterator<object>.valid() => IsValid();
 
-    object IBaseIterator<object>.container() => container2;
+    object IBaseIterator<object>.container() => owner;
 
     void IBaseIterator<object>.next() => Increment();
 

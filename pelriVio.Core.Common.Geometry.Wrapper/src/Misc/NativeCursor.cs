@@ -3,11 +3,11 @@ using Microsoft.VisualC.StlClr.Generic;
 // The STL/CLR vector of ints that NativeCursor and VectorIterator walk.
 internal class NativeContainer
 {
-	internal int ajt;
+	internal int size;
 
 	internal int[] items;
 
-	internal ref int f(int index)
+	internal ref int At(int index)
 	{
 		return ref items[index];
 	}
@@ -20,22 +20,22 @@ internal struct NativeCursor
 
 	internal int position;
 
-	internal bool e(ref NativeCursor other)
+	internal bool EqualTo(ref NativeCursor other)
 	{
 		return position == other.position;
 	}
 
-	internal void d()
+	internal void Increment()
 	{
 		position++;
 	}
 
-	internal ref int b()
+	internal ref int Element()
 	{
-		return ref container.f(position);
+		return ref container.At(position);
 	}
 
-	internal int c(IRandomAccessIterator<int> other)
+	internal int DistanceTo(IRandomAccessIterator<int> other)
 	{
 		return position - other.bias;
 	}

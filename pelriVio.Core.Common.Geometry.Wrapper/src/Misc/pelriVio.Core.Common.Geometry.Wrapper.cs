@@ -39,11 +39,11 @@ internal class NativeEnumerator : IEnumerator
 			notStarted = false;
 			current = start;
 		}
-		else if (!current.e(ref end))
+		else if (!current.EqualTo(ref end))
 		{
-			current.d();
+			current.Increment();
 		}
-		bool hasCurrent = !current.e(ref end);
+		bool hasCurrent = !current.EqualTo(ref end);
 		GC.KeepAlive(this);
 		return hasCurrent;
 	}
@@ -67,9 +67,9 @@ internal class NativeEnumerator : IEnumerator
 
 	internal int GetCurrent()
 	{
-		if (!notStarted && !current.e(ref end))
+		if (!notStarted && !current.EqualTo(ref end))
 		{
-			int value = current.b();
+			int value = current.Element();
 			GC.KeepAlive(this);
 			return value;
 		}
@@ -78,9 +78,9 @@ internal class NativeEnumerator : IEnumerator
 
 	internal void SetCurrent(int value)
 	{
-		if (!notStarted && !current.e(ref end))
+		if (!notStarted && !current.EqualTo(ref end))
 		{
-			current.b() = value;
+			current.Element() = value;
 			GC.KeepAlive(this);
 			return;
 		}
@@ -117,13 +117,13 @@ internal class NativeIntEnumerator : NativeEnumerator, IEnumerator<int>
 		notStarted = true;
 	}
 
-	protected virtual void Dispose9(bool disposing)
+	protected virtual void Dispose(bool disposing)
 	{
 	}
 
 	public void Dispose()
 	{
-		Dispose9(true);
+		Dispose(true);
 		GC.SuppressFinalize(this);
 		GC.KeepAlive(this);
 	}
@@ -131,13 +131,13 @@ internal class NativeIntEnumerator : NativeEnumerator, IEnumerator<int>
 
 internal struct VectorIterator : IRandomAccessIterator<int>
 {
-	internal NativeContainer container3;
+	internal NativeContainer owner;
 
 	internal int position;
 
 	public VectorIterator(NativeContainer container, int index)
 	{
-		container3 = container;
+		owner = container;
 		position = index;
 	}
 
@@ -153,20 +153,20 @@ internal struct VectorIterator : IRandomAccessIterator<int>
 
 	public bool IsValid()
 	{
-		NativeContainer container = container3;
-		return container != null && 0 <= position && position <= container.ajt;
+		NativeContainer container = owner;
+		return container != null && 0 <= position && position <= container.size;
 	}
 
 	public object GetContainer()
 	{
-		return container3;
+		return owner;
 	}
 
 	public void Increment()
 	{
-		NativeContainer container = container3;
+		NativeContainer container = owner;
 		int next = position + 1;
-		if (!(0 <= next && next <= container.ajt))
+		if (!(0 <= next && next <= container.size))
 		{
 			throw new InvalidOperationException();
 		}
@@ -175,7 +175,7 @@ internal struct VectorIterator : IRandomAccessIterator<int>
 
 	public bool IsEqualTo(IInputIterator<int> other)
 	{
-		NativeContainer container = container3;
+		NativeContainer container = owner;
 		if (container != null && (object)container == other.container())
 		{
 			return position == other.bias && other.node == null;
@@ -185,16 +185,16 @@ internal struct VectorIterator : IRandomAccessIterator<int>
 
 	public ref int Element()
 	{
-		NativeContainer container = container3;
+		NativeContainer container = owner;
 		int index = position;
-		return ref container.f(index);
+		return ref container.At(index);
 	}
 
 	public void Decrement()
 	{
-		NativeContainer container = container3;
+		NativeContainer container = owner;
 		int previous = position - 1;
-		if (!(0 <= previous && previous <= container.ajt))
+		if (!(0 <= previous && previous <= container.size))
 		{
 			throw new InvalidOperationException();
 		}
@@ -204,8 +204,8 @@ internal struct VectorIterator : IRandomAccessIterator<int>
 	public int Advance(int offset)
 	{
 		int target = position + offset;
-		NativeContainer container = container3;
-		if (!(0 <= target && target <= container.ajt))
+		NativeContainer container = owner;
+		if (!(0 <= target && target <= container.size))
 		{
 			throw new InvalidOperationException();
 		}
@@ -215,7 +215,7 @@ internal struct VectorIterator : IRandomAccessIterator<int>
 
 	public int DistanceTo(IRandomAccessIterator<int> other)
 	{
-		NativeContainer container = container3;
+		NativeContainer container = owner;
 		if (container != null && (object)container == other.container())
 		{
 			return position - other.bias;
@@ -225,7 +225,7 @@ internal struct VectorIterator : IRandomAccessIterator<int>
 
 	public bool IsLessThan(IRandomAccessIterator<int> other)
 	{
-		NativeContainer container = container3;
+		NativeContainer container = owner;
 		if (container != null && (object)container == other.container())
 		{
 			return position < other.bias;
@@ -279,7 +279,7 @@ internal struct VectorIterator : IRandomAccessIterator<int>
 
 	object IBaseIterator<int>.container()
 	{
-		return container3;
+		return owner;
 	}
 
 	void IBaseIterator<int>.next()
