@@ -268,7 +268,7 @@ internal partial class Module1
 
         if ((flags & 1) != 0)
         {
-            b(holder, 64uL);
+            OperatorDelete(holder, 64uL);
         }
 
         return holder;
@@ -303,7 +303,7 @@ internal partial class Module1
         if (node != null)
         {
             cax(node);
-            b(node, 16uL);
+            OperatorDelete(node, 16uL);
         }
     }
 
@@ -995,7 +995,7 @@ internal partial class Module1
 
     internal unsafe static void ReleaseBlock(aut* allocator, avc* block)
     {
-        b(block, 64uL);
+        OperatorDelete(block, 64uL);
     }
 
     internal unsafe static bool IsWithin(Point2D_Native* point, BoundingBox2D_Native* range)

@@ -15,7 +15,7 @@ internal partial class Module1
 		if (block != null)
 		{
 			Module1.byn((bh8*)block);
-			Module1.b((void*)block, 1096UL);
+			Module1.OperatorDelete(block, 1096UL);
 		}
 	}
 
@@ -344,7 +344,7 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseHeaderBlock(bki* owner, bkq* block)
 	{
-		Module1.b((void*)block, 56UL);
+		Module1.OperatorDelete(block, 56UL);
 	}
 
 	internal static unsafe bkd* ReadEntryBase(bjf* cursor)
@@ -415,7 +415,7 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseLargeBlock(bkf* owner, bkr* block)
 	{
-		Module1.b((void*)block, 128UL);
+		Module1.OperatorDelete(block, 128UL);
 	}
 
 	internal static unsafe ulong* AllocateUlongElements(bjr* allocator, ulong* count)

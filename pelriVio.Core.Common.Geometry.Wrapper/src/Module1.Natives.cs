@@ -39,11 +39,6 @@ internal partial class Module1
         NativeMemory.Free(block);
     }
 
-    internal unsafe static void b(void* block, ulong size)
-    {
-        NativeMemory.Free(block);
-    }
-
     // std::vector<UV>
 
     internal unsafe static void ClearVector(PointVector_Native* vector)

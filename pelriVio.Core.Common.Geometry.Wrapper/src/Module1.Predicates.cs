@@ -146,7 +146,7 @@ internal partial class Module1
 
   internal static unsafe void FreeHeader(Buffer* buffer, Header* header)
   {
-    Module1.b((void*)header, 104ul);
+    Module1.OperatorDelete(header, 104ul);
   }
 
   internal static unsafe Array* AllocateArrayItems(ArrayInfo* info, ulong* count)

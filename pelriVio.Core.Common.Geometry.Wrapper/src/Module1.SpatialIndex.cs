@@ -498,7 +498,7 @@ internal partial class Module1
         if (ptr != null)
         {
             b((bd3*)ptr);
-            b((void*)ptr, 960uL);
+            OperatorDelete(ptr, 960uL);
         }
     }
     internal unsafe static void DeleteOwned(bea* owner)
@@ -507,7 +507,7 @@ internal partial class Module1
         if (ptr != null)
         {
             bwi((bdn*)ptr);
-            b((void*)ptr, 1368uL);
+            OperatorDelete(ptr, 1368uL);
         }
     }
     internal unsafe static void* CreateNothing(aqg* source, apv* context)
@@ -784,7 +784,7 @@ internal partial class Module1
         if (ptr != null)
         {
             b((bgn*)ptr);
-            b((void*)ptr, 960uL);
+            OperatorDelete(ptr, 960uL);
         }
     }
     internal unsafe static void DeleteOwned(bgs* owner)
@@ -793,7 +793,7 @@ internal partial class Module1
         if (ptr != null)
         {
             bxo((bgf*)ptr);
-            b((void*)ptr, 960uL);
+            OperatorDelete(ptr, 960uL);
         }
     }
     internal unsafe static void Release(bhg* holder)
@@ -1164,7 +1164,7 @@ internal partial class Module1
         if (ptr != null)
         {
             b((bin*)ptr);
-            b((void*)ptr, 688uL);
+            OperatorDelete(ptr, 688uL);
         }
     }
 }

@@ -26,7 +26,7 @@ internal partial class Module1
 
 	internal unsafe static void a(OffsetBase* A_0, Cursor* A_1)
 	{
-		b((void*)A_1, 40uL);
+		OperatorDelete(A_1, 40uL);
 	}
 
 	internal unsafe static void bpx(Offset* A_0)
@@ -215,7 +215,7 @@ internal partial class Module1
 
 	internal unsafe static void a(a38* A_0, aro* A_1)
 	{
-		b((void*)A_1, 16uL);
+		OperatorDelete(A_1, 16uL);
 	}
 
 	internal unsafe static void a(a5e* A_0, a5e* A_1, a5d* A_2)

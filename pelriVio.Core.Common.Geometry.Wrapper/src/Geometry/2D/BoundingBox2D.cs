@@ -39,7 +39,7 @@ namespace pelriVio.Core.Common
 			bool flag = !this.isDisposed;
 			if (flag)
 			{
-				Module1.b(this.nativePointer, 32UL);
+				Module1.OperatorDelete(this.nativePointer, 32UL);
 				this.nativePointer = null;
 				this.isDisposed = true;
 			}

@@ -45,7 +45,7 @@ namespace pelriVio.Core.Common
 			bool flag = !this.isDisposed;
 			if (flag)
 			{
-				Module1.b(this.nativePointer, 16UL);
+				Module1.OperatorDelete(this.nativePointer, 16UL);
 				this.nativePointer = null;
 				this.isDisposed = true;
 			}

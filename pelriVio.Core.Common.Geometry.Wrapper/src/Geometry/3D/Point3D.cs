@@ -42,7 +42,7 @@ namespace pelriVio.Core.Common
 			bool flag = !this.isDisposed;
 			if (flag)
 			{
-				Module1.b(this.nativePointer, 24UL);
+				Module1.OperatorDelete(this.nativePointer, 24UL);
 				this.nativePointer = null;
 				this.isDisposed = true;
 			}
