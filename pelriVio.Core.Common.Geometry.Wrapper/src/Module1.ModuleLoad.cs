@@ -109,7 +109,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsNotEqualPosition(bji* first, bji* second)
 	{
-		return (byte)((*(long*)first != *(long*)second) ? 1 : 0) != 0;
+		return *(long*)first != *(long*)second;
 	}
 
 	internal static unsafe bji* AdvancePointer(bji* cursor)
@@ -213,7 +213,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool AreSamePointer(bkc* first, bkc* second)
 	{
-		return (byte)((*(long*)first == *(long*)second) ? 1 : 0) != 0;
+		return *(long*)first == *(long*)second;
 	}
 
 	internal static unsafe bkd* ReadEntryPointer(bkc* cursor)
@@ -235,7 +235,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsDifferentRecordCursor(bkw* first, bkw* second)
 	{
-		return (byte)((*(long*)first != *(long*)second) ? 1 : 0) != 0;
+		return *(long*)first != *(long*)second;
 	}
 
 	internal static unsafe bkx* AdvanceNodeCursor(bkx* cursor)
@@ -257,7 +257,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsDifferentSlotCursor(bky* first, bky* second)
 	{
-		return (byte)((*(long*)first != *(long*)second) ? 1 : 0) != 0;
+		return *(long*)first != *(long*)second;
 	}
 
 	internal static unsafe bkz* AdvanceSlotCursorBy(bkz* cursor, long count)
@@ -285,7 +285,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsDifferentBlockCursor(bk0* first, bk0* second)
 	{
-		return (byte)((*(long*)first != *(long*)second) ? 1 : 0) != 0;
+		return *(long*)first != *(long*)second;
 	}
 
 	internal static unsafe bku* GetBlockDataPointer(bkh* block)
@@ -372,13 +372,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsDifferentIterator(bjl* first, bjl* second)
 	{
-		return (byte)((*(long*)first != *(long*)second) ? 1 : 0) != 0;
+		return *(long*)first != *(long*)second;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool AreSameIterator(bjl* first, bjl* second)
 	{
-		return (byte)((*(long*)first == *(long*)second) ? 1 : 0) != 0;
+		return *(long*)first == *(long*)second;
 	}
 
 	internal static unsafe bkk* ReadSequenceHead(bju* sequence)
@@ -389,7 +389,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsDifferentEntryCursor(bkc* first, bkc* second)
 	{
-		return (byte)((*(long*)first != *(long*)second) ? 1 : 0) != 0;
+		return *(long*)first != *(long*)second;
 	}
 
 	internal static unsafe bkc* AdvanceEntryCursor(bkc* cursor)
@@ -506,13 +506,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsAfterPosition(bjp* element, bjn* buffer, a3s* context)
 	{
-		return (byte)((Module1.a(element, buffer, context) > 0) ? 1 : 0) != 0;
+		return Module1.a(element, buffer, context) > 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsNotSameElement(bjp* first, bjp* second, Tolerance* tolerance)
 	{
-		return (byte)((!Module1.CompareElementKeys(first, second)) ? 1 : 0) != 0;
+		return !Module1.CompareElementKeys(first, second);
 	}
 
 	internal static unsafe void ReleaseLinkedNode(bli* node)
@@ -679,7 +679,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsDeferredCleanup()
 	{
-		return (byte)(((Module1.ax() && !Module1.zj) || (Module1.aw() && !Module1.zp && Module1.aan == default(blr))) ? 1 : 0) != 0;
+		return (Module1.ax() && !Module1.zj) || (Module1.aw() && !Module1.zp && Module1.aan == default(blr));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -918,7 +918,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasSyncObject()
 	{
-		return (byte)((Module1.ag() != null) ? 1 : 0) != 0;
+		return Module1.ag() != null;
 	}
 
 	[DebuggerStepThrough]

@@ -270,13 +270,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IsNotBefore(bda* reference, bcs* item, amh* box, Tolerance* tolerance)
     {
-        int result = ((!CompareReversed(box, (bct*)(void*)reference)) ? 1 : 0);
+        int result = ((!CompareReversed(box, (bct*)reference)) ? 1 : 0);
         return (byte)result != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IsNotBefore(bda* reference, int* item, amh* box, Tolerance* tolerance)
     {
-        int result = ((!CompareReversed(box, (bct*)(void*)reference)) ? 1 : 0);
+        int result = ((!CompareReversed(box, (bct*)reference)) ? 1 : 0);
         return (byte)result != 0;
     }
     internal unsafe static bdj* AllocateElements(bdi* allocator, ulong* count)
@@ -299,7 +299,7 @@ internal partial class Module1
     internal unsafe static int DecodeIndex(bci* entry)
     {
         int value = *(int*)entry;
-        if ((byte)((value < 0) ? 1 : 0) != 0)
+        if (value < 0)
         {
             return -1 - value;
         }
@@ -575,7 +575,7 @@ internal partial class Module1
     internal unsafe static int DecodeIndex(bfh* entry)
     {
         int value = *(int*)entry;
-        if ((byte)((value < 0) ? 1 : 0) != 0)
+        if (value < 0)
         {
             return -1 - value;
         }
@@ -588,19 +588,19 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IsNotBefore(bfu* reference, bfj* item, amh* box, Tolerance* tolerance)
     {
-        int result = ((!IsLessOrdered(box, (amh*)(void*)reference)) ? 1 : 0);
+        int result = ((!IsLessOrdered(box, (amh*)reference)) ? 1 : 0);
         return (byte)result != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IsNotBefore(bfu* reference, int* item, amh* box, Tolerance* tolerance)
     {
-        int result = ((!IsLessOrdered(box, (amh*)(void*)reference)) ? 1 : 0);
+        int result = ((!IsLessOrdered(box, (amh*)reference)) ? 1 : 0);
         return (byte)result != 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IsNotBefore(bda* reference, bfj* item, amh* box, Tolerance* tolerance)
     {
-        int result = ((!CompareReversed(box, (bct*)(void*)reference)) ? 1 : 0);
+        int result = ((!CompareReversed(box, (bct*)reference)) ? 1 : 0);
         return (byte)result != 0;
     }
     internal unsafe static bf4* AllocateElements(bf3* allocator, ulong* count)
@@ -946,7 +946,7 @@ internal partial class Module1
     internal unsafe static int DecodeIndex(bg7* entry)
     {
         int value = *(int*)entry;
-        if ((byte)((value < 0) ? 1 : 0) != 0)
+        if (value < 0)
         {
             return -1 - value;
         }
@@ -1134,7 +1134,7 @@ internal partial class Module1
     internal unsafe static bg9* RetreatBy(bi6* cursor, long count)
     {
         *(long*)cursor += count * -16;
-        return (bg9*)(void*)cursor;
+        return (bg9*)cursor;
     }
     internal unsafe static void CleanupInstance(int state, bej* context, void* storage, bio* instance, bcj tag)
     {

@@ -6,7 +6,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool LongValuesDiffer(Value* A_0, Value* A_1)
 	{
-		return ((*(long*)A_0 == *(long*)A_1) ? 1u : 0u) == 0;
+		return *(long*)A_0 != *(long*)A_1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -21,7 +21,7 @@ internal partial class Module1
 
 	internal unsafe static void b(Offset* A_0)
 	{
-		*(long*)A_0 = a((OffsetBase*)(void*)A_0);
+		*(long*)A_0 = a((OffsetBase*)A_0);
 	}
 
 	internal unsafe static void a(OffsetBase* A_0, Cursor* A_1)
@@ -31,12 +31,12 @@ internal partial class Module1
 
 	internal unsafe static void bpx(Offset* A_0)
 	{
-		a((aqz*)(void*)A_0, (OffsetBase*)(void*)A_0);
+		a((aqz*)A_0, (OffsetBase*)A_0);
 	}
 
 	internal unsafe static void a(aqu* A_0)
 	{
-		bpx((Offset*)(void*)A_0);
+		bpx((Offset*)A_0);
 	}
 
 	internal unsafe static ulong MultiByteToWideCharCount(sbyte* A_0, ulong A_1)
@@ -71,7 +71,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool PointeeValuesDiffer(ath* A_0, ath* A_1)
 	{
-		return ((*(long*)A_0 == *(long*)A_1) ? 1u : 0u) == 0;
+		return *(long*)A_0 != *(long*)A_1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -114,12 +114,12 @@ internal partial class Module1
 
 	internal unsafe static void d(a4g* A_0)
 	{
-		a((a4y*)(void*)A_0, (a4z*)(void*)A_0);
+		a((a4y*)A_0, (a4z*)A_0);
 	}
 
 	internal unsafe static void d(a4h* A_0)
 	{
-		a((a40*)(void*)A_0, (a41*)(void*)A_0);
+		a((a40*)A_0, (a41*)A_0);
 	}
 
 	internal unsafe static a4j* a(a4i* A_0)
@@ -135,7 +135,7 @@ internal partial class Module1
 
 	internal unsafe static void c(a4l* A_0)
 	{
-		a((a4t*)(void*)A_0, (a43*)(void*)A_0);
+		a((a4t*)A_0, (a43*)A_0);
 	}
 
 	internal unsafe static a4v* a(a4u* A_0)
@@ -150,23 +150,23 @@ internal partial class Module1
 
 	internal unsafe static void b(a4l* A_0)
 	{
-		*(long*)A_0 = a((a43*)(void*)A_0);
+		*(long*)A_0 = a((a43*)A_0);
 	}
 
 	internal unsafe static void b(a4g* A_0)
 	{
-		*(long*)A_0 = a((a4z*)(void*)A_0);
+		*(long*)A_0 = a((a4z*)A_0);
 	}
 
 	internal unsafe static void b(a4h* A_0)
 	{
-		*(long*)A_0 = a((a41*)(void*)A_0);
+		*(long*)A_0 = a((a41*)A_0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool a(a4r* A_0, Action A_1, Action A_2)
 	{
-		return ((b(A_0, A_1, A_2) || b(A_0, A_2, A_1)) ? 1u : 0u) != 0;
+		return b(A_0, A_1, A_2) || b(A_0, A_2, A_1);
 	}
 
 	internal unsafe static void a(BoundingBox2D_Native* A_0, BoundingBox2D_Native* A_1, ar1* A_2)
@@ -224,38 +224,38 @@ internal partial class Module1
 
 	internal unsafe static void b(a5r* A_0)
 	{
-		a((StorageInfo*)(void*)A_0);
+		a((StorageInfo*)A_0);
 	}
 
 	internal unsafe static void b(a5s* A_0)
 	{
-		d((a6b*)(void*)A_0);
+		d((a6b*)A_0);
 	}
 
 	internal unsafe static void b(a5t* A_0)
 	{
-		d((a6a*)(void*)A_0);
+		d((a6a*)A_0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool HandlesDiffer(a2p* A_0, a2p* A_1)
 	{
-		return ((*(long*)A_0 == *(long*)A_1) ? 1u : 0u) == 0;
+		return *(long*)A_0 != *(long*)A_1;
 	}
 
 	internal unsafe static void d(a6a* A_0)
 	{
-		a((a6k*)(void*)A_0, (a6l*)(void*)A_0);
+		a((a6k*)A_0, (a6l*)A_0);
 	}
 
 	internal unsafe static void d(a6b* A_0)
 	{
-		a((a6m*)(void*)A_0, (a6n*)(void*)A_0);
+		a((a6m*)A_0, (a6n*)A_0);
 	}
 
 	internal unsafe static a3g* a(a4m* A_0)
 	{
-		return a((a4n*)(void*)A_0);
+		return a((a4n*)A_0);
 	}
 
 	internal unsafe static a50* a(aue* A_0, a50* A_1, aqr* A_2)
@@ -266,17 +266,17 @@ internal partial class Module1
 
 	internal unsafe static void a(a6d* A_0)
 	{
-		b((a5v*)(void*)A_0);
+		b((a5v*)A_0);
 	}
 
 	internal unsafe static void a(a6e* A_0)
 	{
-		b((a5x*)(void*)A_0);
+		b((a5x*)A_0);
 	}
 
 	internal unsafe static void a(a6f* A_0)
 	{
-		b((a5z*)(void*)A_0);
+		b((a5z*)A_0);
 	}
 
 	internal unsafe static a6h* a(a6g* A_0)
@@ -312,12 +312,12 @@ internal partial class Module1
 
 	internal unsafe static void b(a6a* A_0)
 	{
-		*(long*)A_0 = a((a6l*)(void*)A_0);
+		*(long*)A_0 = a((a6l*)A_0);
 	}
 
 	internal unsafe static void b(a6b* A_0)
 	{
-		*(long*)A_0 = a((a6n*)(void*)A_0);
+		*(long*)A_0 = a((a6n*)A_0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -342,17 +342,17 @@ internal partial class Module1
 
 	internal unsafe static void b(a7a* A_0)
 	{
-		a((StorageInfo*)(void*)A_0);
+		a((StorageInfo*)A_0);
 	}
 
 	internal unsafe static void b(a7c* A_0)
 	{
-		d((a7q*)(void*)A_0);
+		d((a7q*)A_0);
 	}
 
 	internal unsafe static void b(a7d* A_0)
 	{
-		d((a7p*)(void*)A_0);
+		d((a7p*)A_0);
 	}
 
 	internal unsafe static void a(a7l* A_0)
@@ -366,12 +366,12 @@ internal partial class Module1
 
 	internal unsafe static void d(a7p* A_0)
 	{
-		a((a77*)(void*)A_0, (a78*)(void*)A_0);
+		a((a77*)A_0, (a78*)A_0);
 	}
 
 	internal unsafe static void d(a7q* A_0)
 	{
-		a((a79*)(void*)A_0, (a8a*)(void*)A_0);
+		a((a79*)A_0, (a8a*)A_0);
 	}
 
 	internal unsafe static void b(a7s* A_0)
@@ -393,12 +393,12 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool AddressesDiffer(NativeRecord27* A_0, NativeRecord27* A_1)
 	{
-		return ((*(long*)A_0 == *(long*)A_1) ? 1u : 0u) == 0;
+		return *(long*)A_0 != *(long*)A_1;
 	}
 
 	internal unsafe static void b(a5i* A_0)
 	{
-		a((a5k*)(void*)A_0, (a6c*)(void*)A_0);
+		a((a5k*)A_0, (a6c*)A_0);
 	}
 
 	internal unsafe static ulong bsa(a3n* A_0)
@@ -408,22 +408,22 @@ internal partial class Module1
 
 	internal unsafe static void a(a7y* A_0)
 	{
-		b((a7f*)(void*)A_0);
+		b((a7f*)A_0);
 	}
 
 	internal unsafe static void a(a7z* A_0)
 	{
-		b((a7h*)(void*)A_0);
+		b((a7h*)A_0);
 	}
 
 	internal unsafe static void a(a70* A_0)
 	{
-		b((a7k*)(void*)A_0);
+		b((a7k*)A_0);
 	}
 
 	internal unsafe static void a(a71* A_0)
 	{
-		b((a7n*)(void*)A_0);
+		b((a7n*)A_0);
 	}
 
 	internal unsafe static a73* a(a72* A_0)
@@ -464,12 +464,12 @@ internal partial class Module1
 
 	internal unsafe static void b(a7p* A_0)
 	{
-		*(long*)A_0 = a((a78*)(void*)A_0);
+		*(long*)A_0 = a((a78*)A_0);
 	}
 
 	internal unsafe static void b(a7q* A_0)
 	{
-		*(long*)A_0 = a((a8a*)(void*)A_0);
+		*(long*)A_0 = a((a8a*)A_0);
 	}
 
 	internal unsafe static NativeRecord27* a(NativeRecord27* A_0, a35* A_1)
@@ -501,30 +501,30 @@ internal partial class Module1
 
 	internal unsafe static void b(a8y* A_0)
 	{
-		a((StorageInfo*)(void*)A_0);
+		a((StorageInfo*)A_0);
 	}
 
 	internal unsafe static a86* a(a85* A_0)
 	{
-		a((a9p*)(void*)A_0);
-		return (a86*)(void*)A_0;
+		a((a9p*)A_0);
+		return (a86*)A_0;
 	}
 
 	internal unsafe static a89* a(a88* A_0)
 	{
-		a((a9o*)(void*)A_0);
-		return (a89*)(void*)A_0;
+		a((a9o*)A_0);
+		return (a89*)A_0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ReferencesDiffer(a3l* A_0, a3l* A_1)
 	{
-		return ((*(long*)A_0 == *(long*)A_1) ? 1u : 0u) == 0;
+		return *(long*)A_0 != *(long*)A_1;
 	}
 
 	internal unsafe static void b(a6y* A_0)
 	{
-		a((a60*)(void*)A_0, (a7w*)(void*)A_0);
+		a((a60*)A_0, (a7w*)A_0);
 	}
 
 	internal unsafe static ulong a(a5m* A_0)
@@ -534,17 +534,17 @@ internal partial class Module1
 
 	internal unsafe static void a(a9e* A_0)
 	{
-		b((a80*)(void*)A_0);
+		b((a80*)A_0);
 	}
 
 	internal unsafe static void a(a9f* A_0)
 	{
-		b((a82*)(void*)A_0);
+		b((a82*)A_0);
 	}
 
 	internal unsafe static void a(a9g* A_0)
 	{
-		b((a84*)(void*)A_0);
+		b((a84*)A_0);
 	}
 
 	internal unsafe static ulong a(a8n* A_0)
@@ -570,7 +570,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool j(a4q* A_0)
 	{
-		return IsFlagSet((a46*)(void*)A_0);
+		return IsFlagSet((a46*)A_0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -616,25 +616,25 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool b(a9i* A_0, a9i* A_1)
 	{
-		return a((a99*)(void*)A_0, (a99*)(void*)A_1);
+		return a((a99*)A_0, (a99*)A_1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool a(a9i* A_0, a9i* A_1)
 	{
-		return ((!a((a99*)(void*)A_0, (a99*)(void*)A_1)) ? 1u : 0u) != 0;
+		return !a((a99*)A_0, (a99*)A_1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool b(a9j* A_0, a9j* A_1)
 	{
-		return a((ba1*)(void*)A_0, (ba1*)(void*)A_1);
+		return a((ba1*)A_0, (ba1*)A_1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool a(a9j* A_0, a9j* A_1)
 	{
-		return ((!a((ba1*)(void*)A_0, (ba1*)(void*)A_1)) ? 1u : 0u) != 0;
+		return !a((ba1*)A_0, (ba1*)A_1);
 	}
 
 	internal unsafe static a53* a(a6o* A_0, ulong* A_1)
@@ -650,7 +650,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool e(a4q* A_0)
 	{
-		return IsFlagSet((a46*)(void*)A_0);
+		return IsFlagSet((a46*)A_0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -705,12 +705,12 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool CellsDiffer(a9s* A_0, a9s* A_1)
 	{
-		return ((*(long*)A_0 == *(long*)A_1) ? 1u : 0u) == 0;
+		return *(long*)A_0 != *(long*)A_1;
 	}
 
 	internal unsafe static void b(a8n* A_0)
 	{
-		a((a8p*)(void*)A_0, (a9c*)(void*)A_0);
+		a((a8p*)A_0, (a9c*)A_0);
 	}
 
 	internal unsafe static NativeRecord27* a(NativeRecord27* A_0, a5e* A_1, amw* A_2)
@@ -725,7 +725,7 @@ internal partial class Module1
 
 	internal unsafe static void a(a9w* A_0)
 	{
-		a((StorageInfo*)(void*)A_0);
+		a((StorageInfo*)A_0);
 	}
 
 	internal unsafe static void b(a9y* A_0)
@@ -736,7 +736,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool SlotsDiffer(a90* A_0, a90* A_1)
 	{
-		return ((*(long*)A_0 == *(long*)A_1) ? 1u : 0u) == 0;
+		return *(long*)A_0 != *(long*)A_1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -758,7 +758,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool bsb(Point2D_Native* A_0, Polygon2D_Native* A_1)
 	{
-		return a(A_0, (Ring2D_Native*)(void*)A_1);
+		return a(A_0, (Ring2D_Native*)A_1);
 	}
 
 	internal unsafe static void b(NativeRecord0O* A_0, int* A_1)
@@ -836,7 +836,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool a(a99* A_0, a99* A_1)
 	{
-		return buh((a9o*)(void*)A_0, (a9o*)(void*)A_1);
+		return buh((a9o*)A_0, (a9o*)A_1);
 	}
 
 	internal unsafe static ulong MaxElementCount(a7s* A_0)
@@ -847,7 +847,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsZeroValue(awf* A_0)
 	{
-		return ((*(long*)A_0 == 0) ? 1u : 0u) != 0;
+		return *(long*)A_0 == 0;
 	}
 
 	internal unsafe static void a(a6j* A_0, long* A_1, a3g* A_2, avu* A_3, int A_4)
@@ -862,7 +862,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool PairsDiffer(bak* A_0, bak* A_1)
 	{
-		return ((*(long*)A_0 == *(long*)A_1) ? 1u : 0u) == 0;
+		return *(long*)A_0 != *(long*)A_1;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -877,7 +877,7 @@ internal partial class Module1
 
 	internal unsafe static void bst(a5i* A_0)
 	{
-		*(long*)A_0 = a((a6c*)(void*)A_0);
+		*(long*)A_0 = a((a6c*)A_0);
 	}
 
 	internal unsafe static bak* a(bak* A_0, bai.a* A_1, amw* A_2)
@@ -889,7 +889,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsFlagSet(a46* A_0)
 	{
-		return ((*(sbyte*)A_0 == 70) ? 1u : 0u) != 0;
+		return *(sbyte*)A_0 == 70;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -41,8 +41,7 @@ internal partial class UnmanagedString : DisposableBase, IDisposable
 
     public unsafe UnmanagedString(char** result, string text)
     {
-        IntPtr allocated = Marshal.StringToHGlobalUni(text);
-        handle = allocated;
+        handle = Marshal.StringToHGlobalUni(text);
         *result = (char*)handle.ToPointer();
         GC.KeepAlive(this);
     }

@@ -36,8 +36,7 @@ namespace pelriVio.Core.Common
 
 		private unsafe void Release()
 		{
-			bool flag = !this.isDisposed;
-			if (flag)
+			if (!this.isDisposed)
 			{
 				Module1.OperatorDelete(this.nativePointer, 32UL);
 				this.nativePointer = null;
@@ -56,7 +55,7 @@ namespace pelriVio.Core.Common
 			BoundingBox2DHandle other = obj as BoundingBox2DHandle;
 			if (other != null)
 			{
-				return (byte)((this.nativePointer == other.nativePointer) ? 1 : 0) != 0;
+				return this.nativePointer == other.nativePointer;
 			}
 			return false;
 		}

@@ -42,8 +42,7 @@ namespace pelriVio.Core.Common
 
 		private unsafe void Release()
 		{
-			bool flag = !this.isDisposed;
-			if (flag)
+			if (!this.isDisposed)
 			{
 				Module1.OperatorDelete(this.nativePointer, 16UL);
 				this.nativePointer = null;
@@ -62,7 +61,7 @@ namespace pelriVio.Core.Common
 			Point2DHandle other = obj as Point2DHandle;
 			if (other != null)
 			{
-				return (byte)((this.nativePointer == other.nativePointer) ? 1 : 0) != 0;
+				return this.nativePointer == other.nativePointer;
 			}
 			return false;
 		}

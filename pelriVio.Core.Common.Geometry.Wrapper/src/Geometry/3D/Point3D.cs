@@ -39,8 +39,7 @@ namespace pelriVio.Core.Common
 
 		private unsafe void Release()
 		{
-			bool flag = !this.isDisposed;
-			if (flag)
+			if (!this.isDisposed)
 			{
 				Module1.OperatorDelete(this.nativePointer, 24UL);
 				this.nativePointer = null;
@@ -59,7 +58,7 @@ namespace pelriVio.Core.Common
 			Point3DHandle other = obj as Point3DHandle;
 			if (other != null)
 			{
-				return (byte)((this.nativePointer == other.nativePointer) ? 1 : 0) != 0;
+				return this.nativePointer == other.nativePointer;
 			}
 			return false;
 		}
