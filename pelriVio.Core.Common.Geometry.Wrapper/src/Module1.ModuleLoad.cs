@@ -599,8 +599,7 @@ internal partial class Module1
 		}
 		else
 		{
-			bool flag2 = atUpper;
-			if (flag2)
+			if (atUpper)
 			{
 				int sign2 = -1;
 				if (lowerValue <= current)
@@ -764,13 +763,11 @@ internal partial class Module1
 	[PrePrepareMethod]
 	internal static void OnUnloadEvent(object sender, EventArgs e)
 	{
-		bool flag = Module1.pendingCount != 0 && Interlocked.Exchange(ref Module1.exchangeFlag, 1) == 0;
-		if (flag)
+		if (Module1.pendingCount != 0 && Interlocked.Exchange(ref Module1.exchangeFlag, 1) == 0)
 		{
 			bool isLast = Interlocked.Decrement(ref Module1.loadCount) == 0;
 			Module1.ExecuteReleaseStep();
-			bool flag2 = isLast;
-			if (flag2)
+			if (isLast)
 			{
 				Module1.ak();
 			}
@@ -784,10 +781,9 @@ internal partial class Module1
 	{
 		try
 		{
-			bool flag = Interlocked.Decrement(ref Module1.loadCount) == 0;
+			bool isLast = Interlocked.Decrement(ref Module1.loadCount) == 0;
 			Module1.ExecuteReleaseStep();
-			bool flag2 = flag;
-			if (flag2)
+			if (isLast)
 			{
 				Module1.ak();
 			}
@@ -925,8 +921,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static void EnterSyncScope()
 	{
-		bool flag = !Module1.HasSyncObject();
-		if (flag)
+		if (!Module1.HasSyncObject())
 		{
 			Module1.StoreObject(new object());
 			Module1.syncScopeDepth = 0;
@@ -939,8 +934,7 @@ internal partial class Module1
 	internal static void ExitSyncScope()
 	{
 		Module1.syncScopeDepth--;
-		bool flag = Module1.syncScopeDepth == 0;
-		if (flag)
+		if (Module1.syncScopeDepth == 0)
 		{
 			Module1.af();
 		}
@@ -966,8 +960,7 @@ internal partial class Module1
 	internal static bool TryLockSyncObject()
 	{
 		bool result = false;
-		bool flag = Module1.HasSyncObject();
-		if (flag)
+		if (Module1.HasSyncObject())
 		{
 			Module1.LockSyncObject();
 			result = true;
@@ -981,8 +974,7 @@ internal partial class Module1
 	internal static bool TryUnlockSyncObject()
 	{
 		bool result = false;
-		bool flag = Module1.HasSyncObject();
-		if (flag)
+		if (Module1.HasSyncObject())
 		{
 			Module1.UnlockSyncObject();
 			result = true;
@@ -1012,8 +1004,7 @@ internal partial class Module1
 	{
 		bool expected = true;
 		int result = 0;
-		bool flag = Module1.EnsureSyncObject() == expected;
-		if (flag)
+		if (Module1.EnsureSyncObject() == expected)
 		{
 			IntPtr hglobal = Marshal.AllocHGlobal(256);
 			Module1.encodedTableA = (delegate*<void>*)Module1.EncodePointer(hglobal.ToPointer());
@@ -1028,8 +1019,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe int InitializeEncodedTableB()
 	{
-		bool flag = Module1.EnsureSyncObject() == true;
-		if (flag)
+		if (Module1.EnsureSyncObject() == true)
 		{
 			IntPtr hglobal = Marshal.AllocHGlobal(256);
 			Module1.encodedTableB = (delegate*<void>*)Module1.EncodePointer(hglobal.ToPointer());

@@ -73,10 +73,7 @@ namespace pelriVio.Core.Common.Geometry
 
         public unsafe bool Intersects(Polygon2D other)
         {
-            var thisImpl = GetHandle();
-            var otherImpl = other.GetHandle();
-
-            var result = Module1.PolygonsIntersect(thisImpl, otherImpl);
+            var result = Module1.PolygonsIntersect(GetHandle(), other.GetHandle());
 
             GC.KeepAlive(this);
             return result;
