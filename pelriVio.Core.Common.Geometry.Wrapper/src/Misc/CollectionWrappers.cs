@@ -73,13 +73,13 @@ internal class EnumerableWrapper : IDisposable
         }
     }
 
-    protected virtual void Dispose5(bool disposing)
+    protected virtual void Dispose(bool disposing)
     {
     }
 
     public void Dispose()
     {
-        Dispose5(true);
+        Dispose(true);
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
@@ -173,13 +173,13 @@ internal class CollectionWrapper : IDisposable
         }
     }
 
-    protected virtual void Dispose6(bool disposing)
+    protected virtual void Dispose(bool disposing)
     {
     }
 
     public void Dispose()
     {
-        Dispose6(true);
+        Dispose(true);
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
@@ -273,13 +273,13 @@ internal class DictionaryWrapper : IDisposable
         }
     }
 
-    protected virtual void Dispose7(bool disposing)
+    protected virtual void Dispose(bool disposing)
     {
     }
 
     public void Dispose()
     {
-        Dispose7(true);
+        Dispose(true);
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }
@@ -414,13 +414,13 @@ internal class ListWrapper : IDisposable
         }
     }
 
-    protected virtual void Dispose8(bool disposing)
+    protected virtual void Dispose(bool disposing)
     {
     }
 
     public void Dispose()
     {
-        Dispose8(true);
+        Dispose(true);
         GC.SuppressFinalize(this);
         GC.KeepAlive(this);
     }

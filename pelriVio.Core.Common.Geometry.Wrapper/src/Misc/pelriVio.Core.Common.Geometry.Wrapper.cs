@@ -395,9 +395,9 @@ namespace pelriVio.Core.Common.Geometry
 			GC.KeepAlive(this);
 		}
 
-		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				LateFinalize();
 			}

@@ -41,8 +41,8 @@ namespace pelriVio.Core.Common.Geometry
 
         public unsafe ICollection<int> Intersect(Point3D xyz)
         {
-            var _box = xyz.GetNativePointer();
-            var _r = Module1.RTreeIntersect(_h, _box);
+            var _xyz = xyz.GetNativePointer();
+            var _r = Module1.RTreeIntersect(_h, _xyz);
             GC.KeepAlive(this);
 
             return _r;
