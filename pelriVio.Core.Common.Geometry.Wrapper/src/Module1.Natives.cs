@@ -7,7 +7,7 @@ using NetTopologySuite.Operation.Union;
 using NtsGeometry = NetTopologySuite.Geometries.Geometry;
 using NtsPolygon = NetTopologySuite.Geometries.Polygon;
 
-// The native functions the public geometry jobs reach, written in managed code.
+// The native functions the public geometry classes call, written in managed code.
 // Memory layouts (as the wrappers read them):
 //   Point2D_Native       (2D point) : u, v                          16 bytes
 //   Point3D_Native       (3D point) : x, y, z                       24 bytes
